@@ -1,0 +1,7 @@
+namespace EvmeTro.controlfolder
+{
+    public partial class ct_head
+    {
+        protected global::EvmeTro.controlfolder.ct_top_search ct_top_search1;
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.Script.Serialization;
+using EvmeTro.controlfolder;
+
+namespace EvmeTro.indexfolder.hot_index
+{
+    public class index : System.Web.UI.Page
+    {
+        #region 控件
+
+        protected ct_top_line ct_top_line1;
+
+        protected ct_head ct_head1;
+
+        protected ct_root ct_root1;
+        #endregion
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,229 @@
+using System;
+using System.Web;
+using TT2011.BLL;
+using TT2011.Model;
+using TT2011.WebBaseLib;
+using TT2011.CacheStrategy;
+using TT2011.Error;
+
+namespace EvmeTro
+{
+    public class register : PageSeo
+    {
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+        protected EvmeTro.controlfolder.ct_top_line ct_top_line1;
+        protected EvmeTro.controlfolder.ct_root ct_root1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (Page.IsPostBack)
+            {
+                RegInfo();
+            }
+            Seo();
+        }
+
+        private string checkForm()
+        {
+            string strResult = "";
+            if (string.IsNullOrEmpty(Request.Form["countrySelect"]))
+            {
+                return "Please select your location！";
+            }
+            if (!string.IsNullOrEmpty(Request.Form["countrySelect"])
+                && Request.Form["countrySelect"].ToString().IndexOf("86") > -1
+                && string.IsNullOrEmpty(Request.Form["txtProvince"]))
+            {
+                return "Please select which province is your company located in！";
+            }
+            if (string.IsNullOrEmpty(Request.Form["txtCatalogoList"]))
+            {
+                return "Please select which industry is your company belong!";
+            }
+            if (string.IsNullOrEmpty(Request.Form["txtType"]))
+            {
+                return "Please select your acount type！";
+            }
+            if (string.IsNullOrEmpty(Request.Form["txtName"]))
+            {
+                return "Please enter your acount name！";
+            }
+            if (string.IsNullOrEmpty(Request.Form["txtCompany"]))
+            {
+                return "Please enter your company name！";
+            }
+            if (string.IsNullOrEmpty(Request.Form["txtPhonCode"])
+                || string.IsNullOrEmpty(Request.Form["txtPhonNumber"])
+                || string.IsNullOrEmpty(Request.Form["txtUserID"]))
+            {
+                return "Please enter one correct phone number！";
+            }
+            if (string.IsNullOrEmpty(Request.Form["txtUserID"]))
+            {
+                return "Please enter your userid！";
+            }
+            if (string.IsNullOrEmpty(Request.Form["txtEmail"]))
+            {
+                return "Please enter an email address！";
+            }
+            if (string.IsNullOrEmpty(Request.Form["txtPassword"]))
+            {
+                return "please enter password with 6~12 characters!";
+            }
+            if (string.IsNullOrEmpty(Request.Form["txtConfirmPassword"]))
+            {
+                return "Please enter your password!";
+            }
+            if (Request.Form["txtPassword"].ToString() != Request.Form["txtConfirmPassword"].ToString())
+            {
+                return "Please enter your password again!";
+            }
+            if (string.IsNullOrEmpty(Request.Form["txtReCode"]))
+            {
+                return "Please enter the code bellow！";
+            }
+            HttpCookie cookie = new HttpCookie("RegCookies");
+            cookie = Request.Cookies["RegCookies"];
+            if (Object.Equals(cookie, null))
+            {
+                return "the code you see on the image is invalid,click this image and retry!";
+            }
+            if (cookie.Value.ToString().ToLower() != Request.Form["txtReCode"].ToString().ToLower())
+            {
+                return "please enter the correct code you see on the image!";
+            }
+            string strWarning = new B_Users().Exists(Request.Form["txtCompany"].ToString(),
+                Request.Form["txtUserID"].ToString(),
+                Request.Form["txtEmail"].ToString());
+            if (!string.IsNullOrEmpty(strWarning))
+            {
+                strResult += strWarning;
+            }
+            return strResult;
+        }
+
+        private void RegInfo()
+        {
+            if (!string.IsNullOrEmpty(checkForm()))
+            {
+                PubMessageBoxFunc.Alert(this, checkForm());
+            }
+            else
+            {
+                PubFormatter pf = new PubFormatter();
+                M_Users user = new M_Users();
+                user.cEmail = PubWebDP.FilterData(Request.Form["txtEmail"].ToString().Trim());
+                user.cBakEmail = "";
+                user.cPassword = pf.md5(pf.md5(PubWebDP.FilterData(Request.Form["txtPassword"].ToString()))
+                    + "08evmetro");
+                user.cUsername = PubWebDP.FilterData(Request.Form["txtUserID"].ToString());
+                user.dCreateTime = DateTime.Now;
+                user.iEnableIp = 0;
+                user.iRoleid = 1;
+                user.iState = -1;
+                user.iType = 1;
+                user.iLoginNum = 0;
+                user.dLoginTime = DateTime.Now;
+                user.dUpdateTime = DateTime.Now;
+                M_ComFounda com = new M_ComFounda();
+                com.cAbbreviations = Request.Form["CountryInfo"].ToString().Split('|')[1];
+                com.cFullName = Request.Form["CountryInfo"].ToString().Split('|')[0];
+                com.cAddress = "";
+                com.cBusinessModel = ",,,,,";
+                com.cCity = "";
+                com.cDesc = "";
+                com.cEmail = PubWebDP.FilterData(Request.Form["txtEmail"].ToString());
+                com.cFax = "";
+                com.cLinkMan = PubWebDP.FilterData(Request.Form["txtName"].ToString());
+                com.cLogoUrl = "";
+                com.cMainBuy = ",,,,";
+                com.cMainSell = ",,,,";
+                com.cMobile = "";
+                com.cName = PubWebDP.FilterData(Request.Form["txtCompany"].ToString()); ;
+                com.cPost = "";
+                com.cProvince = Request.Form["ProvinceInfo"].ToString().Split('|')[0];
+                com.cTel = Request.Form["txtPhonCountry"].ToString()
+                    + "-" + Request.Form["txtPhonCode"].ToString()
+                    + "-" + Request.Form["txtPhonNumber"].ToString();
+                com.cVocational = "";
+                com.cWebSite = "";
+                com.iCityId = 0;
+                com.iCountryId = Convert.ToInt32(Request.Form["CountryInfo"].ToString().Split('|')[2].ToString().Replace("-", ""));
+                com.iLocked = 1;
+                com.iProvince = Request.Form["countrySelect"].ToString().IndexOf("86") > -1 ? Convert.ToInt32(Request.Form["ProvinceInfo"].ToString().Split('|')[1]) : 0;
+                com.iStaffCount = 0;
+                com.iUserType = Convert.ToInt32(Request.Form["txtType"].ToString());
+                com.iUid = 0;
+                Model.M_ComFactory factor = new M_ComFactory();
+                factor.iMainClass = Convert.ToInt32(Request.Form["txtCatalogoList"].ToString());
+                factor.cFactories_Address = "";
+                factor.cFactories_Area = 0;
+                factor.cFactories_Certification = "";
+                factor.cFactories_OEM = "";
+                factor.cFactories_OEM_Experience = 0;
+                factor.cFactories_production = 0;
+                factor.cFactories_QA_QC = 0;
+                factor.cFactories_Quality = 0;
+                factor.cFactories_RD = 0;
+                factor.iLocked = 1;
+                factor.iCfid = 0;
+
+                B_Users user_bll = new B_Users();
+                int strResult = user_bll.RegInfo(user, com, factor);
+                if (strResult > 0)
+                {
+                    int id = Convert.ToInt32(strResult);
+                    string strURL = "/register/" + PubEncryptionFunc.PublicEncrypt(id.ToString())
+                        + "-" + PubEncryptionFunc.PublicEncrypt(user.cEmail);
+                    bool ss = false;
+                    try
+                    {
+                        ////发送激活邮件
+                        string url = PublicClass.EvmeTroStylePath + "/mediafolder/template/register.html";
+                        string strBody = CacheClass.GetCacheVal(url, "EvmeTro_Cache_register", "utf-8");
+                        strBody = strBody.Replace("{$FullName$}", Request.Form["txtName"].ToString().Trim());
+                        strBody = strBody.Replace("{$UserNo$}", Request.Form["txtUserID"].ToString().Trim());
+                        strBody = strBody.Replace("{$Email$}", Request.Form["txtEmail"].ToString().Trim()); ;
+                        strBody = strBody.Replace("{$Password$}", Request.Form["txtPassword"].ToString().Trim()); ;
+                        strBody = strBody.Replace("{$activeurl$}", AppConfig.HttpWebSite + strURL + "-" + PubEncryptionFunc.PublicEncrypt("activation") + ".html");
+
+                        if (!string.IsNullOrEmpty(user.cEmail))
+                        {
+                            PubEMail email = PubEMail.CreateInstance();
+                            email.Body = strBody;
+                            email.Subject = "noreply";
+                            email.To = user.cEmail;
+                            email.SendAsync();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        OutError.WriteErrorLog(ex, user.cUsername, user.cEmail, "100");
+                        ss = true;
+
+                    }
+                    if (ss)
+                    {
+                        Response.Redirect(AppConfig.HttpWebSite + strURL + "-" + PubEncryptionFunc.PublicEncrypt("failure") + ".html", true);
+                    }
+                    else
+                    {
+                        Response.Redirect(strURL + "-" + PubEncryptionFunc.PublicEncrypt("register") + ".html", true);
+                    }
+                }
+                else
+                {
+                    PubMessageBoxFunc.Alert(this, "Registration failure，please retry！");
+                }
+            }
+        }
+
+        protected void Seo()
+        {
+            string[] SeoInfo = { "", "", "", "" };
+            base.SEO("register", SeoInfo);
+        }
+
+
+    }
+}

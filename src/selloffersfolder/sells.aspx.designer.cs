@@ -1,0 +1,15 @@
+namespace EvmeTro.selloffersfolder
+{
+    public partial class sells
+    {
+        protected global::EvmeTro.controlfolder.ct_top_line ct_top_line1;
+
+        protected global::EvmeTro.controlfolder.ct_head_selloffer ct_head_selloffer1;
+
+        protected global::System.Web.UI.WebControls.Panel Main_Box;
+
+        protected global::EvmeTro.controlfolder.ct_right ct_right1;
+
+        protected global::EvmeTro.controlfolder.ct_root ct_root1;
+    }
+}

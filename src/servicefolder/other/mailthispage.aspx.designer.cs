@@ -1,0 +1,11 @@
+namespace EvmeTro.servicefolder.other
+{
+    public partial class mailthispage
+    {
+        protected global::EvmeTro.controlfolder.ct_top_line ct_top_line1;
+
+        protected global::EvmeTro.servicefolder.controlfolder.head head1;
+
+        protected global::EvmeTro.controlfolder.ct_root ct_root1;
+    }
+}

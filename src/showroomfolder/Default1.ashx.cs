@@ -1,0 +1,311 @@
+using System;
+using System.Web;
+using H.Pagination;
+using TT2011.Error;
+using TT2011.BLL;
+using TT2011.Model;
+using TT2011.CacheStrategy;
+using System.Data.SqlClient;
+using System.Data;
+using KaShang.Net;
+using CommonDatabaseOperate;
+using EvmeTro.PublicClass;
+using TT2011.WebBaseLib;
+
+
+
+
+
+namespace EvmeTro.showroomfolder
+{
+    public class Default1 : IHttpHandler
+    {
+        private Templetes temp = new Templetes();
+        PubFormatter Pfor = new PubFormatter();
+        private string HttpWebSite = AppConfig.HttpWebSite;
+       
+        private int _uid = 0;//普通商铺ID
+        public int uid
+        {
+            set { _uid = value; }
+            get { return _uid; }
+        }
+
+        private String _pagecode = "";
+        public string pagecode
+        {
+            get { return _pagecode; }
+            set { _pagecode = value; }
+        }
+
+        private int _pid = 0;//商品ID
+        public int pid
+        {
+            set { _pid = value; }
+            get { return _pid; }
+        }
+
+        private String _keyword = "";//搜索关键字
+        public string keyword
+        {
+            get { return _keyword; }
+            set { _keyword = value; }
+        }
+
+        private int _categoryid = 0;
+        public int categoryid
+        {
+            get { return _categoryid; }
+            set { _categoryid = value; }
+        }
+
+        private string _companyname = "";
+        public string companyname
+        {
+            get { return _companyname; }
+            set { _companyname = value; }
+        }
+
+        private int _page = 1;
+        public int page
+        {
+            set { _page = value; }
+            get { return _page; }
+        }
+
+        private int _pagesize = 20;
+        public int pagesize
+        {
+            set { _pagesize = value; }
+            get { return _pagesize; }
+        }
+
+        /// <summary>
+        /// These are the template file names for each page code accepted in RequestInfo. They are
+        /// also compared against pagecode in GetTempleteInfo to pick the replacer.
+        /// </summary>
+        public struct student
+        {
+
+            public static string srdefault = "default.htm";
+            public static string srallproducts = "products.htm";
+            public static string aboutus = "aboutus.htm";
+            public static string contact = "contactus.htm";
+            public static string shsitemap = "sitemap.htm";
+            public static string certificate = "certificates.htm";
+            public static string productdetail = "product_detail.htm";
+            public static string productview = "product_view.htm";
+
+
+        }
+
+
+        //=============ProcessRequest================
+        public void ProcessRequest(HttpContext context)
+        {
+            // The steps run in order. Parameters are read and any redirect happens before the
+            // template is fetched, and the page is filled only after both.
+            context.Response.ContentType = "text/html";
+            //接受参数处理
+            RequestInfo(context);
+            //读取模版页
+            string html = HtmlHttpRequest(pagecode, PublicClass.httpHallTemplateUrl);
+            //处理页面
+            GetTempleteInfo(html, context);
+        }
+
+        //======================HtmlHttpRequest===============
+        public string HtmlHttpRequest(string PageName, string Urls)
+        {
+            // The template is read from "<Urls>/skin/<TemplateName>/<PageName>". PageName has to
+            // be one of the student file names set in RequestInfo.
+            string tpUrl = Urls + "/skin/" + PublicClass.TemplateName + "/" + PageName;
+
+            // The cache key is the template name plus the page file name without ".htm". For
+            // example, "product_detail.htm" gives "EvmeTro_Cache_skin_<template>_product_detail".
+            // Two templates with the same name share an entry.
+            return CacheClass.GetCacheVal(tpUrl, "EvmeTro_Cache_skin_" + PublicClass.TemplateName + "_" + PageName.Replace(".htm", ""), "utf-8");
+        }
+
+        //=================RequestInfo============
+        public void RequestInfo(HttpContext context1)
+        {
+            if (!string.IsNullOrEmpty(PubWebDP.getQueryValue("uid")))
+            {
+                uid = Pfor.SafeRequestStringToInt(PubWebDP.getQueryValue("uid"));
+               
+
+                // Zero or a negative value is rejected. The default field value of 0 is also what
+                // the SafeRequestStringToInt result looks like for input that is not a number.
+                if (!(uid > 0))
+                    erro.Rewrite("user_id_error");
+            }
+            else
+            {
+                erro.Rewrite("user_id_error");
+            }
+
+                string Newdomain = string.Empty;
+                DataSet dsDomain = new DataSet();
+                // The lookup runs for every request, including one whose uid check failed. In that
+                // case uid is still 0 and the filter reads "iUid=0".
+                dsDomain = new B_WBSDomain().GetDrList("iUid=" + uid);
+                if (dsDomain.Tables.Count > 0)
+                {
+                    if (dsDomain.Tables[0].Rows.Count > 0)
+                    {
+                        Newdomain = dsDomain.Tables[0].Rows[0]["cWdDomain"].ToString();
+                    }
+                }
+                dsDomain.Dispose();
+
+                if (!string.IsNullOrWhiteSpace(Newdomain))
+                {
+                    // Passing true ends the response by aborting the thread, so nothing after this
+                    // line runs for a shop with its own domain. Every page request for such a shop
+                    // leaves the showroom here.
+                    context1.Response.Redirect("http://" + Newdomain, true); //替换成此参数Response.End会报错，结束此进程
+                }
+            
+
+            string code = PubWebDP.getQueryValue("pagecode");
+            if (string.IsNullOrWhiteSpace(code))
+                erro.Rewrite("parameter_error");
+            else
+            {
+                // A pagecode outside these eight cases leaves pagecode empty. No branch in
+                // GetTempleteInfo then matches, so an empty body is written.
+                switch (code)
+                {
+                    case "srdefault": pagecode = student.srdefault;
+                        break;
+                    case "srallproducts": pagecode = student.srallproducts;
+                        break;
+                    case "aboutus": pagecode = student.aboutus;
+                        break;
+                    case "contact": pagecode = student.contact;
+                        break;
+                    case "shsitemap": pagecode = student.shsitemap;
+                        break;
+                    case "certificate": pagecode = student.certificate;
+                        break;
+                    case "productdetail": pagecode = student.productdetail;
+                        break;
+                    case "productview": pagecode = student.productview;
+                        break;
+                }
+            }
+
+
+
+
+
+            if (!string.IsNullOrEmpty(PubWebDP.getQueryValue("pid")))
+            {
+                pid = Pfor.SafeRequestStringToInt(PubWebDP.getQueryValue("pid"));
+                if (!(pid > 0))
+                    erro.Rewrite("product_id_error");
+            }
+
+            // The keyword is passed through FormatUrl before it reaches the product replacers.
+            keyword = Pfor.FormatUrl(PubWebDP.getQueryValue("keyword"));
+
+            if (!string.IsNullOrEmpty(PubWebDP.getQueryValue("categoryid")))
+            {
+                categoryid = Pfor.SafeRequestStringToInt(PubWebDP.getQueryValue("categoryid"));
+                if (!(categoryid > 0))
+                    erro.Rewrite("category_id_error");
+            }
+
+            companyname = PubWebDP.getQueryValue("cname");
+
+            page = Pfor.SafeRequestStringToInt(PubWebDP.getQueryValue("page"));
+            // Only 0 is replaced by 1. A negative page number passes through to the replacers
+            // unchanged.
+            page = page == 0 ? 1 : page;
+
+            pagesize = Pfor.SafeRequestStringToInt(PubWebDP.getQueryValue("pagesize"));
+            // Any value under 10, including a missing or non-numeric one, falls back to 20. Larger
+            // values are kept as given, with no upper bound.
+            pagesize = pagesize < 10 ? 20 : pagesize;
+
+
+
+        }
+
+        //============================GetTempleteInfo=======================
+        public void GetTempleteInfo(string html, HttpContext context1)
+        {
+            string gethtml = string.Empty;
+
+            // The checks are independent ifs rather than else-ifs. The file names are distinct, so
+            // at most one of them matches.
+            if (pagecode == student.aboutus)//公司简介
+            {
+                gethtml = temp.AboutusReplace(html, uid, pagecode);
+            }
+            if (pagecode == student.certificate)//公司资质
+            {
+                gethtml = temp.CertificatesReplace(html, uid, pagecode);
+            }
+            if (pagecode == student.contact)//联系我们
+            {
+                gethtml = temp.ContactsReplace(html, uid, pagecode);
+            }
+            if (pagecode == student.productdetail)//商品详细
+            {
+                // Only the detail and product-list replacers receive the context or the request
+                // URL. The others work from the uid and pagecode alone.
+                gethtml = temp.Product_DetailReplace(html, uid, page, pagesize, pid, keyword, pagecode, context1);
+            }
+            if (pagecode == student.productview)//商品图展
+            {
+                gethtml = temp.Product_ViewReplace(html, uid, page, pagesize, pid, keyword, pagecode);
+            }
+            if (pagecode == student.shsitemap)//网站地图
+            {
+                gethtml = temp.SiteMapReplace(html, uid, pagecode);
+            }
+            if (pagecode == student.srdefault)//首页
+            {
+                gethtml = temp.HomeReplace(html, uid, pagecode);
+            }
+            if (pagecode == student.srallproducts)//商品列表
+            {
+                gethtml = temp.ProductReplace(html, uid, categoryid, page, pagesize, keyword, context1.Request.Url.ToString(), pagecode);
+            }
+            context1.Response.Write(gethtml);
+            // The response is ended once the filled page has been written, so no further output is
+            // appended.
+            context1.Response.End();
+        }
+
+
+        public bool IsReusable
+        {
+            get
+            {
+                // The handler is not reused because request values are held in instance fields.
+                // Sharing an instance would mix up parameters between requests.
+                return false;
+            }
+        }
+
+
+        
+    }
+
+    /// <summary>
+    /// This redirects to the error page with the given message key. It is called for every invalid
+    /// uid, pid, categoryid or pagecode.
+    /// </summary>
+    public static class erro
+    {
+        public static void Rewrite(string erroInfo)
+        {
+            PubFormatter pf = new PubFormatter();
+            pf.go301Url("/error.aspx?msg=" + erroInfo);
+        }
+
+    }
+}
