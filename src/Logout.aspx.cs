@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using TT2011.BLL;
 using TT2011.Model;
-using TT2011.CacheStrategy;
 using TT2011.WebBaseLib;
 
 namespace EvmeTro

@@ -3,7 +3,6 @@ using System.Web;
 using TT2011.BLL;
 using TT2011.Model;
 using TT2011.WebBaseLib;
-using TT2011.CacheStrategy;
 using TT2011.Error;
 
 namespace EvmeTro
@@ -92,7 +91,7 @@ namespace EvmeTro
             {
                 return "please enter the correct code you see on the image!";
             }
-            string strWarning = new B_Users().Exists(Request.Form["txtCompany"].ToString(),
+            string strWarning = new B_Users().ExistsWarning(Request.Form["txtCompany"].ToString(),
                 Request.Form["txtUserID"].ToString(),
                 Request.Form["txtEmail"].ToString());
             if (!string.IsNullOrEmpty(strWarning))
@@ -154,7 +153,7 @@ namespace EvmeTro
                 com.iStaffCount = 0;
                 com.iUserType = Convert.ToInt32(Request.Form["txtType"].ToString());
                 com.iUid = 0;
-                Model.M_ComFactory factor = new M_ComFactory();
+                M_ComFactory factor = new M_ComFactory();
                 factor.iMainClass = Convert.ToInt32(Request.Form["txtCatalogoList"].ToString());
                 factor.cFactories_Address = "";
                 factor.cFactories_Area = 0;

@@ -7,7 +7,6 @@ using TT2011.BLL;
 using TT2011.Error;
 using TT2011.Model;
 using TT2011.WebBaseLib;
-using EvmeTro.ParamDecrypt;
 namespace EvmeTro.ashxfolder 
 {
     /// <summary>
@@ -84,7 +83,7 @@ namespace EvmeTro.ashxfolder
                         else
                             inquiry.iIestate = 4;
 
-                        sTmpList1.Add(new B_Inquiry().Add(inquiry, out sTmpList2));
+                        sTmpList1.Add(new B_Inquiry().Add(inquiry, ref sTmpList2));
                     }
                 }
                 ds.Dispose();

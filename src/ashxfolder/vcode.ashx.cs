@@ -7,7 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing;
 using System.Security.Cryptography;
-using TALLENIA.WebBaseLib;
+using TT2011.WebBaseLib;
 using EvmeTro.Session;
 
 namespace EvmeTro.ashxfolder

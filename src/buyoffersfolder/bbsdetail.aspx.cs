@@ -6,11 +6,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using TALLENIA.BLL;
-using TALLENIA.Model;
-using EvmeTro.PublicClass;
+using TT2011.BLL;
+using TT2011.Model;
 using EvmeTro.Session;
-using TALLENIA.WebBaseLib;
+using TT2011.WebBaseLib;
 
 namespace EvmeTro.buyoffersfolder
 {
@@ -66,7 +65,7 @@ namespace EvmeTro.buyoffersfolder
         public void BindData()
         {
             DataSet ds = new DataSet();
-            ds = new TALLENIA.BLL.B_BuyInformation().GetDrList2("iBiid=" + id);
+            ds = new TT2011.BLL.B_BuyInformation().GetDrList2("iBiid=" + id);
             if (ds.Tables.Count > 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -103,7 +102,7 @@ namespace EvmeTro.buyoffersfolder
         {
             //取当前登录账户接受询盘邮件
             DataSet ds = new DataSet();
-            ds = new TALLENIA.BLL.B_Users().GetDrList(" iUid=" + EvmeTroSession.GetUserID());
+            ds = new TT2011.BLL.B_Users().GetDrList(" iUid=" + EvmeTroSession.GetUserID());
             string femail = string.Empty;
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 femail = ds.Tables[0].Rows[0]["cEmail"].ToString();

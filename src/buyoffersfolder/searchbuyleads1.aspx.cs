@@ -3,13 +3,11 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EvmeTro.PublicClass;
-using TALLENIA.WebBaseLib;
-using TALLENIA.CacheStrategy;
+using TT2011.WebBaseLib;
 
 namespace EvmeTro.buyoffersfolder
 {
-    public class search : TALLENIA.BLL.PageSeo
+    public class search : TT2011.BLL.PageSeo
     {
         protected EvmeTro.controlfolder.ct_top_line ct_top_line1;
         protected EvmeTro.controlfolder.ct_head_products ct_head_products1;
@@ -64,7 +62,7 @@ namespace EvmeTro.buyoffersfolder
             string cKId = "iBiid";
             string strWhere = " where 1=1 and cBitopic like '%" + q.Replace("'","''") + "%'";
             string orderstr = " order by iBiid";
-            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.b_buy, v_name, strField, cKId, strWhere, orderstr, _page, _pagesize, ref _count);
+            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.b_buy, v_name, strField, cKId, strWhere, orderstr, _page, _pagesize, out _count);
             if (dt != null && dt.Rows.Count > 0)
             {
                 re_prod.DataSource = dt;

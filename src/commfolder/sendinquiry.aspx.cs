@@ -226,7 +226,7 @@ namespace EvmeTro.commfolder
             string str = string.Empty;
             if (str1 == "1")
             {
-                SqlDataReader sdr = new B_WBSDomain().GetDrList(1, "iUid=" + str2, "");
+                IDataReader sdr = new B_WBSDomain().GetDrList(1, "iUid=" + str2, "");
                 if (sdr.Read())
                     str = "http://" + sdr["cWdDomain"] + "/" + GetFormatURL(pcname) + "/" + str3;
                 else

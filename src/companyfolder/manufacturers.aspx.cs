@@ -9,9 +9,7 @@ using System.Web.UI.HtmlControls;
 
 using TT2011.Model;
 using TT2011.BLL;
-using TT2011.CacheStrategy;
 using TT2011.WebBaseLib;
-using TT2011.PublicClass;
 
 namespace EvmeTro.companyfolder
 {

@@ -7,13 +7,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using TALLENIA.WebBaseLib;
-using TALLENIA.Page;
-using EvmeTro.PublicClass;
+using TT2011.WebBaseLib;
 using EvmeTro.Session;
-using TALLENIA.Model;
-using TALLENIA.BLL;
-using FendaRen.Net.Media;
+using TT2011.Model;
+using TT2011.BLL;
 
 namespace EvmeTro.companyfolder
 {
@@ -71,7 +68,7 @@ namespace EvmeTro.companyfolder
             string key = "iCfid";
             string where = " where cName like '%" + PubWebDP.FilterData(q).Replace("'", "''") + "%'";
             string orderby = " order by iMainClass asc, iCfid desc";
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.Company, viewtable, screentype, key, where, orderby, _page, _pagesize, ref _count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.Company, viewtable, screentype, key, where, orderby, _page, _pagesize, out _count);
             if (dt.Rows.Count > 0)
             {
                 CompanyList.DataSource = dt;//绑定数据           

@@ -3,12 +3,12 @@ using System.Data;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using TALLENIA.WebBaseLib;
-using TALLENIA.BLL;
+using TT2011.WebBaseLib;
+using TT2011.BLL;
 
 namespace EvmeTro.newsfolder
 {
-    public partial class list : TALLENIA.BLL.PageSeo
+    public partial class list : TT2011.BLL.PageSeo
     {
         private static object bindParam;
         #region page vars

@@ -12,7 +12,6 @@ using System.Text;
 using TT2011.WebBaseLib;
 using KaShang.Net.Models;
 using KaShang.Net.DataSources;
-using KaShang.Net;
 using EvmeTro.controlfolder;
 
 namespace EvmeTro.productsfolder

@@ -4,18 +4,15 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using EvmeTro.PublicClass;
-using TALLENIA.WebBaseLib;
-using TALLENIA.CacheStrategy;
-using TALLENIA.BLL;
-using FendaRen.Net.Models;
-using FendaRen.Net.DataSources;
+using TT2011.WebBaseLib;
+using TT2011.BLL;
+using KaShang.Net.Models;
+using KaShang.Net.DataSources;
 using System.Text;
-using TALLENIA.Model.Common;
 
 namespace EvmeTro.productsfolder
 {
-    public class sm_tags_products : TALLENIA.BLL.PageSeo
+    public class sm_tags_products : TT2011.BLL.PageSeo
     {
         public string q;
         public string keys;
@@ -95,7 +92,7 @@ namespace EvmeTro.productsfolder
             {
 
                 FacetsProductSearch search = new FacetsProductSearch();
-                search.IndexDir = PublicClass.PublicClass.LucenePath + "\\products";
+                search.IndexDir = PublicClass.LucenePath + "\\products";
                 ds1 = search.Search(pf.FormatUrl(q).Replace("-", " "), "", 1, "iUserID");
                 int countNumber = ds1.DocSet.Length;
                 NumberOfMatches = countNumber;
@@ -144,7 +141,7 @@ namespace EvmeTro.productsfolder
             try
             {
                 FacetsOfferSearch facetsOfferSearch = new FacetsOfferSearch();
-                facetsOfferSearch.IndexDir = PublicClass.PublicClass.LucenePath + "\\OfferSubject\\";
+                facetsOfferSearch.IndexDir = PublicClass.LucenePath + "\\OfferSubject\\";
                 ds1 = facetsOfferSearch.Search(pf.FormatUrl(q).Replace("-", " "), "", 1, "iUserID");
                 if (ds1.DocSet.Length > 0)
                 {
@@ -162,7 +159,7 @@ namespace EvmeTro.productsfolder
         }
         public void BindTagsList()
         {
-            string temp = PubFileFunc.GetFileContent(PublicClass.PublicClass.Relevance + "/default.aspx?key=" + pf.FormatUrl(q).Replace("-", " ") + "&count=26&xml=false", "gb2312");
+            string temp = PubFileFunc.GetFileContent(PublicClass.Relevance + "/default.aspx?key=" + pf.FormatUrl(q).Replace("-", " ") + "&count=26&xml=false", "gb2312");
             StringBuilder sbtop = new StringBuilder();
             StringBuilder sbrel = new StringBuilder();
             string[] strRel = temp.Split(',');
@@ -279,7 +276,7 @@ namespace EvmeTro.productsfolder
         }
         public string Delhtml(string str)
         {
-            return TALLENIA.WebBaseLib.PubWebDP.DelHtml(str);
+            return TT2011.WebBaseLib.PubWebDP.DelHtml(str);
         }
         public string GetWbsClass(string wbs, string str)
         {

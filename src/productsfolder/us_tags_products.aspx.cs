@@ -4,10 +4,9 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Text;
-using TALLENIA.BLL;
-using TALLENIA.WebBaseLib;
+using TT2011.BLL;
+using TT2011.WebBaseLib;
 using KaShang.Net.Models;
-using KaShang.Net.HttpAPI;
 using KaShang.Net.DataSources;
 
 namespace EvmeTro.productsfolder

@@ -11,9 +11,7 @@ using System.Text;
 using TT2011.WebBaseLib;
 using KaShang.Net.Models;
 using KaShang.Net.DataSources;
-using KaShang.Net;
 using TT2011.Error;
-using EvmeTro.ParamDecrypt;
 using EvmeTro.controlfolder;
 
 namespace EvmeTro.selloffersfolder

@@ -6,7 +6,6 @@ using System.Web.UI;
 
 using TT2011.BLL;
 using TT2011.WebBaseLib;
-using TT2011.CacheStrategy;
 namespace EvmeTro.selloffersfolder
 {
     public partial class sells : OtherPageSeo

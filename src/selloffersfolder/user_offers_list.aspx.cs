@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using TT2011.Model;
 using TT2011.BLL;
 using TT2011.WebBaseLib;
-using TT2011.CacheStrategy;
 using KaShang.Net.Models;
 using KaShang.Net.DataSources;
 
@@ -219,7 +218,7 @@ namespace EvmeTro.selloffersfolder
             string _order = " order by iSiid desc";
             // _count is filled by reference with the total row count, which GetCurrentPage needs
             // for the page count.
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.MYSQL, _view, _fields, _key, _where, _order, _page, _pagesize, ref _count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.MYSQL, _view, _fields, _key, _where, _order, _page, _pagesize, out _count);
             OfferList.DataSource = dt;
             OfferList.DataBind();
 

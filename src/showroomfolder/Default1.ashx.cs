@@ -1,15 +1,10 @@
 using System;
 using System.Web;
-using H.Pagination;
 using TT2011.Error;
 using TT2011.BLL;
 using TT2011.Model;
-using TT2011.CacheStrategy;
 using System.Data.SqlClient;
 using System.Data;
-using KaShang.Net;
-using CommonDatabaseOperate;
-using EvmeTro.PublicClass;
 using TT2011.WebBaseLib;
 
 

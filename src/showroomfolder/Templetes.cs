@@ -1417,7 +1417,7 @@ namespace EvmeTro.showroomfolder
             htm = Regxs.GetTempletelateTemp("product_tag", items, htm);
             items = "";
             tagstemp = Regxs.GetTempletelateBody("sell_offer_tag", htm);
-            SqlDataReader sdr_tag = new B_SupplyInformation().GetDrList("iUid=" + uid, "cSilabel");
+            IDataReader sdr_tag = new B_SupplyInformation().GetDrList("iUid=" + uid, "cSilabel");
             if (sdr_tag.HasRows)
             {
                 while (sdr_tag.Read())

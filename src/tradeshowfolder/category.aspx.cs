@@ -6,8 +6,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using TALLENIA.BLL;
-using TALLENIA.WebBaseLib;
+using TT2011.BLL;
+using TT2011.WebBaseLib;
 
 namespace EvmeTro.tradeshowfolder
 {

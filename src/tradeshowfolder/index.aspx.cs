@@ -3,8 +3,8 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using TALLENIA.WebBaseLib;
-using TALLENIA.Error;
+using TT2011.WebBaseLib;
+using TT2011.Error;
 using System.Threading;
 
 namespace EvmeTro.tradeshowfolder
@@ -85,7 +85,7 @@ namespace EvmeTro.tradeshowfolder
         /// </summary>
         public void BindUpcoming()
         {
-            TALLENIA.BLL.B_TradeShow th = new TALLENIA.BLL.B_TradeShow();
+            TT2011.BLL.B_TradeShow th = new TT2011.BLL.B_TradeShow();
             System.Data.DataSet ds = new System.Data.DataSet();
             ds = th.GetDrList1(4, "dTsBegintime >" + DateTime.Now.ToShortDateString(), "dTsBegintime");
             if (ds.Tables.Count > 0)
@@ -101,7 +101,7 @@ namespace EvmeTro.tradeshowfolder
         /// </summary>
         public void BindIndustry()
         {
-            System.Data.DataTable dt = new TALLENIA.BLL.B_DirectoryIndustry().GetDsListCache(0, "len(cSuperior)=4", "");
+            System.Data.DataTable dt = new TT2011.BLL.B_DirectoryIndustry().GetDsListCache(0, "len(cSuperior)=4", "");
             if (dt != null && dt.Rows.Count > 0)
             {
                 re_industry.DataSource = dt;
@@ -141,7 +141,7 @@ namespace EvmeTro.tradeshowfolder
         public string country;
         public string Country(string str)
         {
-            System.Data.DataTable dt = new TALLENIA.BLL.B_Nationals().GetDsListCache(0, " cReferred='" + (str ?? "").Replace("'", "''") + "'", "");
+            System.Data.DataTable dt = new TT2011.BLL.B_Nationals().GetDsListCache(0, " cReferred='" + (str ?? "").Replace("'", "''") + "'", "");
             if (dt != null && dt.Rows.Count > 0)
             {
                 foreach (System.Data.DataRow dr in dt.Rows)

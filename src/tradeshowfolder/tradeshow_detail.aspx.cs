@@ -6,9 +6,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using TALLENIA.Model;
-using TALLENIA.BLL;
-using TALLENIA.WebBaseLib;
+using TT2011.Model;
+using TT2011.BLL;
+using TT2011.WebBaseLib;
 
 namespace EvmeTro.tradeshowfolder
 {
@@ -80,7 +80,7 @@ namespace EvmeTro.tradeshowfolder
         public void BindData()
         {
             DataSet ds = new DataSet();
-            ds = new TALLENIA.BLL.B_TradeShow().GetDrList("iTsid=" + id);
+            ds = new TT2011.BLL.B_TradeShow().GetDrList("iTsid=" + id);
             if (ds.Tables.Count > 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -114,7 +114,7 @@ namespace EvmeTro.tradeshowfolder
         private string ids;
         public void BindInd()
         {
-            DataTable dt = new TALLENIA.BLL.B_DirectoryIndustry().GetDsListCache(0, " iDioid in (" + ids + ")", "");
+            DataTable dt = new TT2011.BLL.B_DirectoryIndustry().GetDsListCache(0, " iDioid in (" + ids + ")", "");
             if (dt != null && dt.Rows.Count > 0)
             {
                 foreach (DataRow dr in dt.Rows)

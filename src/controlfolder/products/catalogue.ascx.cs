@@ -5,8 +5,8 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using TALLENIA.WebBaseLib;
-using TALLENIA.BLL;
+using TT2011.WebBaseLib;
+using TT2011.BLL;
 
 namespace EvmeTro.controlfolder.products
 {

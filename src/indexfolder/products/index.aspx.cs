@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using TT2011.Model;
 using TT2011.BLL;
 using TT2011.WebBaseLib;
-using TT2011.CacheStrategy;
 
 namespace EvmeTro.indexfolder.products
 {

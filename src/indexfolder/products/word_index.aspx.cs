@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using TT2011.WebBaseLib;
-using TT2011.CacheStrategy;
 
 namespace EvmeTro.indexfolder.products
 {

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using TT2011.WebBaseLib;
 using TT2011.BLL;
 using TT2011.Model;
-using TT2011.CacheStrategy;
 namespace EvmeTro.indexfolder.selloffers
 {
     /// <summary>

@@ -56,7 +56,7 @@ namespace EvmeTro.indexfolder.selloffers
             string strWhere = " where cProvince = '" + (key ?? "").Replace("'", "''") + "'";
             string order = " order by cProvince";
            
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tbName, strGetFields, fldName, strWhere, order, _page, _pagesize, ref _count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tbName, strGetFields, fldName, strWhere, order, _page, _pagesize, out _count);
             re_sell.DataSource = dt;
             re_sell.DataBind();
             dt.Clear();

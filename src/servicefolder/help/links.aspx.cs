@@ -3,8 +3,8 @@ using System.Web;
 using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using TALLENIA.BLL;
-using TALLENIA.Model;
+using TT2011.BLL;
+using TT2011.Model;
 
 namespace EvmeTro.servicefolder.help
 {

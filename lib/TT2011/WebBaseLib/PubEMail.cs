@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Net.Mail;
+using System.Web;
+using System.Threading;
+
+namespace TT2011.WebBaseLib
+{
+    /// <summary>Sends HTML mail through the system.net/mailSettings of web.config.</summary>
+    public class PubEMail
+    {
+        public string To;
+        public string Subject;
+        public string Body;
+
+        public static PubEMail CreateInstance()
+        {
+            return new PubEMail();
+        }
+
+        /// <summary>A client of web.config's mail settings; a relative pickup folder lies under the site.</summary>
+        private static SmtpClient Client()
+        {
+            SmtpClient c = new SmtpClient();
+            if (c.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory && !Path.IsPathRooted(c.PickupDirectoryLocation))
+            {
+                c.PickupDirectoryLocation = Path.Combine(HttpRuntime.AppDomainAppPath, c.PickupDirectoryLocation);
+                Directory.CreateDirectory(c.PickupDirectoryLocation);
+            }
+            return c;
+        }
+
+        private MailMessage Message(string[] to)
+        {
+            MailMessage m = new MailMessage();
+            foreach (string t in to)
+                if (!string.IsNullOrEmpty(t)) m.To.Add(t);
+            m.Subject = Subject;
+            m.Body = Body;
+            m.IsBodyHtml = true;
+            return m;
+        }
+
+        public void Send()
+        {
+            using (SmtpClient c = Client())
+                c.Send(Message(new string[] { To }));
+        }
+
+        public void SendAsync()
+        {
+            MailMessage m = Message(new string[] { To });
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                try { using (SmtpClient c = Client()) c.Send(m); }
+                catch (Exception ex) { TT2011.Error.OutError.WriteErrorLog(ex, "PubEMail", "SendAsync", To); }
+            });
+        }
+
+        /// <summary>One mail to each address.</summary>
+        public void GroupSend(string[] to)
+        {
+            using (SmtpClient c = Client())
+                foreach (string t in to)
+                    if (!string.IsNullOrEmpty(t)) c.Send(Message(new string[] { t }));
+        }
+    }
+}

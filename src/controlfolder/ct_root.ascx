@@ -1,0 +1,3 @@
+<%@ Control Language="C#" Inherits="EvmeTro.controlfolder.ct_root" %>
+<div class="root"><ul class="spotlight"><%= Key %></ul>
+<p>&copy; EvmeTro</p></div>

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" Inherits="EvmeTro.controlfolder.files.ads.featpro" %>

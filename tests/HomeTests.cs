@@ -1,0 +1,61 @@
+using System;
+using System.Net;
+using TT2011.WebBaseLib;
+using Xunit;
+
+namespace EvmeTro.Tests
+{
+    public class HomeTests
+    {
+        [Fact]
+        public void HomePageShowsNewestRowsAndItsTitle()
+        {
+            Site site = new Site();
+            string html = site.Get("/");
+            Assert.Equal(200, site.Status);
+            Assert.Contains("<title>", html);
+            Assert.Contains("EvmeTro - B2B Marketplace", html);
+            Assert.Contains("Home Test Expo", html);
+            Assert.Contains("/products/u9001p9001/Home-Test-Lamp.html", html);
+            Assert.Contains("bbsdetail.aspx?pid=9001", html);
+            Assert.Contains("Home test news item", html);
+            Assert.DoesNotContain("Past Test Expo", html);
+            Assert.Contains("/home-lamp-products/", html);
+        }
+
+        [Fact]
+        public void CaptchaImagesSetTheirCookies()
+        {
+            Site site = new Site();
+            site.Get("/Cercode.aspx?action=register");
+            Assert.Equal(200, site.Status);
+            Assert.Equal(0x89, site.Bytes[0]);
+            Assert.Equal(4, site.Cookies.GetCookies(new Uri(Site.Url))["RegCookies"].Value.Length);
+
+            site.Get("/cerecode.aspx?action=forgetpwd");
+            Assert.Equal(200, site.Status);
+            Assert.NotNull(site.Cookies.GetCookies(new Uri(Site.Url))["forgetpwds"]);
+
+            site.Get("/ashxfolder/vcode.ashx?code=inquirycode");
+            Assert.Equal(200, site.Status);
+            Assert.Equal(4, site.Cookies.GetCookies(new Uri(Site.Url))["inquirycode"].Value.Length);
+        }
+
+        [Fact]
+        public void SignInStripShowsTheTicketsUserAndLogoutExpiresIt()
+        {
+            Site site = new Site();
+            Assert.Contains("Join Free", site.Get("/ashxfolder/getLogInfo.ashx?ac=logstate"));
+
+            string ticket = PubEncryptionFunc.PublicEncrypts(PubEncryptionFunc.PublicEncrypt("9001|hometester|a@b.c|1|1|1|x|y"));
+            site.Cookies.Add(new Cookie("ticket", ticket, "/", "127.0.0.1"));
+            string strip = site.Get("/ashxfolder/getLogInfo.ashx?ac=logstate");
+            Assert.Contains("<em>hometester</em>", strip);
+            Assert.DoesNotContain("Join Free", strip);
+
+            site.Get("/Logout.aspx");
+            Assert.Contains("expires=", site.Headers["Set-Cookie"]);
+            Assert.Contains("Join Free", site.Get("/ashxfolder/getLogInfo.ashx?ac=logstate"));
+        }
+    }
+}
