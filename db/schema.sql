@@ -95,3 +95,8 @@ create table TradeShow (
   cTsExhibitor text, cTscountry varchar(10), cTsfullname varchar(100), cImage varchar(300),
   dTsBegintime timestamp, dTsEndtime timestamp
 );
+
+-- Words related to a keyword (comma-separated), shown as hot products beside the lists.
+create table RelatedWords (
+  iRwid serial primary key, cKey varchar(200) not null, cWords text
+);

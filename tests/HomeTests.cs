@@ -16,8 +16,8 @@ namespace EvmeTro.Tests
             Assert.Contains("<title>", html);
             Assert.Contains("EvmeTro - B2B Marketplace", html);
             Assert.Contains("Home Test Expo", html);
-            Assert.Contains("/products/u9001p9001/Home-Test-Lamp.html", html);
-            Assert.Contains("bbsdetail.aspx?pid=9001", html);
+            Assert.Contains("/products/u2001p2001/Home-Test-Lamp.html", html);
+            Assert.Contains("bbsdetail.aspx?pid=2001", html);
             Assert.Contains("Home test news item", html);
             Assert.DoesNotContain("Past Test Expo", html);
             Assert.Contains("/home-lamp-products/", html);
@@ -47,7 +47,7 @@ namespace EvmeTro.Tests
             Site site = new Site();
             Assert.Contains("Join Free", site.Get("/ashxfolder/getLogInfo.ashx?ac=logstate"));
 
-            string ticket = PubEncryptionFunc.PublicEncrypts(PubEncryptionFunc.PublicEncrypt("9001|hometester|a@b.c|1|1|1|x|y"));
+            string ticket = PubEncryptionFunc.PublicEncrypts(PubEncryptionFunc.PublicEncrypt("2001|hometester|a@b.c|1|1|1|x|y"));
             site.Cookies.Add(new Cookie("ticket", ticket, "/", "127.0.0.1"));
             string strip = site.Get("/ashxfolder/getLogInfo.ashx?ac=logstate");
             Assert.Contains("<em>hometester</em>", strip);

@@ -1,0 +1,17 @@
+using System.Data;
+using TT2011.WebBaseLib;
+
+namespace TT2011.BLL
+{
+    public class B_ComFounda
+    {
+        /// <summary>Six recommended companies: the newest of the activated members.</summary>
+        public DataTable GetDtTop6Cache()
+        {
+            return BllCache.Get("ComFounda_Top6", delegate
+            {
+                return DbHelperServer.QueryTable("select c.iUid,c.cName,c.cMainSell,c.cLogoUrl from ComFounda c join Users u on u.iUid=c.iUid where u.iState=1 order by c.iCfid desc limit 6");
+            });
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System.Data;
+using Npgsql;
+using TT2011.Model;
+using TT2011.WebBaseLib;
+
+namespace TT2011.BLL
+{
+    public class B_DirectoryIndustry
+    {
+        private const string Fields = "iDioid,cName,cFormat,cSuperior";
+
+        /// <summary>The industries that match where, iDioid and cName first.</summary>
+        public DataSet GetDsListCache(string where)
+        {
+            return DbHelperServer.Query("select " + Fields + " from DirectoryIndustry" + Sql.Where(where) + " order by iSort,iDioid");
+        }
+
+        /// <summary>The first top industries (all when top is 0) that match where, iDioid and cName first.</summary>
+        public DataTable GetDsListCache(int top, string where, string orderBy)
+        {
+            return DbHelperServer.QueryTable("select " + Fields + " from DirectoryIndustry" + Sql.Where(where)
+                + Sql.OrderBy(string.IsNullOrEmpty(orderBy) ? "iSort,iDioid" : orderBy) + Sql.Limit(top));
+        }
+
+        /// <summary>The industry of the id; an empty model when there is none.</summary>
+        public M_DirectoryIndustry GetModelCache(int id)
+        {
+            return BllCache.Get("DirectoryIndustry_" + id, delegate
+            {
+                M_DirectoryIndustry m = new M_DirectoryIndustry();
+                DataTable dt = DbHelperServer.QueryTable("select " + Fields + " from DirectoryIndustry where iDioid=@id", new NpgsqlParameter("id", id));
+                if (dt.Rows.Count > 0)
+                {
+                    m.iDioid = id;
+                    m.cName = dt.Rows[0]["cName"].ToString();
+                    m.cFormat = dt.Rows[0]["cFormat"].ToString();
+                    m.cSuperior = dt.Rows[0]["cSuperior"].ToString();
+                }
+                return m;
+            });
+        }
+    }
+}
