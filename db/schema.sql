@@ -100,3 +100,11 @@ create table TradeShow (
 create table RelatedWords (
   iRwid serial primary key, cKey varchar(200) not null, cWords text
 );
+
+-- Inquiries to members: iPid is the product (iIfrom 2) or sell offer (4) asked about, 0 for an inquiry
+-- to the company or from its showroom (5); iIestate 2 = plain text, 4 = holds links.
+create table Inquiry (
+  iIid serial primary key, iUid int not null, iPid int default 0, cTopical varchar(255), cIcontent text,
+  cVistcompany varchar(100), cIcontacts varchar(100), cIemail varchar(100), cItel text, cIfax text, cVisturl text,
+  cVistcountry varchar(100), dSendtime timestamp default now(), iIfrom int default 0, iIestate int default 0
+);

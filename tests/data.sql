@@ -10,3 +10,11 @@ insert into SystemNews (iSnid, cStitle, dScreate, iSstate) values (2001, 'Home t
 insert into TradeShow (iTsid, cTstitle, dTsBegintime) values (2001, 'Home Test Expo', now() + interval '3 day'),
 (2002, 'Past Test Expo', now() - interval '3 day');
 insert into PublicLabel (cCode, cKeyWordss) values ('featuredproductbyindex', 'Home Lamp,Home Pipe');
+-- Inquiries (InquiryTests): a member with a product and a sell offer, and a second company.
+insert into Users (iUid, cUsername, cPassword, cEmail, iState, iType) values
+(10001, 'inq_member', 'x', 'inq_member@test.example', 1, 1), (10002, 'inq_company', 'x', 'inq_company@test.example', 1, 2);
+insert into ComFounda (iCfid, iUid, cName, cFullName, cWebSite) values
+(10001, 10001, 'Inq Lamp Works', 'Inq Lamp Works Ltd', ''), (10002, 10002, 'Inq Pipe Co', 'Inq Pipe Co Ltd', 'www.inq-pipe.example');
+insert into ExhibitionMembers (iEmid, iUid, cMainEmail, cCopyToEmail) values (10001, 10001, 'sales@inq-lamp.example', 'copy@inq-lamp.example');
+insert into Products (iPid, iUid, cProductName, iState, dUpdateTime) values (10001, 10001, 'Inq Desk Lamp', 2, now() - interval '30 day');
+insert into SupplyInformation (iSiid, iUid, cSitopic) values (10001, 10001, 'Inq Offer Floor Lamps');

@@ -92,12 +92,12 @@ namespace EvmeTro.commfolder
             // str4.
             if (str1 == "1")
             {
-                return AppConfig.HttpWebSite + "/products/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str4);
+                return AppConfig.HttpWebSite + "/products/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str4) + ".html";
 
             }
             else
             {
-                return AppConfig.HttpWebSite + "/tradeleads/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str5) + "-" + pf.FormatUrl(str4);
+                return AppConfig.HttpWebSite + "/tradeleads/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str5) + "-" + pf.FormatUrl(str4) + ".html";
             }
             
         }

@@ -230,13 +230,13 @@ namespace EvmeTro.commfolder
                 if (sdr.Read())
                     str = "http://" + sdr["cWdDomain"] + "/" + GetFormatURL(pcname) + "/" + str3;
                 else
-                    str = AppConfig.HttpWebSite + "/products/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str4);
+                    str = AppConfig.HttpWebSite + "/products/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str4) + ".html";
                 sdr.Close();
                 sdr.Dispose();
             }
             else
             {
-                str = AppConfig.HttpWebSite + "/tradeleads/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str5) + "-" + pf.FormatUrl(str4);
+                str = AppConfig.HttpWebSite + "/tradeleads/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str5) + "-" + pf.FormatUrl(str4) + ".html";
             }
             return str;
         }
@@ -245,11 +245,11 @@ namespace EvmeTro.commfolder
             string str = string.Empty;
             if (str1 == "1")
             {
-                str = AppConfig.HttpWebSite + "/products/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str4);
+                str = AppConfig.HttpWebSite + "/products/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str4) + ".html";
             }
             else
             {
-                str = AppConfig.HttpWebSite + "/tradeleads/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str5) + "-" + pf.FormatUrl(str4);
+                str = AppConfig.HttpWebSite + "/tradeleads/u" + str2 + "p" + str3 + "/" + pf.FormatUrl(str5) + "-" + pf.FormatUrl(str4) + ".html";
             }
             return str;
         }

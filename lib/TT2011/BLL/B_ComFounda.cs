@@ -13,5 +13,11 @@ namespace TT2011.BLL
                 return DbHelperServer.QueryTable("select c.iUid,c.cName,c.cMainSell,c.cLogoUrl from ComFounda c join Users u on u.iUid=c.iUid where u.iState=1 order by c.iCfid desc limit 6");
             });
         }
+
+        /// <summary>Companies with their members' type (1 = showroom here, 2 = own website); where uses alias c.</summary>
+        public DataSet GetDrList2(string where)
+        {
+            return DbHelperServer.Query("select c.iUid,c.cName,c.cWebSite,u.iType from ComFounda c join Users u on u.iUid=c.iUid" + Sql.Where(where));
+        }
     }
 }
