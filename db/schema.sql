@@ -100,3 +100,8 @@ create table TradeShow (
 create table RelatedWords (
   iRwid serial primary key, cKey varchar(200) not null, cWords text
 );
+
+-- News and trade shows: the trade-show sidebar sends industry slugs in lower case, and SQL Server
+-- compares text without case; so does citext.
+create extension if not exists citext;
+alter table DirectoryIndustry alter column cFormat type citext;

@@ -72,3 +72,7 @@ insert into Nationals (cName, cReferred) values
 ('Malaysia', 'MY'),
 ('United Arab Emirates', 'AE'),
 ('South Africa', 'ZA');
+
+-- News list.
+insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
+('news', 'Trade News - EvmeTro', 'trade news, industry news', 'The latest trade and industry news on EvmeTro.', 'Trade News');

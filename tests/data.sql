@@ -10,3 +10,13 @@ insert into SystemNews (iSnid, cStitle, dScreate, iSstate) values (2001, 'Home t
 insert into TradeShow (iTsid, cTstitle, dTsBegintime) values (2001, 'Home Test Expo', now() + interval '3 day'),
 (2002, 'Past Test Expo', now() - interval '3 day');
 insert into PublicLabel (cCode, cKeyWordss) values ('featuredproductbyindex', 'Home Lamp,Home Pipe');
+-- News and trade shows (ids 11001-11999): 21 listed news items, one hidden; shows by industry, country and month.
+insert into SystemNews (iSnid, iSncid, cStitle, cSlabel, cScontent, iSstate, dScreate, dSupdate)
+select 11000 + i, 2, 'N11 news ' || i, 'LED Lamp;Solar Panel', 'Body of N11 news ' || i, 1, now() - interval '1 day', now() - interval '1 day' + i * interval '1 minute'
+from generate_series(1, 21) i;
+insert into SystemNews (iSnid, iSncid, cStitle, iSstate, dScreate) values (11022, 2, 'N11 hidden news', 0, now() - interval '1 day');
+insert into TradeShow (iTsid, cTstitle, cOrginze, cTstime, cTsplace, cTspHot, cTscountry, dTsBegintime, dTsEndtime) values
+(11001, 'T11 Lamp Expo', 'T11 Lamp Society', 'in five days', 'Berlin', '22', 'DE', now() + interval '5 day 1 hour', now() + interval '7 day'),
+(11002, 'T11 Next Month Fair', 'T11 Fair Org', 'next month', 'Paris', '6', 'FR', date_trunc('month', now()) + interval '1 month 10 day', date_trunc('month', now()) + interval '1 month 12 day'),
+(11003, 'T11 Later Fair', 'T11 Fair Org', 'in two months', 'Tokyo', '17', 'JP', date_trunc('month', now()) + interval '2 month 10 day', date_trunc('month', now()) + interval '2 month 12 day'),
+(11004, 'T11 Past Show', 'T11 Fair Org', 'last week', 'Osaka', '17', 'JP', now() - interval '10 day', now() - interval '8 day');

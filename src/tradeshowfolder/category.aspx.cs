@@ -123,7 +123,7 @@ namespace EvmeTro.tradeshowfolder
             string porder = "iTsid";
             string pcondition = " where 1=1";
             pcondition += str == "" ? "" : " and cTspHot like '%" + inid.ToString().Replace("'", "''") + "%' ";
-            pcondition += _datetime.Day == DateTime.Now.AddDays(-1).Day ? "" : " and dTsBegintime>='" + _datetime.ToString() + "' and dTsEndtime<'" + _edateime.ToString() + "' ";
+            pcondition += _datetime.Month == _edateime.Month ? "" : " and dTsBegintime>='" + _datetime.ToString() + "' and dTsEndtime<'" + _edateime.ToString() + "' ";
             pcondition += _location != "" ? " and cTscountry='" + _location.ToString().Replace("'", "''") + "'" : "";
             pcondition += key != "" ? " and cTstitle like '%" + key.ToString().Replace("'", "''") + "%'" : "";
             string psort = " order by dTsBegintime";
@@ -144,9 +144,9 @@ namespace EvmeTro.tradeshowfolder
         }
         public void BindOtDataList()
         {
-            string pcondition = "dTsBegintime >" + System.DateTime.Now.ToShortDateString();
+            string pcondition = "dTsBegintime >'" + System.DateTime.Now.ToShortDateString() + "'";
             pcondition += str == "" ? "" : " and cTspHot not like'%" + inid.ToString() + "%'";
-            pcondition += _datetime.Day == DateTime.Now.AddDays(-1).Day ? "" : " and (dTsBegintime<'" + _datetime.ToString() + "' or dTsEndtime>='" + _edateime.ToString() + "' )";
+            pcondition += _datetime.Month == _edateime.Month ? "" : " and (dTsBegintime<'" + _datetime.ToString() + "' or dTsEndtime>='" + _edateime.ToString() + "' )";
             pcondition += _location != "" ? " and cTscountry !='" + _location.ToString().Replace("'", "''") + "'" : "";
 
             System.Data.DataSet ds1 = new DataSet();

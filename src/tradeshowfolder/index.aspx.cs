@@ -87,7 +87,7 @@ namespace EvmeTro.tradeshowfolder
         {
             TT2011.BLL.B_TradeShow th = new TT2011.BLL.B_TradeShow();
             System.Data.DataSet ds = new System.Data.DataSet();
-            ds = th.GetDrList1(4, "dTsBegintime >" + DateTime.Now.ToShortDateString(), "dTsBegintime");
+            ds = th.GetDrList1(4, "dTsBegintime >'" + DateTime.Now.ToShortDateString() + "'", "dTsBegintime");
             if (ds.Tables.Count > 0)
             {
                 re_trade1.DataSource = ds.Tables[0];

@@ -10,5 +10,17 @@ namespace TT2011.BLL
         {
             return DbHelperServer.Query("select * from SystemNews" + Sql.Where(where) + Sql.OrderBy(orderBy) + Sql.Limit(top));
         }
+
+        /// <summary>The news items that match where.</summary>
+        public DataSet GetDrList(string where)
+        {
+            return DbHelperServer.Query("select * from SystemNews" + Sql.Where(where));
+        }
+
+        /// <summary>Ids and titles of the first 10 news items of whereAndOrder (a where clause and its order by).</summary>
+        public DataSet GetNewsTitle(string whereAndOrder)
+        {
+            return DbHelperServer.Query("select iSnid,cStitle,dSupdate from SystemNews where " + whereAndOrder + " limit 10");
+        }
     }
 }

@@ -10,5 +10,11 @@ namespace TT2011.BLL
         {
             return DbHelperServer.Query("select * from TradeShow" + Sql.Where(where) + Sql.OrderBy(orderBy) + Sql.Limit(top));
         }
+
+        /// <summary>The shows that match where.</summary>
+        public DataSet GetDrList(string where)
+        {
+            return DbHelperServer.Query("select * from TradeShow" + Sql.Where(where));
+        }
     }
 }
