@@ -108,3 +108,7 @@ create table Inquiry (
   cVistcompany varchar(100), cIcontacts varchar(100), cIemail varchar(100), cItel text, cIfax text, cVisturl text,
   cVistcountry varchar(100), dSendtime timestamp default now(), iIfrom int default 0, iIestate int default 0
 );
+-- News and trade shows: the trade-show sidebar sends industry slugs in lower case, and SQL Server
+-- compares text without case; so does citext.
+create extension if not exists citext;
+alter table DirectoryIndustry alter column cFormat type citext;
