@@ -100,3 +100,18 @@ create table TradeShow (
 create table RelatedWords (
   iRwid serial primary key, cKey varchar(200) not null, cWords text
 );
+
+-- A-Z, province, city and date indexes (indexfolder/): companies with their main industry (dName),
+-- products and sell offers with their company's place and member level.
+create view view_company_ind as
+select c.iCfid, c.iUid, c.cName, d.cName as dName, c.cWebSite, c.cProvince, c.cCity, c.dCreateTime
+from ComFounda c left join ComFactory f on f.iCfid = c.iCfid left join DirectoryIndustry d on d.iDioid = f.iMainClass;
+
+create view v_pro_Industry_members as
+select p.iPid, p.iUid, p.cProductName, p.iState, p.dUpdateTime, p.iIndustry as iDioid, c.cName, c.cProvince, c.cCity, e.iElevel
+from Products p left join ComFounda c on c.iUid = p.iUid left join ExhibitionMembers e on e.iUid = p.iUid;
+
+create view v_supply_user as
+select s.iSiid, s.iUid, s.cSitopic, s.iDioid, d.cFormat, c.cName, c.cProvince, c.cCity, s.dSicreate, e.iElevel
+from SupplyInformation s left join DirectoryIndustry d on d.iDioid = s.iDioid
+left join ComFounda c on c.iUid = s.iUid left join ExhibitionMembers e on e.iUid = s.iUid;

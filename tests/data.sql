@@ -10,3 +10,18 @@ insert into SystemNews (iSnid, cStitle, dScreate, iSstate) values (2001, 'Home t
 insert into TradeShow (iTsid, cTstitle, dTsBegintime) values (2001, 'Home Test Expo', now() + interval '3 day'),
 (2002, 'Past Test Expo', now() - interval '3 day');
 insert into PublicLabel (cCode, cKeyWordss) values ('featuredproductbyindex', 'Home Lamp,Home Pipe');
+-- Indexes (indexfolder): 21 companies, products and sell offers of March 2025 (two pages by month),
+-- 'Qvo ...' rows in Zhejiang/Ningbo with a gold member, '9...' rows in Guangdong/Shenzhen.
+insert into Users (iUid, cUsername, cPassword, cEmail, iState) select g, 'ix' || g, 'x', 'ix@test.example', 1 from generate_series(9001, 9021) g;
+insert into ComFounda (iCfid, iUid, cName, cProvince, cCity, dCreateTime)
+select g, g, case g when 9001 then 'Qvo Lamp Works' when 9002 then '9Volt Battery Co' else 'Month Co ' || g end,
+  case g when 9001 then 'Zhejiang' when 9002 then 'Guangdong' end, case g when 9001 then 'Ningbo' when 9002 then 'Shenzhen' end,
+  timestamp '2025-03-01' + (g - 9000) * interval '1 hour' from generate_series(9001, 9021) g;
+insert into ComFactory (iCfyid, iCfid, iMainClass) values (9001, 9001, 22);
+insert into ExhibitionMembers (iEmid, iUid, iElevel) values (9001, 9001, 2);
+insert into Products (iPid, iUid, iIndustry, cProductName, iState, dUpdateTime)
+select g, g, 22, case g when 9001 then 'Qvo Desk Lamp' when 9002 then '9Watt Bulb' else 'Month Product ' || g end, 2,
+  timestamp '2025-03-01' + (g - 9000) * interval '1 hour' from generate_series(9001, 9021) g;
+insert into SupplyInformation (iSiid, iUid, iDioid, cSitopic, dSicreate)
+select g, g, 22, case g when 9001 then 'Qvo Table Lamp Offer' when 9002 then '9Volt Cells Offer' else 'Month Offer ' || g end,
+  timestamp '2025-03-01' + (g - 9000) * interval '1 hour' from generate_series(9001, 9021) g;

@@ -75,7 +75,7 @@ namespace EvmeTro.indexfolder.companies
         /// <returns></returns>
         public string GetCurrentPage()
         {
-            _pagecount = _count / _pagesize;
+            _pagecount = (_count + _pagesize - 1) / _pagesize;
             return pf.TagsCurrentPage(_pagecount, _pagesize, _page,
                AppConfig.HttpWebSite + "/companies-index/" + key + "-" + province + "-" + country + "-3020-" + "$page$" + ".html",
                AppConfig.HttpWebSite + "/companies-index/" + key + "-" + province + "-" + country + "-3020-1" + ".html");

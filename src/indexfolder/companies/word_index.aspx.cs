@@ -83,7 +83,7 @@ namespace EvmeTro.indexfolder.companies
 
         public string GetCurrentPage()
         {
-            this._pagecount = (int)(this._count / this._pagesize);
+            this._pagecount = (this._count + this._pagesize - 1) / this._pagesize;
             return pf.TagsCurrentPage(this._pagecount, this._pagesize, this._page, AppConfig.HttpWebSite + "/companies-index/" + key + "-1010-$page$.html",
                 AppConfig.HttpWebSite + "/companies-index/" + key + "-1010-1.html");
 

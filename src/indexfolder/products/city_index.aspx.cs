@@ -75,10 +75,10 @@ namespace EvmeTro.indexfolder.products
                 case "0":
                     rs = "Free Member"; //免费会员
                     break;
-                case "1":
+                case "2":
                     rs = "Gold Medal";
                     break;
-                case "2":
+                case "1":
                     rs = "silver Medal"; //高级会员
                     break;
 

@@ -95,10 +95,10 @@ namespace EvmeTro.indexfolder.products
                 case "0":
                     result = "Free Member";
                     break;
-                case "1":
+                case "2":
                     result = "Gold Medal";
                     break;
-                case "2":
+                case "1":
                     result = "silver Medal";
                     break;
                 default:
@@ -119,7 +119,7 @@ namespace EvmeTro.indexfolder.products
         /// <returns></returns>
         public string GetCurrentPage()
         {
-            _pagecount = _count / _pagesize;
+            _pagecount = (_count + _pagesize - 1) / _pagesize;
             return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/products-index/" + year + "-" + month + "-5010-$page$.html",
                 AppConfig.HttpWebSite + "/products-index/" + year + "-" + month + "-5010-1.html");
         }

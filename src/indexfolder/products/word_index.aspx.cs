@@ -22,7 +22,7 @@ namespace EvmeTro.indexfolder.products
         protected void Page_Load(object sender, EventArgs e)
         {
             RequestInfo();
-            if (ikey != "" || ikey != null)
+            if (ikey != "" && ikey != null)
             {
                 if (!IsPostBack)//页面第一次加载的时候加载
                 {
@@ -67,10 +67,10 @@ namespace EvmeTro.indexfolder.products
                 case "0":
                     ranks = "Free Member";
                     break;
-                case "1":
+                case "2":
                     ranks = "Gold Medal";
                     break;
-                case "2":
+                case "1":
                     ranks = "silver Medal";
                     break;
             }

@@ -125,8 +125,7 @@ namespace EvmeTro.indexfolder.selloffers
         public string GetCurrentPage()
         {
             string _pagestr;
-            // Integer division, e.g. 45 rows at 20 per page gives 2.
-            _pagecount = _count / _pagesize;
+            _pagecount = (_count + _pagesize - 1) / _pagesize;
 
             _pagestr = pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/offers-index/"+year+"-"+month+"-5040-$page$.html", AppConfig.HttpWebSite + "/offers-index/" + year + "-" + month + "-5040-1.html");
             return _pagestr;

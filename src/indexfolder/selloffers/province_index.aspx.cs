@@ -64,9 +64,7 @@ namespace EvmeTro.indexfolder.selloffers
         }
         public string GetCurrentPage()
         {
-            // Floor division, so a partial last page is not counted: 45 rows at 20 per page gives
-            // 2.
-            _pagecount = _count / _pagesize;
+            _pagecount = (_count + _pagesize - 1) / _pagesize;
             string urlkey = HttpUtility.HtmlAttributeEncode(key);
             return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/offers-index/" + urlkey + "-3040-$page$.html", AppConfig.HttpWebSite + "/offers-index/" + urlkey + "-3040-1.html");
         }
