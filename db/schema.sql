@@ -100,3 +100,12 @@ create table TradeShow (
 create table RelatedWords (
   iRwid serial primary key, cKey varchar(200) not null, cWords text
 );
+
+-- Company directory: companies with their own-domain site (cWdDomain, dWdend) and member level (iElevel);
+-- v_Industry_iMainClass adds the main industry of the company's factory.
+create view view_Manfactruers as
+  select c.iCfid, c.iUid, c.cName, c.cFullName, c.cMainSell, c.cDesc, c.cLogoUrl, c.cProvince, c.cCity,
+    coalesce(w.cWdDomain, '') cWdDomain, w.dWdend, coalesce(e.iElevel, 0) iElevel
+  from ComFounda c left join WBSDomain w on w.iUid = c.iUid left join ExhibitionMembers e on e.iUid = c.iUid;
+create view v_Industry_iMainClass as
+  select m.*, f.iMainClass from view_Manfactruers m join ComFactory f on f.iCfid = m.iCfid;

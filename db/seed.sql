@@ -72,3 +72,11 @@ insert into Nationals (cName, cReferred) values
 ('Malaysia', 'MY'),
 ('United Arab Emirates', 'AE'),
 ('South Africa', 'ZA');
+
+-- Company directory pages ({0} = the industry name or the search key).
+insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
+('companies', 'Company Directory - EvmeTro', 'companies, manufacturers, suppliers', 'Browse manufacturers and suppliers by industry.', 'Company Directory'),
+('companylist', '{0} Companies - EvmeTro', '{0} companies, {0} suppliers', 'Manufacturers and suppliers of {0}.', '{0} Companies'),
+('hot-index-newmanufacturers', 'New Manufacturers - EvmeTro', 'new manufacturers, suppliers', 'The newest manufacturers on EvmeTro.', 'New Manufacturers'),
+('companytagsindexlist', '{0} Manufacturers - EvmeTro', '{0} manufacturers, {0} suppliers', 'Manufacturers of {0}.', '{0} Manufacturers'),
+('searchcompanies', 'Search Companies: {0} - EvmeTro', '{0} companies', 'Companies named {0}.', 'Companies: {0}');

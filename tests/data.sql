@@ -10,3 +10,13 @@ insert into SystemNews (iSnid, cStitle, dScreate, iSstate) values (2001, 'Home t
 insert into TradeShow (iTsid, cTstitle, dTsBegintime) values (2001, 'Home Test Expo', now() + interval '3 day'),
 (2002, 'Past Test Expo', now() - interval '3 day');
 insert into PublicLabel (cCode, cKeyWordss) values ('featuredproductbyindex', 'Home Lamp,Home Pipe');
+-- Company directory (ids 8001-8999): 12 companies, 8012's member not activated; 8001 has its own domain
+-- until next year and is a gold member; 8001-8003 are in Lights & Lighting (22), the others in Machinery (24).
+insert into Users (iUid, cUsername, cPassword, cEmail, iState)
+  select g, 'dir8user' || g, 'x', 'dir8' || g || '@test.example', case when g = 8012 then -1 else 1 end from generate_series(8001, 8012) g;
+insert into ComFounda (iCfid, iUid, cName, cMainSell, cDesc)
+  select g, g, 'Dir8 Company ' || g, 'Dir8 Lamp;Dir8 Bulb ' || g, 'Dir8 maker of lamps' from generate_series(8001, 8012) g;
+insert into ComFactory (iCfyid, iCfid, iMainClass) select g, g, case when g <= 8003 then 22 else 24 end from generate_series(8001, 8012) g;
+insert into WBSDomain (iWdid, iUid, cWdDomain, dWdend) values (8001, 8001, 'www.dir8.example', now() + interval '1 year');
+insert into ExhibitionMembers (iEmid, iUid, iElevel) values (8001, 8001, 2);
+insert into SystemNews (iSnid, cStitle, dScreate, dSupdate, iSstate) values (8001, 'Dir8 industry news', now() - interval '3 hour', now() - interval '3 hour', 1);

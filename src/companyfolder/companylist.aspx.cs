@@ -74,7 +74,7 @@ namespace EvmeTro.companyfolder
         /// <returns></returns>
         public string GetCurrentPage()
         {
-            _pagecount = _count / _pagesize;
+            _pagecount = (_count - 1) / _pagesize + 1;
             return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/profile_dir/$page$.html", AppConfig.HttpWebSite + "/profile_dir/");
         }
         /// <summary>

@@ -57,7 +57,7 @@ namespace EvmeTro.companyfolder
             _cataid = pf.SafeRequestStringToInt(Request.QueryString["cataid"]);
             // Category ids above 41 are sent to the error page.
             if (_cataid > 41)
-                pf.go301Url("/erorr.aspx?msg=cateid>41");
+                pf.go301Url("/error.aspx?msg=cateid>41");
             // On the first request, or when view state lacks these keys, the category is loaded
             // from cache; the name and format are stored only when the URL name matches cFormat.
             if (ViewState["cName"] == null || ViewState["iDes"] == null)

@@ -13,5 +13,11 @@ namespace TT2011.BLL
                 return DbHelperServer.QueryTable("select c.iUid,c.cName,c.cMainSell,c.cLogoUrl from ComFounda c join Users u on u.iUid=c.iUid where u.iState=1 order by c.iCfid desc limit 6");
             });
         }
+
+        /// <summary>The 20 newest companies of activated members, with their main products.</summary>
+        public DataSet GetManufacturers()
+        {
+            return DbHelperServer.Query("select c.iUid,c.cName,coalesce(c.cMainSell,'') cMainSell from ComFounda c join Users u on u.iUid=c.iUid where u.iState=1 order by c.iCfid desc limit 20");
+        }
     }
 }

@@ -10,5 +10,11 @@ namespace TT2011.BLL
         {
             return DbHelperServer.Query("select * from SystemNews" + Sql.Where(where) + Sql.OrderBy(orderBy) + Sql.Limit(top));
         }
+
+        /// <summary>As GetDrList1: the first top news items (all when top is 0) that match where, in orderBy order.</summary>
+        public DataSet GetDrList(int top, string where, string orderBy)
+        {
+            return GetDrList1(top, where, orderBy);
+        }
     }
 }
