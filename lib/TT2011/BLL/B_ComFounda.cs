@@ -18,6 +18,10 @@ namespace TT2011.BLL
         public DataSet GetDrList2(string where)
         {
             return DbHelperServer.Query("select c.iUid,c.cName,c.cWebSite,u.iType from ComFounda c join Users u on u.iUid=c.iUid" + Sql.Where(where));
+        /// <summary>The 20 newest companies of activated members, with their main products.</summary>
+        public DataSet GetManufacturers()
+        {
+            return DbHelperServer.Query("select c.iUid,c.cName,coalesce(c.cMainSell,'') cMainSell from ComFounda c join Users u on u.iUid=c.iUid where u.iState=1 order by c.iCfid desc limit 20");
         }
     }
 }
