@@ -100,3 +100,25 @@ create table TradeShow (
 create table RelatedWords (
   iRwid serial primary key, cKey varchar(200) not null, cWords text
 );
+
+-- Help, about and country guides: feedback, link exchange, country trade guides.
+-- Feedback: iClassid 0 = online message, 1 = opinion; cUname is the member id given.
+create table Feedback (
+  iFbid serial primary key, iClassid int default 0, cContacts varchar(50), cUname varchar(50),
+  cCompanyname varchar(200), cEmail varchar(100), cFbTitle varchar(50), cFbcontent text, cCertadd varchar(200),
+  dFbcreate timestamp default now()
+);
+
+-- Partner links: cPictures is the banner ('' for a text link); a link sent on the link page is shown at once.
+create table Friendship (
+  iFid serial primary key, cTitle varchar(200) not null, cEmail varchar(100), cPictures varchar(300) default '',
+  cURL varchar(300), cReverseURL varchar(300), ctab varchar(50) default 'links', iUid int default 0,
+  iState int default 1, dCreateTime timestamp default now()
+);
+
+-- Country trade guides: cMap is the map image's file name; the other texts are the chapters.
+create table NationalInfo (
+  iNiid serial primary key, cReferred varchar(10) not null, cFullName varchar(100) not null, cMap varchar(200),
+  cSummarized text, cMarketChain text, cPractical text, cEconomic text, cLifestyle text, cAgriculture text,
+  cTax text, cLabor text, cMedia text, cUseful text, cCheck text
+);

@@ -10,3 +10,10 @@ insert into SystemNews (iSnid, cStitle, dScreate, iSstate) values (2001, 'Home t
 insert into TradeShow (iTsid, cTstitle, dTsBegintime) values (2001, 'Home Test Expo', now() + interval '3 day'),
 (2002, 'Past Test Expo', now() - interval '3 day');
 insert into PublicLabel (cCode, cKeyWordss) values ('featuredproductbyindex', 'Home Lamp,Home Pipe');
+-- Help, about and country guides (ids 12001-12999).
+insert into Friendship (iFid, cTitle, cEmail, cPictures, cURL, iState) values
+(12001, 'Svc12 Banner Partner', 'p1@test.example', 'http://partner1.example/banner.gif', 'http://partner1.example/', 1),
+(12002, 'Svc12 Text Partner', 'p2@test.example', '', 'http://partner2.example/', 1),
+(12003, 'Svc12 Waiting Partner', 'p3@test.example', '', 'http://partner3.example/', 0);
+insert into NationalInfo (iNiid, cReferred, cFullName, cMap, cSummarized, cMarketChain, cEconomic) values
+(12001, 'CN', 'China', 'cn.gif', 'Svc12 general text', 'Svc12 market text', 'Svc12 economic text');

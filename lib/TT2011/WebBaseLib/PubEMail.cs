@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.IO;
+using System.Net.Configuration;
 using System.Net.Mail;
 using System.Web;
 using System.Threading;
@@ -18,13 +20,15 @@ namespace TT2011.WebBaseLib
             return new PubEMail();
         }
 
-        /// <summary>A client of web.config's mail settings; a relative pickup folder lies under the site.</summary>
+        /// <summary>A client of web.config's mail settings (Mono's SmtpClient reads no delivery method from them); a relative pickup folder lies under the site.</summary>
         private static SmtpClient Client()
         {
             SmtpClient c = new SmtpClient();
-            if (c.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory && !Path.IsPathRooted(c.PickupDirectoryLocation))
+            SmtpSection s = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+            if (s != null && s.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
             {
-                c.PickupDirectoryLocation = Path.Combine(HttpRuntime.AppDomainAppPath, c.PickupDirectoryLocation);
+                c.DeliveryMethod = s.DeliveryMethod;
+                c.PickupDirectoryLocation = Path.Combine(HttpRuntime.AppDomainAppPath, s.SpecifiedPickupDirectory.PickupDirectoryLocation);
                 Directory.CreateDirectory(c.PickupDirectoryLocation);
             }
             return c;
