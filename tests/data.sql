@@ -53,3 +53,10 @@ insert into ComFactory (iCfyid, iCfid, iMainClass) select g, g, case when g <= 8
 insert into WBSDomain (iWdid, iUid, cWdDomain, dWdend) values (8001, 8001, 'www.dir8.example', now() + interval '1 year');
 insert into ExhibitionMembers (iEmid, iUid, iElevel) values (8001, 8001, 2);
 insert into SystemNews (iSnid, cStitle, dScreate, dSupdate, iSstate) values (8001, 'Dir8 industry news', now() - interval '3 hour', now() - interval '3 hour', 1);
+-- Help, about and country guides (ids 12001-12999).
+insert into Friendship (iFid, cTitle, cEmail, cPictures, cURL, iState) values
+(12001, 'Svc12 Banner Partner', 'p1@test.example', 'http://partner1.example/banner.gif', 'http://partner1.example/', 1),
+(12002, 'Svc12 Text Partner', 'p2@test.example', '', 'http://partner2.example/', 1),
+(12003, 'Svc12 Waiting Partner', 'p3@test.example', '', 'http://partner3.example/', 0);
+insert into NationalInfo (iNiid, cReferred, cFullName, cMap, cSummarized, cMarketChain, cEconomic) values
+(12001, 'CN', 'China', 'cn.gif', 'Svc12 general text', 'Svc12 market text', 'Svc12 economic text');

@@ -18,6 +18,8 @@ namespace TT2011.BLL
         public DataSet GetDrList2(string where)
         {
             return DbHelperServer.Query("select c.iUid,c.cName,c.cWebSite,u.iType from ComFounda c join Users u on u.iUid=c.iUid" + Sql.Where(where));
+        }
+
         /// <summary>The 20 newest companies of activated members, with their main products.</summary>
         public DataSet GetManufacturers()
         {

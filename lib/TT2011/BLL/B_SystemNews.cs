@@ -21,6 +21,8 @@ namespace TT2011.BLL
         public DataSet GetNewsTitle(string whereAndOrder)
         {
             return DbHelperServer.Query("select iSnid,cStitle,dSupdate from SystemNews where " + whereAndOrder + " limit 10");
+        }
+
         /// <summary>As GetDrList1: the first top news items (all when top is 0) that match where, in orderBy order.</summary>
         public DataSet GetDrList(int top, string where, string orderBy)
         {
