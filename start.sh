@@ -55,4 +55,6 @@ for i in $(seq 1 120); do
     [ "$code" = 200 ] && break
     sleep 1
 done
+# Fill the search stand-in's indexes from the database (stubs/KaShang/Indexer.cs).
+curl -s -o /dev/null http://127.0.0.1:8080/reindex.axd || true
 echo "EvmeTro is running at http://127.0.0.1:8080/ (home page answered $code)"

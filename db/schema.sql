@@ -100,3 +100,18 @@ create table TradeShow (
 create table RelatedWords (
   iRwid serial primary key, cKey varchar(200) not null, cWords text
 );
+
+-- Product catalogue by category (issue 3).
+-- Proc_ProCataList(cataname, cataid): the industries under cataid (0: the top level), each with cNext =
+-- up to two of its sub-industries as "id+name+format|" and then the count of its approved products.
+create or replace function Proc_ProCataList(cataname text, cataid int)
+returns table (iDioid int, cName varchar, cFormat varchar, cNext text) as $$
+  select d.iDioid, d.cName, d.cFormat,
+    coalesce((select string_agg(c.iDioid || '+' || c.cName || '+' || c.cFormat || '|', '' order by c.iSort, c.iDioid)
+      from (select * from DirectoryIndustry c where c.cSuperior like d.cSuperior || '____' order by c.iSort, c.iDioid limit 2) c), '')
+    || (select count(*) from Products p join DirectoryIndustry i on i.iDioid = p.iIndustry where p.iState = 2 and i.cSuperior like d.cSuperior || '%')
+  from DirectoryIndustry d
+  where case when cataid = 0 then len(d.cSuperior) = 4
+    else d.cSuperior like (select s.cSuperior from DirectoryIndustry s where s.iDioid = cataid) || '____' end
+  order by d.iSort, d.iDioid
+$$ language sql stable;

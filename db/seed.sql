@@ -72,3 +72,9 @@ insert into Nationals (cName, cReferred) values
 ('Malaysia', 'MY'),
 ('United Arab Emirates', 'AE'),
 ('South Africa', 'ZA');
+
+-- SEO of the product catalogue pages ({0} = the category's name).
+insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
+('ProductDir', 'Product Catalogue - EvmeTro', 'products, catalogue, manufacturers, suppliers', 'Browse products by category on EvmeTro.', 'Product Catalogue'),
+('ProductCalalog', '{0} - Products Catalogue - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', 'Browse {0} products by category on EvmeTro.', '{0}'),
+('ProductList', '{0} - Products - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', '{0} products from manufacturers and suppliers on EvmeTro.', '{0}');

@@ -39,5 +39,31 @@ namespace TT2011.BLL
                 return m;
             });
         }
+
+        /// <summary>The industry of the id, with isNext holding a child's code when it has children.</summary>
+        public DataSet ReturnDrIsExists(int cataId)
+        {
+            return DbHelperServer.Query("select d.iDioid,d.cName,d.cFormat,d.cSuperior,(select min(c.cSuperior) from DirectoryIndustry c where c.cSuperior like d.cSuperior||'____') isNext"
+                + " from DirectoryIndustry d where d.iDioid=@id", new NpgsqlParameter("id", cataId));
+        }
+
+        /// <summary>The industries on the path to the code lev, top level first, the industry itself last.</summary>
+        public DataSet GetNavPath(string lev)
+        {
+            return DbHelperServer.Query("select " + Fields + " from DirectoryIndustry where @lev like cSuperior||'%' order by len(cSuperior)", new NpgsqlParameter("lev", lev));
+        }
+
+        /// <summary>The catalogue that the stored procedure procName lists for the industry (0: the top level).</summary>
+        public DataSet ReturnCataList(string procName, string cataName, int cataId)
+        {
+            return DbHelperServer.Query("select * from " + procName + "(@name,@id)", new NpgsqlParameter("name", cataName ?? ""), new NpgsqlParameter("id", cataId));
+        }
+
+        /// <summary>The sub-industries of the industry.</summary>
+        public DataSet browesByCate(int cataId)
+        {
+            return DbHelperServer.Query("select c.iDioid,c.cName,c.cFormat,c.cSuperior from DirectoryIndustry c join DirectoryIndustry d on c.cSuperior like d.cSuperior||'____'"
+                + " where d.iDioid=@id order by c.iSort,c.iDioid", new NpgsqlParameter("id", cataId));
+        }
     }
 }
