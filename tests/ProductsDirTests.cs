@@ -62,6 +62,10 @@ namespace EvmeTro.Tests
             // A leaf without products of its own shows the products named like it.
             html = site.Get("/product_dir/3003/I3-Analog-Meters.html");
             Assert.Contains("I3 Analog Meters Kit", html);
+            // One matching nothing says so, without a count.
+            html = site.Get("/product_dir/3005/I3-Empty-Gauges.html");
+            Assert.Contains("Sorry, We can't find your product information", html);
+            Assert.DoesNotContain("of about 0", html);
         }
 
         [Fact]

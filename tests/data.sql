@@ -13,10 +13,11 @@ insert into PublicLabel (cCode, cKeyWordss) values ('featuredproductbyindex', 'H
 
 -- Product catalogue (issue 3): Measurement & Analysis Instruments (25) > I3 Meters > I3 Digital Meters (25 China
 -- companies, one product each, plus a second product of 3001, a US one and an unapproved one), I3 Analog Meters
--- (no products of its own); 25 > I3 Scales holds "I3 Analog Meters Kit".
+-- (no products of its own); 25 > I3 Scales holds "I3 Analog Meters Kit"; 25 > I3 Empty Gauges matches nothing.
 insert into DirectoryIndustry (iDioid, cName, cFormat, cSuperior) values
 (3001, 'I3 Meters', 'I3-Meters', '00253001'), (3002, 'I3 Digital Meters', 'I3-Digital-Meters', '002530010001'),
-(3003, 'I3 Analog Meters', 'I3-Analog-Meters', '002530010002'), (3004, 'I3 Scales', 'I3-Scales', '00253002');
+(3003, 'I3 Analog Meters', 'I3-Analog-Meters', '002530010002'), (3004, 'I3 Scales', 'I3-Scales', '00253002'),
+(3005, 'I3 Empty Gauges', 'I3-Empty-Gauges', '00253003');
 insert into Users (iUid, cUsername, cPassword, cEmail, iState)
 select i, 'i3user' || i, 'x', 'i3_' || i || '@test.example', 1 from generate_series(3001, 3026) i;
 insert into ComFounda (iCfid, iUid, cName, iCountryId, cProvince, cCity)

@@ -47,6 +47,7 @@ namespace EvmeTro.controlfolder.products
             Requests();
             BindSubCategoryList();
             BindProList();
+            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of Googelerror()
             tagdiv = "<div class=\"tagdes\">Here you can find the latest products in different kinds of <strong>" + _cataname + "</strong>. Browse list to find Companies and Suppliers of <strong>" + _cataname + "</strong>.Select a vendor that products new and   used <strong>" + _cataname + "</strong>.</div>";
             topbardiv = @" <dl class=""prolistTopBar""><dt>Showing <em>" + _pagesize + "</em> of about " + NumberOfMatches + " recorders: <em>" + _cataname + "</em></dt><dd>" + GetTopCurrentPage() + "</dd></dl>";
             pagediv = " <div class=\"page\">" + GetCurrentPage() + "</div> ";
