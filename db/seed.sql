@@ -83,3 +83,8 @@ insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
 ('hot-index-newmanufacturers', 'New Manufacturers - EvmeTro', 'new manufacturers, suppliers', 'The newest manufacturers on EvmeTro.', 'New Manufacturers'),
 ('companytagsindexlist', '{0} Manufacturers - EvmeTro', '{0} manufacturers, {0} suppliers', 'Manufacturers of {0}.', '{0} Manufacturers'),
 ('searchcompanies', 'Search Companies: {0} - EvmeTro', '{0} companies', 'Companies named {0}.', 'Companies: {0}');
+-- SEO of the product catalogue pages ({0} = the category's name).
+insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
+('ProductDir', 'Product Catalogue - EvmeTro', 'products, catalogue, manufacturers, suppliers', 'Browse products by category on EvmeTro.', 'Product Catalogue'),
+('ProductCalalog', '{0} - Products Catalogue - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', 'Browse {0} products by category on EvmeTro.', '{0}'),
+('ProductList', '{0} - Products - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', '{0} products from manufacturers and suppliers on EvmeTro.', '{0}');
