@@ -79,6 +79,21 @@ namespace EvmeTro.Tests
         }
 
         [Fact]
+        public void ManufacturersForAKeywordListMatchingCompaniesAndProducts()
+        {
+            Site site = new Site();
+            string html = site.Get("/dir8-lamp-manufacturers/");
+            Assert.Equal(200, site.Status);
+            Assert.Contains("Dir8 Company 8002", html);
+            Assert.Contains(">Dir8 Lamp Pro</a>", html);
+
+            Assert.Contains("ErrorBox", site.Get("/nothing-like-this-manufacturers/"));
+            site.Get("/Dir8-Lamp-manufacturers/");
+            Assert.Equal(302, site.Status);
+            Assert.EndsWith("/dir8-lamp-manufacturers/", site.Location);
+        }
+
+        [Fact]
         public void MemberSiteJumpsToTheMembersWebsite()
         {
             Site site = new Site();

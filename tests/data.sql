@@ -84,3 +84,4 @@ insert into Products (iPid, iUid, iIndustry, cProductName, cKeywords, iState, dU
 insert into SystemNews (iSnid, iSncid, cStitle, iSstate, dScreate, dSupdate) values
 (3001, 2, 'I3 industry news', 1, now() - interval '3 hour', now() - interval '3 hour');
 insert into RelatedWords (iRwid, cKey, cWords) values (3001, 'I3 Scales', 'I3 Balance,I3 Weigher');
+insert into Products (iPid, iUid, cProductName, cKeywords, iState, dUpdateTime) values (8050, 8001, 'Dir8 Lamp Pro', 'dir8 lamp,desk lamp', 2, now() - interval '1 day');

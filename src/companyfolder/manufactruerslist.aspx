@@ -21,7 +21,7 @@
 <%= GetCurrentPage() %>
 <h2>Products</h2>
 <ul class="pro"><asp:Repeater ID="searchResults" runat="server"><ItemTemplate>
-<li><a href="<%# ReturnTTorWbsProUrl(Eval("cWdDomain").ToString(), Eval("iPid").ToString(), Eval("iUid").ToString(), Eval("cProductName").ToString(), Eval("cFormatedUrl").ToString()) %>"><%# Eval("cProductName") %></a> <%# getFormatProductsTags(Eval("cKeywords").ToString()) %></li>
+<li><a href="<%# ReturnTTorWbsProUrl(Eval("cWdDomain").ToString(), Eval("iPid").ToString(), Eval("iUserID").ToString(), Eval("cProductName").ToString(), Eval("cFormatedUrl").ToString()) %>"><%# Eval("cProductName") %></a> <%# getFormatProductsTags(Eval("cKeywords").ToString()) %></li>
 </ItemTemplate></asp:Repeater></ul>
 <asp:Panel ID="lblNoSearchResults" runat="server" Visible="false">No products found.</asp:Panel>
 <uc:ct_down_search ID="ct_down_search1" runat="server" />

@@ -32,7 +32,7 @@ namespace KaShang.Net
             string path = ConfigurationManager.AppSettings["LucenePath"];
             lock (Lock)
             {
-                int products = Fill(path + "\\products", string.Format(Sql, "x.iPid, x.iUid iUserID, x.iIndustry, x.cProductName, x.cKeywords, x.cDes, x.cPhotoUrls, x.dUpdateTime",
+                int products = Fill(path + "\\products", string.Format(Sql, "x.iPid, x.iUid iUserID, x.iIndustry, x.cProductName, x.cKeywords, x.cDes, x.cPhotoUrls, x.cFormatedUrl, x.dUpdateTime",
                     "iIndustry", "Products", "x.dUpdateTime desc, x.iPid desc"), "cProductName", "cKeywords");
                 int offers = Fill(path + "\\OfferSubject\\", string.Format(Sql, "x.iSiid, x.iUid iUserID, x.iDioid, x.cSitopic, x.cSiintro, x.cSilabel, x.cSiimageadds, x.dSiUpdate",
                     "iDioid", "SupplyInformation", "x.dSiUpdate desc, x.iSiid desc"), "cSitopic");
