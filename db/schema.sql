@@ -18,8 +18,9 @@ create table DirectoryIndustry (
   cSuperior varchar(100) not null, iSort int default 0
 );
 
+-- cPhoneCode is the dialling code (register posts it as the country's id).
 create table Nationals (
-  iNid serial primary key, cName varchar(100) not null, cReferred varchar(10) not null
+  iNid serial primary key, cName varchar(100) not null, cReferred varchar(10) not null, cPhoneCode varchar(10)
 );
 
 create table Users (

@@ -72,3 +72,10 @@ insert into Nationals (cName, cReferred) values
 ('Malaysia', 'MY'),
 ('United Arab Emirates', 'AE'),
 ('South Africa', 'ZA');
+
+-- Account: the sign-up page, and the countries' dialling codes that it posts.
+insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
+('register', 'Join Free - EvmeTro', 'register, join, b2b', 'Sign up for free on EvmeTro.', 'Join Free');
+update Nationals n set cPhoneCode = v.c from (values ('CN','86'),('US','1'),('IN','91'),('DE','49'),('GB','44'),
+('FR','33'),('IT','39'),('JP','81'),('KR','82'),('CA','1'),('AU','61'),('BR','55'),('RU','7'),('ES','34'),('MX','52'),
+('TR','90'),('VN','84'),('TH','66'),('ID','62'),('MY','60'),('AE','971'),('ZA','27')) v(r, c) where n.cReferred = v.r;

@@ -15,7 +15,7 @@ namespace EvmeTro
 
         private int iUid
         {
-            get { return PubWebDP.getQueryValueInt(this, "id"); }
+            get { int i; int.TryParse(PubEncryptionFunc.PublicDecrypt(PubWebDP.getQueryValue(this, "id")), out i); return i; }
         }
         private string ac
         {

@@ -10,3 +10,6 @@ insert into SystemNews (iSnid, cStitle, dScreate, iSstate) values (2001, 'Home t
 insert into TradeShow (iTsid, cTstitle, dTsBegintime) values (2001, 'Home Test Expo', now() + interval '3 day'),
 (2002, 'Past Test Expo', now() - interval '3 day');
 insert into PublicLabel (cCode, cKeyWordss) values ('featuredproductbyindex', 'Home Lamp,Home Pipe');
+-- Account: an activated member whose password is "secret6" (hashed as register.aspx does).
+insert into Users (iUid, cUsername, cPassword, cEmail, iState) values (6001, 'acct6001', md5(md5('secret6') || '08evmetro'), 'acct6001@acct.example', 1);
+insert into ComFounda (iCfid, iUid, cName) values (6001, 6001, 'Acct Test Co');

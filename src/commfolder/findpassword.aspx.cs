@@ -50,7 +50,7 @@ namespace EvmeTro.commfolder
                             .Replace("{$Email$}", uno)
                             .Replace("{$DateTime$}", string.IsNullOrEmpty(dt.Tables[0].Rows[i]["dUpdateTime"].ToString()) ? "" : Convert.ToDateTime(dt.Tables[0].Rows[i]["dUpdateTime"]).ToShortDateString());
                             TT2011.WebBaseLib.PubEMail objmail;
-                            if (new TT2011.BLL.B_Users().Update1(Convert.ToInt32(dt.Tables[0].Rows[i]["iUid"]), pf.md5(pf.md5(pwd) + "PASSWORD_SALT_PLACEHOLDER")))
+                            if (new TT2011.BLL.B_Users().Update1(Convert.ToInt32(dt.Tables[0].Rows[i]["iUid"]), pf.md5(pf.md5(pwd) + "08evmetro")))
                             {
                                 objmail = TT2011.WebBaseLib.PubEMail.CreateInstance();
                                 objmail.Body = content;

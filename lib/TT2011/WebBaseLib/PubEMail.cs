@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.IO;
+using System.Net.Configuration;
 using System.Net.Mail;
 using System.Web;
 using System.Threading;
@@ -18,13 +20,19 @@ namespace TT2011.WebBaseLib
             return new PubEMail();
         }
 
-        /// <summary>A client of web.config's mail settings; a relative pickup folder lies under the site.</summary>
+        private static SmtpSection Settings
+        {
+            get { return (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp"); }
+        }
+
+        /// <summary>A client of web.config's mail settings (Mono's SmtpClient reads none); a relative pickup folder lies under the site.</summary>
         private static SmtpClient Client()
         {
-            SmtpClient c = new SmtpClient();
-            if (c.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory && !Path.IsPathRooted(c.PickupDirectoryLocation))
+            SmtpClient c = new SmtpClient(Settings.Network.Host, Settings.Network.Port);
+            c.DeliveryMethod = Settings.DeliveryMethod;
+            if (c.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
             {
-                c.PickupDirectoryLocation = Path.Combine(HttpRuntime.AppDomainAppPath, c.PickupDirectoryLocation);
+                c.PickupDirectoryLocation = Path.Combine(HttpRuntime.AppDomainAppPath, Settings.SpecifiedPickupDirectory.PickupDirectoryLocation);
                 Directory.CreateDirectory(c.PickupDirectoryLocation);
             }
             return c;
@@ -33,6 +41,7 @@ namespace TT2011.WebBaseLib
         private MailMessage Message(string[] to)
         {
             MailMessage m = new MailMessage();
+            m.From = new MailAddress(Settings.From);
             foreach (string t in to)
                 if (!string.IsNullOrEmpty(t)) m.To.Add(t);
             m.Subject = Subject;
