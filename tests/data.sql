@@ -85,3 +85,6 @@ insert into SystemNews (iSnid, iSncid, cStitle, iSstate, dScreate, dSupdate) val
 (3001, 2, 'I3 industry news', 1, now() - interval '3 hour', now() - interval '3 hour');
 insert into RelatedWords (iRwid, cKey, cWords) values (3001, 'I3 Scales', 'I3 Balance,I3 Weigher');
 insert into Products (iPid, iUid, cProductName, cKeywords, iState, dUpdateTime) values (8050, 8001, 'Dir8 Lamp Pro', 'dir8 lamp,desk lamp', 2, now() - interval '1 day');
+-- Account: an activated member whose password is "secret6" (hashed as register.aspx does).
+insert into Users (iUid, cUsername, cPassword, cEmail, iState) values (6001, 'acct6001', md5(md5('secret6') || '08evmetro'), 'acct6001@acct.example', 1);
+insert into ComFounda (iCfid, iUid, cName) values (6001, 6001, 'Acct Test Co');

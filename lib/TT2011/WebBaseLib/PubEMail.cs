@@ -20,15 +20,19 @@ namespace TT2011.WebBaseLib
             return new PubEMail();
         }
 
-        /// <summary>A client of web.config's mail settings (Mono's SmtpClient reads no delivery method from them); a relative pickup folder lies under the site.</summary>
+        private static SmtpSection Settings
+        {
+            get { return (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp"); }
+        }
+
+        /// <summary>A client of web.config's mail settings (Mono's SmtpClient reads none); a relative pickup folder lies under the site.</summary>
         private static SmtpClient Client()
         {
-            SmtpClient c = new SmtpClient();
-            SmtpSection s = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
-            if (s != null && s.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+            SmtpClient c = new SmtpClient(Settings.Network.Host, Settings.Network.Port);
+            c.DeliveryMethod = Settings.DeliveryMethod;
+            if (c.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
             {
-                c.DeliveryMethod = s.DeliveryMethod;
-                c.PickupDirectoryLocation = Path.Combine(HttpRuntime.AppDomainAppPath, s.SpecifiedPickupDirectory.PickupDirectoryLocation);
+                c.PickupDirectoryLocation = Path.Combine(HttpRuntime.AppDomainAppPath, Settings.SpecifiedPickupDirectory.PickupDirectoryLocation);
                 Directory.CreateDirectory(c.PickupDirectoryLocation);
             }
             return c;
@@ -37,6 +41,7 @@ namespace TT2011.WebBaseLib
         private MailMessage Message(string[] to)
         {
             MailMessage m = new MailMessage();
+            m.From = new MailAddress(Settings.From);
             foreach (string t in to)
                 if (!string.IsNullOrEmpty(t)) m.To.Add(t);
             m.Subject = Subject;
