@@ -169,3 +169,11 @@ returns table (iDioid int, cName varchar, cFormat varchar, cNext text) as $$
     else d.cSuperior like (select s.cSuperior from DirectoryIndustry s where s.iDioid = cataid) || '____' end
   order by d.iSort, d.iDioid
 $$ language sql stable;
+-- Product keyword pages (issue 4): HotClass ranks products at the top of a keyword's page (iRank 1 first);
+-- SystemTAB holds the name shown for a keyword.
+create table HotClass (
+  iHcid serial primary key, cKey varchar(200) not null, iPid int not null, iRank int default 0
+);
+create table SystemTAB (
+  iStid serial primary key, cKey varchar(200) not null, cTab varchar(200) not null
+);

@@ -88,3 +88,8 @@ insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
 ('ProductDir', 'Product Catalogue - EvmeTro', 'products, catalogue, manufacturers, suppliers', 'Browse products by category on EvmeTro.', 'Product Catalogue'),
 ('ProductCalalog', '{0} - Products Catalogue - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', 'Browse {0} products by category on EvmeTro.', '{0}'),
 ('ProductList', '{0} - Products - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', '{0} products from manufacturers and suppliers on EvmeTro.', '{0}');
+-- Product keyword pages ({0} = the keyword, or the name SystemTAB holds for it) and the newest products.
+insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
+('tagsubcategory_product_list', '{0} Products - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', '{0} products from manufacturers and suppliers on EvmeTro.', '{0} Products'),
+('user_tag_1', '{0} - Products - EvmeTro', '{0}, {0} products', 'Products of {0} on EvmeTro.', '{0}'),
+('hot-index-newproducts', 'New Products - EvmeTro', 'new products', 'The newest products on EvmeTro.', 'New Products');

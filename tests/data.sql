@@ -84,3 +84,16 @@ insert into Products (iPid, iUid, iIndustry, cProductName, cKeywords, iState, dU
 insert into SystemNews (iSnid, iSncid, cStitle, iSstate, dScreate, dSupdate) values
 (3001, 2, 'I3 industry news', 1, now() - interval '3 hour', now() - interval '3 hour');
 insert into RelatedWords (iRwid, cKey, cWords) values (3001, 'I3 Scales', 'I3 Balance,I3 Weigher');
+-- Product keyword pages (ids 4001-4999): 25 companies with one 'K4 Widget' product each (the search keeps one
+-- hit per company), 4001's the newest product, 4026's unapproved; 4025's ranked first for 'k4 widget', whose
+-- name SystemTAB holds; one 'K4 Widget' sell offer.
+insert into Users (iUid, cUsername, cPassword, cEmail, iState)
+select i, 'k4user' || i, 'x', 'k4_' || i || '@test.example', 1 from generate_series(4001, 4026) i;
+insert into ComFounda (iCfid, iUid, cName) select i, i, 'K4 Company ' || i from generate_series(4001, 4026) i;
+insert into Products (iPid, iUid, cProductName, cKeywords, iState, dUpdateTime)
+select i, i, case i when 4026 then 'K4 Pending Widget' else 'K4 Widget ' || i end, 'K4 Gadget, K4 Gizmo ' || (i % 8),
+  case i when 4026 then 1 else 2 end, case when i in (4001, 4026) then now() - interval '1 minute' else now() - interval '40 day' end
+from generate_series(4001, 4026) i;
+insert into SupplyInformation (iSiid, iUid, cSitopic, dSiUpdate) values (4001, 4001, 'K4 Widget Offer', now() - interval '40 day');
+insert into HotClass (iHcid, cKey, iPid, iRank) values (4001, 'k4 widget', 4025, 1);
+insert into SystemTAB (iStid, cKey, cTab) values (4001, 'k4 widget', 'K4 Widgets and Spares');

@@ -52,13 +52,13 @@ namespace EvmeTro.productsfolder
             //先截取50个字符
             if (q.Length > 50)
             {
-                if (q.IndexOf("-") == -1) q = q.Substring(0, 50);
+                if (q.IndexOf(" ") == -1) q = q.Substring(0, 50);
                 else q = q.Substring(0, q.LastIndexOf(" "));
                 Response.Redirect(AppConfig.HttpWebSite + "/products-tp/" + GetFormatURL(q).Replace("-", "_") + ".html", true);
             }
             //如果不是全小写，进行301处理
             if (q != q.ToLower() || q.Split('-').Length > 1)
-                Response.Redirect(AppConfig.HttpWebSite + "/products-tp/" + GetFormatURL(q).Replace("-", "_") + ".html", true);
+                Response.Redirect(AppConfig.HttpWebSite + "/products-tp/" + GetFormatURL(q).ToLower().Replace("-", "_") + ".html", true);
             ct_right1.ListType = "products";
         }
         #endregion
@@ -83,7 +83,7 @@ namespace EvmeTro.productsfolder
                     SearchProductList.DataBind();
                     _pagecount = pd.PageCount;
                     _pagecount = _pagecount > 3 ? 3 : _pagecount;
-                    if (_page > _pagecount) Response.Redirect(AppConfig.HttpWebSite + "/products-tp/" + keys + ".html");
+                    if (_page > _pagecount) Response.Redirect(AppConfig.HttpWebSite + "/products-tp/" + keys.Replace(" ", "_") + ".html");
                 }
                 else googleerror();
 
@@ -255,7 +255,7 @@ namespace EvmeTro.productsfolder
       //  SEO优化加载Title页面关键字页面描述和链接地址
         private void Seo()
         {
-            SEO(keys.Replace("zhengxiegang", "\\").Replace("fangxiegang", "/"), 1, _page);
+            SEO(keys.Replace("zhengxiegang", "/").Replace("fangxiegang", "\\"), 1, _page);
         }
 
     }

@@ -24,5 +24,12 @@ namespace TT2011.BLL
             return DbHelperServer.Query("select p.iPid,p.iUid,p.cProductName,p.cPhotoUrls,p.cFormatedUrl,u.cUsername,u.cEmail,e.cMainEmail,e.cCopyToEmail,w.cWdDomain"
                 + " from Products p join Users u using (iUid) left join ExhibitionMembers e using (iUid) left join WBSDomain w using (iUid)" + Sql.Where(where));
         }
+
+        /// <summary>The 50 newest approved products with their companies.</summary>
+        public DataSet newproducts()
+        {
+            return DbHelperServer.Query("select p.iPid,p.iUid,p.cProductName,p.cKeywords,p.cPhotoUrls,p.dUpdateTime,c.cName from Products p"
+                + " left join ComFounda c on c.iUid=p.iUid where p.iState=2 order by p.dUpdateTime desc,p.iPid desc limit 50");
+        }
     }
 }

@@ -70,5 +70,11 @@ namespace TT2011.BLL
             SetHead(texts, page);
             if (texts != null) headerInfo = texts[3];
         }
+
+        /// <summary>SEO of the keyword pages of a kind (1 = products): the PageSEO row "user_tag_{kind}" filled with the keyword.</summary>
+        public void SEO(string keyword, int kind, int page)
+        {
+            SEO("user_tag_" + kind, keyword, page);
+        }
     }
 }
