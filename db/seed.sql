@@ -94,3 +94,8 @@ insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
 update Nationals n set cPhoneCode = v.c from (values ('CN','86'),('US','1'),('IN','91'),('DE','49'),('GB','44'),
 ('FR','33'),('IT','39'),('JP','81'),('KR','82'),('CA','1'),('AU','61'),('BR','55'),('RU','7'),('ES','34'),('MX','52'),
 ('TR','90'),('VN','84'),('TH','66'),('ID','62'),('MY','60'),('AE','971'),('ZA','27')) v(r, c) where n.cReferred = v.r;
+-- Product keyword pages ({0} = the keyword, or the name SystemTAB holds for it) and the newest products.
+insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
+('tagsubcategory_product_list', '{0} Products - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', '{0} products from manufacturers and suppliers on EvmeTro.', '{0} Products'),
+('user_tag_1', '{0} - Products - EvmeTro', '{0}, {0} products', 'Products of {0} on EvmeTro.', '{0}'),
+('hot-index-newproducts', 'New Products - EvmeTro', 'new products', 'The newest products on EvmeTro.', 'New Products');
