@@ -170,3 +170,7 @@ returns table (iDioid int, cName varchar, cFormat varchar, cNext text) as $$
     else d.cSuperior like (select s.cSuperior from DirectoryIndustry s where s.iDioid = cataid) || '____' end
   order by d.iSort, d.iDioid
 $$ language sql stable;
+-- Buy leads (issue 7): each lead with its buyer's company and account (cEmail gets the replies).
+create view v_buy_com_tempur as
+select b.*, c.cName, c.cFullName, c.cAbbreviations, u.cUsername, u.cEmail
+from BuyInformation b join Users u on u.iUid = b.iUid left join ComFounda c on c.iUid = b.iUid;

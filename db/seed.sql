@@ -94,3 +94,8 @@ insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
 update Nationals n set cPhoneCode = v.c from (values ('CN','86'),('US','1'),('IN','91'),('DE','49'),('GB','44'),
 ('FR','33'),('IT','39'),('JP','81'),('KR','82'),('CA','1'),('AU','61'),('BR','55'),('RU','7'),('ES','34'),('MX','52'),
 ('TR','90'),('VN','84'),('TH','66'),('ID','62'),('MY','60'),('AE','971'),('ZA','27')) v(r, c) where n.cReferred = v.r;
+-- Buy leads: the list, the search ({0} = the key) and a lead ({7} = its topic).
+insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
+('buyleads', 'Buy Leads - EvmeTro', 'buy leads, buyers, purchase requests', 'The newest buy leads on EvmeTro.', 'Buy Leads'),
+('searchbuyleads', 'Buy Leads: {0} - EvmeTro', '{0} buy leads, {0} buyers', 'Buy leads for {0}.', 'Buy Leads: {0}'),
+('buyleadsdatail', '{7} - Buy Lead - EvmeTro', '{7}, buy lead', 'Buy lead: {7}.', '{7}');

@@ -88,3 +88,13 @@ insert into Products (iPid, iUid, cProductName, cKeywords, iState, dUpdateTime) 
 -- Account: an activated member whose password is "secret6" (hashed as register.aspx does).
 insert into Users (iUid, cUsername, cPassword, cEmail, iState) values (6001, 'acct6001', md5(md5('secret6') || '08evmetro'), 'acct6001@acct.example', 1);
 insert into ComFounda (iCfid, iUid, cName) values (6001, 6001, 'Acct Test Co');
+-- Buy leads (issue 7, ids 7001-7999): 21 leads of two buyers, 7001 with two images; a signed-in supplier (password secret7).
+insert into Users (iUid, cUsername, cPassword, cEmail, iState) values
+(7001, 'buy7buyer', 'x', 'buy7buyer@buy.example', 1), (7002, 'buy7other', 'x', 'buy7other@buy.example', 1),
+(7003, 'buy7seller', md5(md5('secret7') || '08evmetro'), 'buy7seller@buy.example', 1);
+insert into ComFounda (iCfid, iUid, cName, cFullName, cAbbreviations) values
+(7001, 7001, 'Buy7 Importers', 'Buy7 Importers GmbH', 'B7I'), (7002, 7002, 'Buy7 Traders', 'Buy7 Traders Ltd', 'B7T');
+insert into BuyInformation (iBiid, iUid, cBitopic, cBiintro, cBidetail, cBiimageadds, dBibegin, dBiend, dBiupdate)
+select g, case when g = 7002 then 7002 else 7001 end, case g when 7001 then 'B7 Solar Pump wanted' else 'B7 buy lead ' || g end,
+  'B7 intro ' || g, 'B7 detail of lead ' || g, case g when 7001 then '/up/pump1.jpg;/up/pump2.jpg' else '' end,
+  timestamp '2024-06-01', timestamp '2024-12-31', now() - (g - 7000) * interval '1 hour' from generate_series(7001, 7021) g;

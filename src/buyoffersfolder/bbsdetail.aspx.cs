@@ -20,9 +20,9 @@ namespace EvmeTro.buyoffersfolder
         public string imgs = string.Empty;
         public string ptime = string.Empty;
         public string etime = string.Empty;
-        public static string cemail = string.Empty;
+        public string cemail = string.Empty;
         public string cname = string.Empty;
-        public static string username = string.Empty;
+        public string username = string.Empty;
         private string imageadd = string.Empty;
         private int iUid;
 
@@ -98,7 +98,7 @@ namespace EvmeTro.buyoffersfolder
             }
         }
         [System.Web.Services.WebMethod]
-        public static string btn_click(string str1, string str2)
+        public static string btn_click(string str1, string str2, int pid)
         {
             //取当前登录账户接受询盘邮件
             DataSet ds = new DataSet();
@@ -135,6 +135,8 @@ namespace EvmeTro.buyoffersfolder
             str2 = PubWebDP.FilterData(str2.ToString().Trim());
 
             //向发布询盘会员用户发送邮件
+            DataRow lead = new TT2011.BLL.B_BuyInformation().GetDrList2("iBiid=" + pid).Tables[0].Rows[0];
+            string cemail = lead["cEmail"].ToString(), username = lead["cUsername"].ToString();
             string html = "";
             html = CacheClass.GetCacheVal(PublicClass.EvmeTroStylePath+ "/mediafolder/template/inquiry.htm", "EvmeTro_Cache_inquiry", "utf-8");
             html = html.Replace("{$fullname$}", username).Replace("{$subject$}", str1).Replace("{$content$}", str2)
@@ -142,7 +144,7 @@ namespace EvmeTro.buyoffersfolder
             PubEMail emailobj = PubEMail.CreateInstance();
             emailobj.Body = html;
             emailobj.Subject = str1;
-            emailobj.To = buys_detail.cemail;
+            emailobj.To = cemail;
             emailobj.Send();
             return "Send Success!";
         }

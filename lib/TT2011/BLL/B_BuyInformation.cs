@@ -10,5 +10,11 @@ namespace TT2011.BLL
         {
             return DbHelperServer.Query("select iBiid,iUid,cBitopic,cBiintro,dBibegin,dBiend from BuyInformation order by dBiupdate desc,iBiid desc limit 10");
         }
+
+        /// <summary>The buy leads of where with the buyer's company name (cName), user name and e-mail.</summary>
+        public DataSet GetDrList2(string where)
+        {
+            return DbHelperServer.Query("select * from v_buy_com_tempur" + Sql.Where(where));
+        }
     }
 }

@@ -61,5 +61,11 @@ namespace TT2011.BLL
             return DbHelperServer.Execute("update Users set cPassword=@p where iUid=@uid",
                 new NpgsqlParameter("p", password), new NpgsqlParameter("uid", uid)) > 0;
         }
+
+        /// <summary>The users that match where (iUid, cUsername, cEmail).</summary>
+        public DataSet GetDrList(string where)
+        {
+            return DbHelperServer.Query("select iUid,cUsername,cEmail from Users" + Sql.Where(where));
+        }
     }
 }

@@ -1,0 +1,4 @@
+namespace TT2011.BLL
+{
+    public class ShowRoomSeo : PageSeo { }
+}
