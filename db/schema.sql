@@ -178,3 +178,7 @@ create table HotClass (
 create table SystemTAB (
   iStid serial primary key, cKey varchar(200) not null, cTab varchar(200) not null
 );
+-- Buy leads (issue 7): each lead with its buyer's company and account (cEmail gets the replies).
+create view v_buy_com_tempur as
+select b.*, c.cName, c.cFullName, c.cAbbreviations, u.cUsername, u.cEmail
+from BuyInformation b join Users u on u.iUid = b.iUid left join ComFounda c on c.iUid = b.iUid;

@@ -99,3 +99,8 @@ insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
 ('tagsubcategory_product_list', '{0} Products - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', '{0} products from manufacturers and suppliers on EvmeTro.', '{0} Products'),
 ('user_tag_1', '{0} - Products - EvmeTro', '{0}, {0} products', 'Products of {0} on EvmeTro.', '{0}'),
 ('hot-index-newproducts', 'New Products - EvmeTro', 'new products', 'The newest products on EvmeTro.', 'New Products');
+-- Buy leads: the list, the search ({0} = the key) and a lead ({7} = its topic).
+insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
+('buyleads', 'Buy Leads - EvmeTro', 'buy leads, buyers, purchase requests', 'The newest buy leads on EvmeTro.', 'Buy Leads'),
+('searchbuyleads', 'Buy Leads: {0} - EvmeTro', '{0} buy leads, {0} buyers', 'Buy leads for {0}.', 'Buy Leads: {0}'),
+('buyleadsdatail', '{7} - Buy Lead - EvmeTro', '{7}, buy lead', 'Buy lead: {7}.', '{7}');
