@@ -71,7 +71,7 @@ create table SupplyInformation (
   iSiid serial primary key, iUid int not null, iDioid int default 0, iSgid int default 0,
   cSitopic varchar(300) not null, cSiintro varchar(1000), cSidetail text, cSiimageadds varchar(1000),
   cSilabel varchar(500), iPlatlist int default 0, iState int default 2, dSibegin timestamp default now(),
-  dSiend timestamp, dSicreate timestamp default now(), dSiUpdate timestamp default now()
+  dSiend timestamp default now() + interval '1 year', dSicreate timestamp default now(), dSiUpdate timestamp default now()
 );
 
 create table BuyInformation (
@@ -164,6 +164,27 @@ returns table (iDioid int, cName varchar, cFormat varchar, cNext text) as $$
     coalesce((select string_agg(c.iDioid || '+' || c.cName || '+' || c.cFormat || '|', '' order by c.iSort, c.iDioid)
       from (select * from DirectoryIndustry c where c.cSuperior like d.cSuperior || '____' order by c.iSort, c.iDioid limit 2) c), '')
     || (select count(*) from Products p join DirectoryIndustry i on i.iDioid = p.iIndustry where p.iState = 2 and i.cSuperior like d.cSuperior || '%')
+  from DirectoryIndustry d
+  where case when cataid = 0 then len(d.cSuperior) = 4
+    else d.cSuperior like (select s.cSuperior from DirectoryIndustry s where s.iDioid = cataid) || '____' end
+  order by d.iSort, d.iDioid
+$$ language sql stable;
+-- Sell offers (issue 5): the companies' own offer groups; view_OffersDetail, a company's approved offers
+-- (iPlatlist = the offer's industry, iUserlist = its group); Proc_OfferCataList, the offers' twin of
+-- Proc_ProCataList (its count is of approved sell offers).
+create table SupplyGroup (
+  iSgid serial primary key, iUid int not null, cSgname varchar(100) not null
+);
+create view view_OffersDetail as
+select s.iSiid, s.iUid, s.cSitopic, s.cSiintro, s.iDioid as iPlatlist, s.iSgid as iUserlist, s.cSilabel, s.cSiimageadds,
+  c.cProvince, c.cCity, u.cUsername
+from SupplyInformation s join Users u on u.iUid = s.iUid left join ComFounda c on c.iUid = s.iUid where s.iState = 2;
+create or replace function Proc_OfferCataList(cataname text, cataid int)
+returns table (iDioid int, cName varchar, cFormat varchar, cNext text) as $$
+  select d.iDioid, d.cName, d.cFormat,
+    coalesce((select string_agg(c.iDioid || '+' || c.cName || '+' || c.cFormat || '|', '' order by c.iSort, c.iDioid)
+      from (select * from DirectoryIndustry c where c.cSuperior like d.cSuperior || '____' order by c.iSort, c.iDioid limit 2) c), '')
+    || (select count(*) from SupplyInformation s join DirectoryIndustry i on i.iDioid = s.iDioid where s.iState = 2 and i.cSuperior like d.cSuperior || '%')
   from DirectoryIndustry d
   where case when cataid = 0 then len(d.cSuperior) = 4
     else d.cSuperior like (select s.cSuperior from DirectoryIndustry s where s.iDioid = cataid) || '____' end

@@ -88,3 +88,15 @@ insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
 ('ProductDir', 'Product Catalogue - EvmeTro', 'products, catalogue, manufacturers, suppliers', 'Browse products by category on EvmeTro.', 'Product Catalogue'),
 ('ProductCalalog', '{0} - Products Catalogue - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', 'Browse {0} products by category on EvmeTro.', '{0}'),
 ('ProductList', '{0} - Products - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', '{0} products from manufacturers and suppliers on EvmeTro.', '{0}');
+-- SEO of the sell-offer pages ({0} = the category, keyword or company name; srselllist {4} = the group;
+-- leadsdatail {7} = the offer's topic).
+insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
+('SellOfferDir', 'Sell Offers Catalogue - EvmeTro', 'sell offers, trade leads, suppliers', 'Browse sell offers by category on EvmeTro.', 'Sell Offers Catalogue'),
+('SellOffercatalog', '{0} - Sell Offers Catalogue - EvmeTro', '{0} sell offers, {0} suppliers', 'Browse {0} sell offers by category on EvmeTro.', '{0}'),
+('SellOfferlist', '{0} - Sell Offers - EvmeTro', '{0} sell offers, {0} suppliers', '{0} sell offers from suppliers on EvmeTro.', '{0}'),
+('tagsubcategory_sell_list', '{0} Sell Offers - EvmeTro', '{0} sell offers, {0} suppliers', 'Sell offers of {0} from suppliers on EvmeTro.', '{0} Sell Offers'),
+('user_tag_leads', '{0} Selling Leads - EvmeTro', '{0} selling leads, {0} sell offers', 'Selling leads of {0} on EvmeTro.', '{0} Selling Leads'),
+('hot-index-newselloffers', 'New Sell Offers - EvmeTro', 'new sell offers, trade leads', 'The newest sell offers on EvmeTro.', 'New Sell Offers'),
+('srallsell', 'Trade Leads of {0} - EvmeTro', '{0}, trade leads, sell offers', 'All trade leads of {0}.', '{0}'),
+('srselllist', '{4} - Trade Leads of {0} - EvmeTro', '{4}, {0}, trade leads', 'The {4} trade leads of {0}.', '{0}'),
+('leadsdatail', '{7} - {0} - EvmeTro', '{7}, {0}, sell offer', '{7} offered by {0} on EvmeTro.', '{7}');

@@ -84,3 +84,29 @@ insert into Products (iPid, iUid, iIndustry, cProductName, cKeywords, iState, dU
 insert into SystemNews (iSnid, iSncid, cStitle, iSstate, dScreate, dSupdate) values
 (3001, 2, 'I3 industry news', 1, now() - interval '3 hour', now() - interval '3 hour');
 insert into RelatedWords (iRwid, cKey, cWords) values (3001, 'I3 Scales', 'I3 Balance,I3 Weigher');
+
+-- Sell offers (issue 5, ids 5001-5999): Tools (38) > S5 Hand Tools > S5 Wrenches (an offer of each of 25 China
+-- companies, a second and third of 5001, one pending of 5002) and S5 Pliers (no offers of its own); 38 > S5 Saws
+-- holds "S5 Pliers Set" and "S5 Drills Cordless"; 38 > S5 Drills > S5 Drill Bits hold none. 5001 has 5 approved
+-- offers, three in group "S5 Wrenches Line", one in "S5 Pliers Line".
+insert into DirectoryIndustry (iDioid, cName, cFormat, cSuperior) values
+(5001, 'S5 Hand Tools', 'S5-Hand-Tools', '00385001'), (5002, 'S5 Wrenches', 'S5-Wrenches', '003850010001'),
+(5003, 'S5 Pliers', 'S5-Pliers', '003850010002'), (5004, 'S5 Saws', 'S5-Saws', '00385002'),
+(5005, 'S5 Drills', 'S5-Drills', '00385003'), (5006, 'S5 Drill Bits', 'S5-Drill-Bits', '003850030001');
+insert into Users (iUid, cUsername, cPassword, cEmail, iState)
+select i, 's5user' || i, 'x', 's5_' || i || '@test.example', 1 from generate_series(5001, 5025) i;
+insert into ComFounda (iCfid, iUid, cName, cFullName, iCountryId, cProvince, cCity)
+select i, i, 'S5 Company ' || i, 'S5 Company ' || i || ' Ltd', (select iNid from Nationals where cReferred = 'CN'), 'Hubei', 'Wuhan'
+from generate_series(5001, 5025) i;
+update ComFounda set cFullName = 'S5 Tools Ltd', cDesc = 'S5 maker of hand tools', cLinkMan = 'S5 Li', cAddress = '1 S5 Road',
+  cTel = '86-27-5001', cFax = '86-27-5002', cBusinessModel = '1|2', cMainSell = 'S5 Wrench;S5 Spanner' where iUid = 5001;
+insert into SupplyGroup (iSgid, iUid, cSgname) values (5001, 5001, 'S5 Wrenches Line'), (5002, 5001, 'S5 Pliers Line');
+insert into SupplyInformation (iSiid, iUid, iDioid, iSgid, cSitopic, cSiintro, cSilabel, cSidetail, dSiUpdate)
+select i, i, 5002, case i when 5001 then 5001 else 0 end, 'S5 Wrench ' || i, 'S5 intro ' || i, 'S5 Spanner', 'S5 detail of ' || i,
+  now() - (i - 5000) * interval '1 hour' from generate_series(5001, 5025) i;
+insert into SupplyInformation (iSiid, iUid, iDioid, iSgid, cSitopic, iState, dSiUpdate) values
+(5026, 5001, 5004, 5002, 'S5 Pliers Set', 2, now() - interval '2 day'), (5027, 5001, 5004, 0, 'S5 Drills Cordless', 2, now() - interval '2 day'),
+(5028, 5002, 5002, 0, 'S5 Wrench Pending', 1, now()), (5029, 5001, 5002, 5001, 'S5 Socket Wrench', 2, now() - interval '2 day'),
+(5030, 5001, 5002, 5001, 'S5 Torque Wrench', 2, now() + interval '1 hour');
+insert into Products (iPid, iUid, iIndustry, cProductName, cKeywords, iState, dUpdateTime) values
+(5001, 5002, 5002, 'S5 Wrench Kit', 'S5 Spanner Set, S5 Tool Kit', 2, now() - interval '1 day');

@@ -86,7 +86,7 @@ namespace EvmeTro.selloffersfolder
             }
             //如果包含大写字母，将转化为小写
             if (q != q.ToLower() || q.Split('-').Length > 1)
-                Response.Redirect(AppConfig.HttpWebSite + "/selloffers/" + GetFormatURL(q).Replace("-", "_") + ".html", true);
+                Response.Redirect(AppConfig.HttpWebSite + "/selloffers/" + GetFormatURL(q.ToLower()).Replace("-", "_") + ".html", true);
 
             ct_right1.ListType = "products";
         }

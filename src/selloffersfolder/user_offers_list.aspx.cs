@@ -249,9 +249,7 @@ namespace EvmeTro.selloffersfolder
         /// <returns></returns>
         public string GetCurrentPage()
         {
-            // Integer division drops a partial last page, for example 9 records at 4 per page
-            // gives 2 pages, not 3.
-            _pagecount = _count / _pagesize;
+            _pagecount = (_count + _pagesize - 1) / _pagesize;
             //判断是否为0
             _pagecount = _pagecount == 0 ? 1 : _pagecount;
             if (iSgid < 1)
@@ -342,7 +340,7 @@ namespace EvmeTro.selloffersfolder
                     // cSuperior would break the Select expression.
                     DataRow[] dr = dt.Select("cSuperior='" + _superior.Substring(0, i * 4) + "'");
                     if (dr.Length > 0)
-                        aa.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/selloffer_dir/{1}/{2}.html\">{0}</a> ", dr[0].ItemArray[1].ToString(), dr[0].ItemArray[0].ToString(), pf.FormatUrl_1(dr[0].ItemArray[1].ToString())));
+                        aa.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/selloffer_dir/{1}/{2}.html\">{0}</a> ", dr[0].ItemArray[1].ToString(), dr[0].ItemArray[0].ToString(), dr[0].ItemArray[2].ToString()));
                 }
             }
             _r = aa.ToString();

@@ -25,5 +25,20 @@ namespace TT2011.BLL
         {
             return DbHelperServer.Query("select c.iUid,c.cName,coalesce(c.cMainSell,'') cMainSell from ComFounda c join Users u on u.iUid=c.iUid where u.iState=1 order by c.iCfid desc limit 20");
         }
+
+        /// <summary>The card of the company uid on its offer pages.</summary>
+        public DataSet GetBindOfferUserDetail(string uid)
+        {
+            return DbHelperServer.Query("select cName,cFullName,cAbbreviations,cDesc,cLinkMan,cAddress,cTel,cFax,cBusinessModel,cMainSell from ComFounda where iUid=@uid",
+                new Npgsql.NpgsqlParameter("uid", int.Parse(uid)));
+        }
+
+        /// <summary>Six companies of activated members whose main products name the keyword, gold and silver members first.</summary>
+        public DataSet GetSm_Tags_Sell(string keyword)
+        {
+            return DbHelperServer.Query("select c.iUid,c.cName,c.cMainSell,coalesce(w.cWdDomain,'') cWdDomain from ComFounda c join Users u on u.iUid=c.iUid"
+                + " left join ExhibitionMembers e on e.iUid=c.iUid left join WBSDomain w on w.iUid=c.iUid where u.iState=1 and c.cMainSell ilike @key"
+                + " order by coalesce(e.iElevel,0) desc,c.iCfid desc limit 6", new Npgsql.NpgsqlParameter("key", "%" + keyword + "%"));
+        }
     }
 }

@@ -18,5 +18,20 @@ namespace TT2011.BLL
             return DbHelperServer.Query("select s.iSiid,s.iUid,s.cSitopic,s.cSiimageadds,c.cFullName,u.cUsername,u.cEmail,e.cMainEmail,e.cCopyToEmail,w.cWdDomain"
                 + " from SupplyInformation s join Users u using (iUid) join ComFounda c using (iUid) left join ExhibitionMembers e using (iUid) left join WBSDomain w using (iUid)" + Sql.Where(where));
         }
+
+        /// <summary>The 20 newest approved sell offers with their companies.</summary>
+        public DataSet newSupply()
+        {
+            return DbHelperServer.Query("select s.iSiid,s.iUid,s.cSitopic,s.cSiintro,s.cSilabel,s.dSiUpdate,c.cName,c.cFullName from SupplyInformation s"
+                + " join ComFounda c on c.iUid=s.iUid where s.iState=2 order by s.dSiUpdate desc,s.iSiid desc limit 20");
+        }
+
+        /// <summary>The company's approved sell offer siid with the company's card and member name.</summary>
+        public DataSet OffersDetail(int uid, int siid)
+        {
+            return DbHelperServer.Query("select s.cSitopic,s.cSidetail,s.cSiimageadds,s.dSibegin,s.dSiend,u.cUsername,c.cName,c.cFullName,c.cAbbreviations,c.cDesc,"
+                + "c.cLinkMan,c.cAddress,c.cTel,c.cFax,c.iMainMarket,c.cBusinessModel,c.cMainSell from SupplyInformation s join Users u on u.iUid=s.iUid"
+                + " join ComFounda c on c.iUid=s.iUid where s.iUid=@uid and s.iSiid=@siid and s.iState=2", new Npgsql.NpgsqlParameter("uid", uid), new Npgsql.NpgsqlParameter("siid", siid));
+        }
     }
 }

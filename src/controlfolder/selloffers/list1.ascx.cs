@@ -43,7 +43,7 @@ namespace EvmeTro.controlfolder.selloffers
             BindSubCategoryList();
 
             BindOfferList();
-           
+            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of Googlerror()
 
             this.tagdiv = "<div class=\"tagdes\">Here you can find the latest products in different kinds of <strong>" + _cataname + "</strong>. Browse list to find Companies and Suppliers of <strong>" + _cataname + "</strong>.Select a vendor that products new and   used <strong>" + _cataname + "</strong>.</div>";
             this.topbardiv = "" +
@@ -121,7 +121,7 @@ namespace EvmeTro.controlfolder.selloffers
 
                     FacetsOfferSearch fs = new FacetsOfferSearch();
                     fs.IndexDir = PublicClass.LucenePath + "\\OfferSubject\\";
-                    fds = fa.Search(_cataname, "", 1, "iUserID");
+                    fds = fs.Search(_cataname, "", 1, "iUserID");
                     int count = fds.DocSet.Length;
                     NumberOfMatches = count;
                     if (count > 0)

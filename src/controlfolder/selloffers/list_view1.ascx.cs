@@ -31,7 +31,7 @@ namespace EvmeTro.controlfolder.selloffers
         {
             Requests();
             BindOfferList();
-
+            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of googleerror()
             tagdiv = "<div class=\"tagdes\">Here you can find the latest products in different kinds of <strong>" + this._cataname + "</strong>. Browse list to find Companies and Suppliers of <strong>" + this._cataname + "</strong>.Select a vendor that products new and   used <strong>" + this._cataname + "</strong>.</div>";
 
             topbardiv = " <dl class=\"prolistTopBar\"><dt>Showing <em>" + _pagesize + "</em> of about " + NumberOfMatches + " recorders: <em>" + this._cataname + "</em></dt><dd>" + GetTopCurrentPage() + "</dd></dl>";
