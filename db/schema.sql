@@ -70,7 +70,7 @@ create table Products (
 create table SupplyInformation (
   iSiid serial primary key, iUid int not null, iDioid int default 0, iSgid int default 0,
   cSitopic varchar(300) not null, cSiintro varchar(1000), cSidetail text, cSiimageadds varchar(1000),
-  cSilabel varchar(500), iPlatlist int default 0, iState int default 2, dSibegin timestamp default now(),
+  cSilabel varchar(500), iPlatlist int default 0, iState int default 2, iSistate int default 0, dSibegin timestamp default now(),
   dSiend timestamp, dSicreate timestamp default now(), dSiUpdate timestamp default now()
 );
 
@@ -169,3 +169,25 @@ returns table (iDioid int, cName varchar, cFormat varchar, cNext text) as $$
     else d.cSuperior like (select s.cSuperior from DirectoryIndustry s where s.iDioid = cataid) || '____' end
   order by d.iSort, d.iDioid
 $$ language sql stable;
+-- Company showrooms (showroomfolder/): the company's own product groups (cCategoryRelation: 9 characters for a
+-- group, 18 for a sub-group under the group of its first 9), its certificates, and the showroom pages' SEO texts
+-- ({0} is the company's name); view_userdetails is a member with its company, factory and exhibition membership.
+create table ProductCategorys (
+  iCID serial primary key, iUid int not null, cCategoryName varchar(200) not null, cCategoryRelation varchar(100) not null,
+  cFormatedUrl varchar(200)
+);
+create table HonorCer (
+  iHcid serial primary key, iUid int not null, cCerName varchar(200) not null, cCerPictures varchar(300)
+);
+create table TemplateOptimize (
+  cPageName varchar(50) primary key, cTitleFieldId varchar(500), cKeywordId varchar(1000), cOdesc varchar(1000),
+  cOpageTop varchar(500), cOpageBot varchar(500)
+);
+create view view_userdetails as
+select u.iUid, u.cUsername, u.iState, c.iCfid, c.cName, c.cFullName, c.cAbbreviations, c.cAddress, c.cBusinessModel,
+  c.cCity, c.cDesc, c.cFax, c.cLinkMan, c.cLogoUrl, c.cMainSell, c.cMobile, c.cPost, c.cProvince, c.cTel, c.cWebSite,
+  c.iStaffCount, c.iMainMarket, f.cFactories_Address, f.cFactories_Area, f.cFactories_Certification, f.cFactories_OEM,
+  f.cFactories_production, f.cFactories_QA_QC, f.cFactories_Quality, f.cFactories_RD,
+  coalesce(e.iElevel, 0) iElevel, coalesce(e.dEmbegin, u.dCreateTime) dEmbegin
+from Users u join ComFounda c on c.iUid = u.iUid left join ComFactory f on f.iCfid = c.iCfid
+left join ExhibitionMembers e on e.iUid = u.iUid;

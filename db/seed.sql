@@ -88,3 +88,14 @@ insert into PageSEO (cPageCode, cTitle, cKeywords, cDescription, cHeader) values
 ('ProductDir', 'Product Catalogue - EvmeTro', 'products, catalogue, manufacturers, suppliers', 'Browse products by category on EvmeTro.', 'Product Catalogue'),
 ('ProductCalalog', '{0} - Products Catalogue - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', 'Browse {0} products by category on EvmeTro.', '{0}'),
 ('ProductList', '{0} - Products - EvmeTro', '{0}, {0} manufacturers, {0} suppliers', '{0} products from manufacturers and suppliers on EvmeTro.', '{0}');
+-- SEO of the company showroom pages (TemplateOptimize; {0} = the company's name).
+insert into TemplateOptimize (cPageName, cTitleFieldId, cKeywordId, cOdesc) values
+('default', '{0} - Showroom - EvmeTro', '{0}, manufacturer, supplier', 'The showroom of {0} on EvmeTro.'),
+('products', 'Products of {0} - EvmeTro', '{0} products', 'All products of {0}.'),
+('product_class', 'Product Group - {0} - EvmeTro', '{0} products', 'A product group of {0}.'),
+('aboutus', 'About {0} - EvmeTro', '{0} company profile', 'The company profile of {0}.'),
+('contactus', 'Contact {0} - EvmeTro', '{0} contact', 'How to contact {0}.'),
+('sitemap', 'Site Map - {0} - EvmeTro', '{0} site map', 'The site map of the showroom of {0}.'),
+('certificates', 'Certificates of {0} - EvmeTro', '{0} certificates', 'The certificates of {0}.'),
+('product_detail', 'Product Details - {0} - EvmeTro', '{0} products', 'A product of {0}.'),
+('product_view', 'Product Picture - {0} - EvmeTro', '{0} products', 'A product picture of {0}.');

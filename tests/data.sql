@@ -84,3 +84,28 @@ insert into Products (iPid, iUid, iIndustry, cProductName, cKeywords, iState, dU
 insert into SystemNews (iSnid, iSncid, cStitle, iSstate, dScreate, dSupdate) values
 (3001, 2, 'I3 industry news', 1, now() - interval '3 hour', now() - interval '3 hour');
 insert into RelatedWords (iRwid, cKey, cWords) values (3001, 'I3 Scales', 'I3 Balance,I3 Weigher');
+-- Company showrooms (ids 13001-13999): Sr13 Lamp Works (13001, gold member) with 23 approved products in two
+-- groups, an unapproved one, a certificate and a sell offer; Sr13 Idle Co (13002) whose member is not
+-- activated; member 13003 has its own domain.
+insert into Users (iUid, cUsername, cPassword, cEmail, iState, dCreateTime) values
+(13001, 'sr13user', 'x', 'sr13user@test.example', 1, now() - interval '3 year'),
+(13002, 'sr13idle', 'x', 'sr13idle@test.example', -1, now()), (13003, 'sr13own', 'x', 'sr13own@test.example', 1, now());
+insert into ComFounda (iCfid, iUid, cName, cFullName, cAbbreviations, cProvince, cCity, cAddress, cTel, cLinkMan, cMainSell, cDesc, cBusinessModel, iStaffCount, iMainMarket, cWebSite) values
+(13001, 13001, 'Sr13 Lamp Works', 'China', 'CN', 'Hubei', 'Wuhan', 'Sr13 Road 1', '86-27-1313', 'Sr13 Linkman', 'Sr13 Desk Lamp;Sr13 Floor Lamp', 'Sr13 makes lamps.', '1', 3, '0,8', 'www.sr13-lamps.example'),
+(13002, 13002, 'Sr13 Idle Co', 'China', 'CN', 'Hubei', 'Wuhan', '', '', '', 'Sr13 Idle Lamp', 'Sr13 idle company.', '', 0, '', '');
+insert into ComFactory (iCfyid, iCfid, iMainClass, cFactories_Address, cFactories_Area) values (13001, 13001, 22, 'Sr13 Factory Road', 2);
+insert into ExhibitionMembers (iEmid, iUid, iElevel, dEmbegin) values (13001, 13001, 2, now() - interval '2 year');
+insert into WBSDomain (iWdid, iUid, cWdDomain) values (13001, 13003, 'www.sr13-own.example');
+insert into ProductCategorys (iCID, iUid, cCategoryName, cCategoryRelation, cFormatedUrl) values
+(13001, 13001, 'Sr13 Desk Lamps', '000000001', 'Sr13 Desk Lamps'), (13002, 13001, 'Sr13 Floor Lamps', '000000002', 'Sr13 Floor Lamps');
+insert into Products (iPid, iUid, iCID, iIndustry, cProductName, cKeywords, cDes, iState, iIsrecommend, dUpdateTime)
+select g, 13001, 13001, 22, 'Sr13 Desk Lamp ' || g, 'Sr13 Desk Lamp;Sr13 Reading Lamp', 'Sr13 desk lamp ' || g, 2, case when g = 13001 then 1 else 0 end, now() - interval '40 day'
+from generate_series(13001, 13021) g;
+insert into Products (iPid, iUid, iCID, iIndustry, cProductName, cProductPattern, cKeywords, cDes, cDetails, cPrice, cMinOrder, cProAttribute, iState, iIsrecommend, dUpdateTime) values
+(13022, 13001, 13002, 22, 'Sr13 Floor Lamp A', 'SR-22', 'Sr13 Floor Lamp', 'Sr13 floor lamp A', 'Sr13 tall &lt;b&gt;floor&lt;/b&gt; lamp', '1|10|12', '100|4|', 'China|Sr13Brand', 2, 0, now() - interval '40 day'),
+(13023, 13001, 13002, 22, 'Sr13 Floor Lamp B', 'SR-23', 'Sr13 Floor Lamp', 'Sr13 floor lamp B', '', '', '', '', 2, 0, now() - interval '40 day'),
+(13024, 13001, 13002, 22, 'Sr13 Pending Lamp', '', '', '', '', '', '', '', 1, 0, now() - interval '40 day'),
+(13025, 13002, 0, 22, 'Sr13 Idle Lamp', '', '', '', '', '', '', '', 2, 1, now() - interval '40 day');
+insert into HonorCer (iHcid, iUid, cCerName, cCerPictures) values (13001, 13001, 'Sr13 ISO 9001', '/sr13user/cert/13001.jpg');
+insert into SupplyInformation (iSiid, iUid, iDioid, cSitopic, cSilabel) values (13001, 13001, 22, 'Sr13 Offer Desk Lamps', 'Sr13 Lamp Offer;Sr13 Light Offer');
+insert into PublicLabel (iPlid, cCode, cKeyWordss) values (13001, 'showroomhotkeywords', 'Sr13 Hot Lamp,Sr13 Hot Bulb');

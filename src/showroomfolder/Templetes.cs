@@ -818,7 +818,7 @@ namespace EvmeTro.showroomfolder
                 strCatalog += " &raquo; ";
                 for (int j = 0; j < dt.Rows.Count; j++)
                 {
-                    strCatalog = strCatalog + "<a href=\"" + HttpWebSite + "/product_dir/" + dt.Rows[j][0].ToString() + "/" + Pfor.FormatUrl_1(dt.Rows[j][1].ToString()) + ".html\">" + dt.Rows[j][1].ToString() + "</a> &raquo; ";
+                    strCatalog = strCatalog + "<a href=\"" + HttpWebSite + "/product_dir/" + dt.Rows[j][0].ToString() + "/" + Pfor.FormatUrl(dt.Rows[j][1].ToString()) + ".html\">" + dt.Rows[j][1].ToString() + "</a> &raquo; ";
                 }
             }
             dttemp.Dispose();
@@ -1191,7 +1191,7 @@ namespace EvmeTro.showroomfolder
                 }
             }
             dt.Dispose();
-            htm = htm.Replace("{#ProductCount#}", "" + CountPage + "");
+            htm = htm.Replace("{#ProductCount#}", "" + Count + "");
             htm = Regxs.GetTempletelateTemp("prodructalllist", prodlists, htm);
             if (sr_key_pro.Length > 0) sr_key_pro = sr_key_pro.Substring(0, sr_key_pro.Length - 1);
             if (categoryid > 0)
@@ -1249,7 +1249,7 @@ namespace EvmeTro.showroomfolder
                 prolist_url1 = HttpWebSite + "/product_list/u" + uid.ToString() + "/all-products.html";
                 prolist_url2 = HttpWebSite + "/product_list/u" + uid.ToString() + "/page_no_$page$.html";
             }
-            htm = htm.Replace("{#page_navigator#}", Pfor.TagsCurrentPage(Count, PageSize, PageSum, prolist_url2, prolist_url1));
+            htm = htm.Replace("{#page_navigator#}", Pfor.TagsCurrentPage(CountPage, PageSize, PageSum, prolist_url2, prolist_url1));
             htm = RelatedItems(htm, PageSum, PageSize, key);
             htm = ContactUs(uid, htm, sr_key_pro, pagecode, key1, "", 0);
             htm = Spotlight_Products(htm);
@@ -1417,7 +1417,7 @@ namespace EvmeTro.showroomfolder
             htm = Regxs.GetTempletelateTemp("product_tag", items, htm);
             items = "";
             tagstemp = Regxs.GetTempletelateBody("sell_offer_tag", htm);
-            IDataReader sdr_tag = new B_SupplyInformation().GetDrList("iUid=" + uid, "cSilabel");
+            DataTableReader sdr_tag = new B_SupplyInformation().GetDrList("iUid=" + uid, "cSilabel");
             if (sdr_tag.HasRows)
             {
                 while (sdr_tag.Read())
@@ -1527,8 +1527,8 @@ namespace EvmeTro.showroomfolder
         public string Product_DetailReplace(string html, int uid, int PageSum, int PageSize, int Pid, string key, string pagecode, HttpContext context2)
         {
             Mvu = Bvu.GetModelCache(uid.ToString());
-            if (!(Mvu.iState == 1)) erro.Rewrite("product_error");//已经检查过产品禁用的问题了，这儿应该不用再判断了,可有可无，
             erros(Mvu, "userid_error");
+            if (!(Mvu.iState == 1)) erro.Rewrite("product_error");//已经检查过产品禁用的问题了，这儿应该不用再判断了,可有可无，
             string htm = string.Empty;
             string detailed = string.Empty;
             string Region = string.Empty;
@@ -1814,8 +1814,8 @@ namespace EvmeTro.showroomfolder
         public string Product_ViewReplace(string html, int uid, int PageSum, int PageSize, int Pid, string key, string pagecode)
         {
             Mvu = Bvu.GetModelCache(uid.ToString());
-            if (!(Mvu.iState == 1)) erro.Rewrite("product_error");//已经检查过产品禁用的问题了，这儿应该不用再判断了,可有可无，
             erros(Mvu, "userid_error");
+            if (!(Mvu.iState == 1)) erro.Rewrite("product_error");//已经检查过产品禁用的问题了，这儿应该不用再判断了,可有可无，
             string htm = string.Empty;
             string detailed = string.Empty;
             string Region = string.Empty;

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using TT2011.WebBaseLib;
 namespace EvmeTro.showroomfolder
 {
-  public class headofcomapny : System.Web.UI.Page
+  public class headofcomapny : System.Web.UI.UserControl
   {
 
       public string login_state = "";

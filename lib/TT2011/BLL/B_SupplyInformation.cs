@@ -18,5 +18,24 @@ namespace TT2011.BLL
             return DbHelperServer.Query("select s.iSiid,s.iUid,s.cSitopic,s.cSiimageadds,c.cFullName,u.cUsername,u.cEmail,e.cMainEmail,e.cCopyToEmail,w.cWdDomain"
                 + " from SupplyInformation s join Users u using (iUid) join ComFounda c using (iUid) left join ExhibitionMembers e using (iUid) left join WBSDomain w using (iUid)" + Sql.Where(where));
         }
+
+        public int SupplyCount(string where)
+        {
+            return System.Convert.ToInt32(DbHelperServer.Scalar("select count(*) from SupplyInformation" + Sql.Where(where)));
+        }
+
+        public DataTableReader GetDrList(string where, string fields)
+        {
+            return DbHelperServer.QueryTable("select " + fields + " from SupplyInformation" + Sql.Where(where)).CreateDataReader();
+        }
+
+        /// <summary>The member's approved sell offers, newest first.</summary>
+        public DataTable GetAllListCache(string uid)
+        {
+            return BllCache.Get("SupplyInformation_all_" + uid, delegate
+            {
+                return DbHelperServer.QueryTable("select iSiid,cSitopic,dSiUpdate from SupplyInformation where iUid=@uid and iState=2 order by iSiid desc", new Npgsql.NpgsqlParameter("uid", int.Parse(uid)));
+            });
+        }
     }
 }

@@ -10,5 +10,10 @@ namespace TT2011.BLL
         {
             return DbHelperServer.QueryReader("select iWdid,iUid,cWdDomain,dWdend from WBSDomain" + Sql.Where(where) + Sql.OrderBy(orderBy) + Sql.Limit(top));
         }
+
+        public DataSet GetDrList(string where)
+        {
+            return DbHelperServer.Query("select iWdid,iUid,cWdDomain,dWdend from WBSDomain" + Sql.Where(where));
+        }
     }
 }
