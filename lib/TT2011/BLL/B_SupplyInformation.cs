@@ -33,5 +33,24 @@ namespace TT2011.BLL
                 + "c.cLinkMan,c.cAddress,c.cTel,c.cFax,c.iMainMarket,c.cBusinessModel,c.cMainSell from SupplyInformation s join Users u on u.iUid=s.iUid"
                 + " join ComFounda c on c.iUid=s.iUid where s.iUid=@uid and s.iSiid=@siid and s.iState=2", new Npgsql.NpgsqlParameter("uid", uid), new Npgsql.NpgsqlParameter("siid", siid));
         }
+
+        public int SupplyCount(string where)
+        {
+            return System.Convert.ToInt32(DbHelperServer.Scalar("select count(*) from SupplyInformation" + Sql.Where(where)));
+        }
+
+        public DataTableReader GetDrList(string where, string fields)
+        {
+            return DbHelperServer.QueryTable("select " + fields + " from SupplyInformation" + Sql.Where(where)).CreateDataReader();
+        }
+
+        /// <summary>The member's approved sell offers, newest first.</summary>
+        public DataTable GetAllListCache(string uid)
+        {
+            return BllCache.Get("SupplyInformation_all_" + uid, delegate
+            {
+                return DbHelperServer.QueryTable("select iSiid,cSitopic,dSiUpdate from SupplyInformation where iUid=@uid and iState=2 order by iSiid desc", new Npgsql.NpgsqlParameter("uid", int.Parse(uid)));
+            });
+        }
     }
 }
