@@ -126,7 +126,8 @@ from Products p left join ComFounda c on c.iUid = p.iUid left join ExhibitionMem
 create view v_supply_user as
 select s.iSiid, s.iUid, s.cSitopic, s.iDioid, d.cFormat, c.cName, c.cProvince, c.cCity, s.dSicreate, e.iElevel
 from SupplyInformation s left join DirectoryIndustry d on d.iDioid = s.iDioid
-left join ComFounda c on c.iUid = s.iUid left join ExhibitionMembers e on e.iUid = s.iUid;
+left join ComFounda c on c.iUid = s.iUid left join ExhibitionMembers e on e.iUid = s.iUid
+where s.iState = 2;
 -- Company directory: companies with their own-domain site (cWdDomain, dWdend) and member level (iElevel);
 -- v_Industry_iMainClass adds the main industry of the company's factory.
 create view view_Manfactruers as
