@@ -84,7 +84,7 @@ namespace EvmeTro.indexfolder.companies
             string tbn = "view_company_ind";
             string fn = "iCfid,cName,dName,cWebSite,dCreateTime "; //字段
             string pk = "iCfid"; //索引
-            string tj = " where 1=1" + ((_datetime.Day == DateTime.Now.AddDays(-1).Day) ? "" : " and dCreateTime>='" + _datetime.ToString() + "'") + ((_edateime.Day == DateTime.Now.AddDays(-1).Day) ? "" : " and dCreateTime<'" + _edateime + "'"); //条件              
+            string tj = " where 1=1" + ((_datetime.Month == _edateime.Month) ? "" : " and dCreateTime>='" + _datetime.ToString() + "'") + ((_datetime.Month == _edateime.Month) ? "" : " and dCreateTime<'" + _edateime + "'"); //条件              
             string order = " order by dCreateTime";//排序
             DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(TT2011.WebBaseLib.DbHelperServer.eConfig.dbTrade17A, tbn, fn, pk, tj, order, _page, _pagesize, out _count);
             re_com.DataSource = dt;

@@ -72,8 +72,8 @@ namespace EvmeTro.indexfolder.products
             string _columns = "iPid,cProductName,dUpdateTime,iDioid,cName,iElevel,iUid ";
             string _orderColumn = "iPid";
             string _whereString = " where iState=2";
-            _whereString = _whereString + (_datetime.Day == DateTime.Now.AddDays(-1).Day ? "" : " and dUpdateTime>='" + _datetime.ToString() + "'");
-            _whereString = _whereString + (_edateime.Day == DateTime.Now.AddDays(-1).Day ? "" : " and dUpdateTime<'" + _edateime.ToString() + "'");
+            _whereString = _whereString + (_datetime.Month == _edateime.Month ? "" : " and dUpdateTime>='" + _datetime.ToString() + "'");
+            _whereString = _whereString + (_datetime.Month == _edateime.Month ? "" : " and dUpdateTime<'" + _edateime.ToString() + "'");
             string _order = " order by dUpdateTime desc";
             DataTable InfoTable = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.PubConString, _tableName, _columns, _orderColumn, _whereString, _order, _page, _pagesize, out _count);
             Date_Index.DataSource = InfoTable;

@@ -106,8 +106,8 @@ namespace EvmeTro.indexfolder.selloffers
             string field = "iUid,iSiid,cSitopic,iDioid,cFormat,cName,cFormat,dSicreate,iElevel ";
             string key = "iSiid";
             string where = " where 1=1";
-            where += _datetime.Day != (DateTime.Now.AddDays(-1)).Day ? " and dSicreate>='" + _datetime.ToString() + "'" : "";
-            where += _edateime.Day != (DateTime.Now.AddDays(-1)).Day ? " and dSicreate<'" + _edateime.ToString() + "'" : "";
+            where += _datetime.Month != _edateime.Month ? " and dSicreate>='" + _datetime.ToString() + "'" : "";
+            where += _datetime.Month != _edateime.Month ? " and dSicreate<'" + _edateime.ToString() + "'" : "";
             string _Order = " order by dSicreate";
             DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(DataBaseConfig.DBWEB, tb, field, key, where, _Order, _page, _pagesize, out _count);
             re_sell.DataSource =dt;
