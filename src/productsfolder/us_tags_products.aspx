@@ -15,12 +15,14 @@
 <% if (NumberOfMatches > 0) { %><div class="count">About <%= NumberOfMatches %> results</div><% } %>
 <%= GetTopCurrentPage() %>
 <%= errorstr %>
+<script>function basket(id){var m=document.cookie.match(/Basket_ProductIds=([^;]*)/);document.cookie='Basket_ProductIds='+(m?m[1]:'')+'1-'+id+'|;path=/';}</script>
 <asp:Repeater ID="SearchProductList" runat="server"><ItemTemplate>
 <div class="pro"><a href="<%# ReturnTTorWbsProUrl(Eval("cWdDomain").ToString(), Eval("iPid").ToString(), Eval("iUserID").ToString(), Eval("cProductName").ToString(), "") %>"><%# Eval("cProductName") %></a>
 <%# ReturnServer(Eval("iElevel").ToString()) %>
 <p><%# Eval("cDes") %></p>
 <p><%# getFormatProductsTags(Eval("cKeywords").ToString()) %></p>
-<a href="<%# ReturnTTorWbsUserUrl(Eval("cWdDomain").ToString(), Eval("iUserID").ToString()) %>"><%# Eval("cName") %></a> <%# ReturnProvince(Eval("cProvince").ToString(), Eval("cCity").ToString()) %></div>
+<a href="<%# ReturnTTorWbsUserUrl(Eval("cWdDomain").ToString(), Eval("iUserID").ToString()) %>"><%# Eval("cName") %></a> <%# ReturnProvince(Eval("cProvince").ToString(), Eval("cCity").ToString()) %>
+<a href="#" onclick="basket(<%# Eval("iPid") %>);return false;">Add to Basket</a></div>
 </ItemTemplate></asp:Repeater>
 <%= GetCurrentPage() %>
 <h2>Sell Offers</h2>

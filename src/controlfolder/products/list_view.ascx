@@ -5,12 +5,14 @@
 <%= tagdiv %>
 <%= topbardiv %>
 <%= errorstr %>
+<script>function basket(id){var m=document.cookie.match(/Basket_ProductIds=([^;]*)/);document.cookie='Basket_ProductIds='+(m?m[1]:'')+'1-'+id+'|;path=/';}</script>
 <asp:Repeater ID="SearchProList" runat="server"><ItemTemplate>
 <div class="pro"><a href="<%# ReturnTTorWbsProUrl(Eval("cWdDomain").ToString(), Eval("iPid").ToString(), Eval("iUserID").ToString(), Eval("cProductName").ToString(), "") %>"><%# Eval("cProductName") %></a>
 <%# ReturnServer(Eval("iElevel").ToString()) %>
 <p><%# Eval("cDes") %></p>
 <p><%# getFormatProductsTags(Eval("cKeywords").ToString()) %></p>
-<a href="<%# ReturnTTorWbsUserUrl(Eval("cWdDomain").ToString(), Eval("iUserID").ToString()) %>"><%# Eval("cName") %></a> <%# ReturnProvince(Eval("cProvince").ToString(), Eval("cCity").ToString()) %></div>
+<a href="<%# ReturnTTorWbsUserUrl(Eval("cWdDomain").ToString(), Eval("iUserID").ToString()) %>"><%# Eval("cName") %></a> <%# ReturnProvince(Eval("cProvince").ToString(), Eval("cCity").ToString()) %>
+<a href="#" onclick="basket(<%# Eval("iPid") %>);return false;">Add to Basket</a></div>
 </ItemTemplate></asp:Repeater>
 <%= pagediv %>
 <uc:ct_down_search ID="ct_down_search1" runat="server" />
