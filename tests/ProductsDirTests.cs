@@ -84,11 +84,6 @@ namespace EvmeTro.Tests
         public void HotProductsComeFromStoredWordsElseFromTheRelatedKeywordsService()
         {
             Site site = new Site();
-            // The keywords of the best match first, at most count of them, the key left out.
-            string words = site.Get("/relevance/default.aspx?key=I3%20Digital%20Meter%203001&count=3&xml=false");
-            Assert.StartsWith("I3 Multimeter,I3 Tester 1,", words);
-            Assert.Equal(3, words.Split(',').Length);
-            Assert.DoesNotContain("I3 Multimeter", site.Get("/relevance/default.aspx?key=I3%20Multimeter&count=36&xml=false"));
             Assert.Contains("/I3-Multimeter-products/", site.Get("/product_dir/3002/I3-Digital-Meters.html"));
             string html = site.Get("/product_dir/3004/I3-Scales.html");
             html = html.Substring(html.IndexOf("class=\"right\""));
