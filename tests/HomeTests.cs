@@ -21,6 +21,17 @@ namespace EvmeTro.Tests
             Assert.Contains("Home test news item", html);
             Assert.DoesNotContain("Past Test Expo", html);
             Assert.Contains("/home-lamp-products/", html);
+
+            // The top line links the area hubs and the footer the about, help and service pages.
+            foreach (string link in new string[] { "/product_dir.html", "/selloffer_dir.html", "/buyoffer_dir/page_no_1.html",
+                "/companyfolder/companies.aspx", "/tradeshow.html", "/news/", "/indexfolder/products/index.aspx",
+                "/servicefolder/about/default.aspx", "/servicefolder/help/default.aspx", "/servicefolder/help/keytort.aspx",
+                "/servicefolder/country/index.aspx", "/servicefolder/help/links.aspx", "/servicefolder/other/mailthispage.aspx" })
+            {
+                Assert.Contains("href=\"" + Site.Url + link + "\"", html);
+                site.Get(link);
+                Assert.Equal(200, site.Status);
+            }
         }
 
         [Fact]

@@ -47,6 +47,9 @@ namespace EvmeTro.Tests
             Assert.Contains("<h1>T11 Lamp Expo</h1>", html);
             Assert.Contains("T11 Lamp Society", html);
             Assert.Contains("/tradeshow/category/Lights-Lighting.html", html);
+            html = site.Get("/tradeshowfolder/tradeshow_detail.aspx?ID=11999");
+            Assert.Equal(200, site.Status);
+            Assert.DoesNotContain("T11", html);
             site.Get("/tradeshowfolder/tradeshow_detail.aspx");
             Assert.Equal(301, site.Status);
             Assert.StartsWith("/error.aspx", site.Location);

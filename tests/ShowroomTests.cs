@@ -27,7 +27,7 @@ namespace EvmeTro.Tests
         {
             Site site = new Site();
             string html = site.Get("/product_list/u13001/all-products.html");
-            Assert.Contains("(23 products)", html);
+            Assert.Contains("(24 products)", html);
             Assert.Contains("/product_list/u13001/page_no_2.html\">2</a>", html);
             Assert.DoesNotContain("page_no_3", html);
             Assert.DoesNotContain("Sr13 Pending Lamp", html);
@@ -36,7 +36,7 @@ namespace EvmeTro.Tests
 
             html = site.Get("/product_group/u13001p13002/Sr13-Floor-Lamps.html");
             Assert.Contains("<title>Product Group - Sr13 Lamp Works - EvmeTro</title>", html);
-            Assert.Contains("Sr13 Floor Lamps (2 products)", html);
+            Assert.Contains("Sr13 Floor Lamps (3 products)", html);
             Assert.Contains("Sr13-Floor-Lamp-A.html", html);
             Assert.DoesNotContain("Sr13-Desk-Lamp-13001.html", html);
         }
@@ -59,6 +59,10 @@ namespace EvmeTro.Tests
             Assert.Equal(200, site.Status);
             Assert.Contains("<title>Product Picture - Sr13 Lamp Works - EvmeTro</title>", html);
             Assert.Contains("<a href=\"http://127.0.0.1:8080/products/u13001p13022/China/Sr13-Floor-Lamp-A.html\">Previous</a>", html);
+            Assert.Contains("<a href=\"http://127.0.0.1:8080/products/u13001p13026/China/Sr13-Floor-Lamp-C.html\">Next</a>", html);
+
+            html = site.Get("/products/u13001p13026/Sr13-Floor-Lamp-C.html");
+            Assert.Contains("<a href=\"http://127.0.0.1:8080/products/u13001p13023/Sr13-Floor-Lamp-B.html\">Previous</a>", html);
             Assert.Contains("<a href=\"javascript:;\">Next</a>", html);
         }
 

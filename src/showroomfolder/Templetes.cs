@@ -881,7 +881,7 @@ namespace EvmeTro.showroomfolder
             string str_product_count = string.Empty;
             string str_notag = string.Empty;
             string strsql = "select top 1 iPid,cProductName from Products where iUid=" + uid + " and iCID=" + categoryid + " and iState=2 and iPid>" + Pid + " order by iShowIndex,iPid;"
-                + "select top 1 iPid,cProductName from Products where iUid=" + uid + " and iCID=" + categoryid + " and iState=2 and iPid<" + Pid + " order by iShowIndex,iPid;"
+                + "select top 1 iPid,cProductName from Products where iUid=" + uid + " and iCID=" + categoryid + " and iState=2 and iPid<" + Pid + " order by iShowIndex desc,iPid desc;"
                 + "select COUNT(iPid) from Products where iUid=" + uid + " and iState=2;"
                 + "select iPid,cProductName,iShowIndex from Products where iUid=" + uid + " and iCID=" + categoryid + " and iState=2 order by iShowIndex,iPid";
 

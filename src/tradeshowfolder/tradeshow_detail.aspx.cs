@@ -111,7 +111,7 @@ namespace EvmeTro.tradeshowfolder
         /// <summary>
         /// 行业参数
         /// </summary>
-        private string ids;
+        private string ids = string.Empty;
         public void BindInd()
         {
             DataTable dt = new TT2011.BLL.B_DirectoryIndustry().GetDsListCache(0, " iDioid in (" + ids + ")", "");
