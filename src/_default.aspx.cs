@@ -79,7 +79,7 @@ namespace EvmeTro
                 string keyword = mPL.cKeyWordss.Replace(",", ";");
                 string[] keywords = keyword.Split(new char[] { ';' });
 
-                if (keywords.Length > 1 && !string.IsNullOrEmpty(keywords[0]))
+                if (keywords.Length > 0 && !string.IsNullOrEmpty(keywords[0]))
                 {
                     for (int i = 0; i < keywords.Length; i++)
                     {

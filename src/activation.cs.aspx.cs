@@ -41,10 +41,10 @@ namespace EvmeTro
                         + email
                         + "</a></h3></h3></div>";
                 }
-                else if (iUid > 0 && !string.IsNullOrEmpty(email) && ac == "activation")
+                else if (iUid > 0 && !string.IsNullOrEmpty(email) && ac == "activation|" + iUid + "|" + email)
                 {
                     B_Users user_bll = new B_Users();
-                    if (user_bll.UpdateRole_ra(iUid) > 0)
+                    if (user_bll.UpdateRole_ra(iUid, email) > 0)
                     {
                         html = "<div class=\"sucmsg\"><h3>Successful activation!<br />Click <a href=\"" + PublicClass.EvmeTroLogin + "\">here</a> to login.</h3></div>";
                         AddTTMember();

@@ -23,18 +23,20 @@ public class cercode : System.Web.UI.Page
             _action = f.SafeRequestStringToString(Request["action"]);
             string CreateRandom = GenerateRandom(4);
             Response.Write(CreateRandom.ToString());
+            // The cookie holds the code encrypted with the time it was made: register.aspx takes it once, for 20 minutes.
+            string token = TT2011.WebBaseLib.PubEncryptionFunc.PublicEncrypts(DateTime.Now.Ticks + "|" + CreateRandom);
             switch (_action)
             {
                 case "register":
-                    HttpCookie CookieCode1 = new HttpCookie("RegCookies", CreateRandom);
+                    HttpCookie CookieCode1 = new HttpCookie("RegCookies", token);
                     Response.Cookies.Add(CookieCode1);
                     break;
                 case "menagess":
-                    HttpCookie CookieCode2 = new HttpCookie("MemageCookies", CreateRandom);
+                    HttpCookie CookieCode2 = new HttpCookie("MemageCookies", token);
                     Response.Cookies.Add(CookieCode2);
                     break;
                 case "forgetpwd":
-                    HttpCookie CookieCode3 = new HttpCookie("forgetpwds", CreateRandom);
+                    HttpCookie CookieCode3 = new HttpCookie("forgetpwds", token);
                     Response.Cookies.Add(CookieCode3);
                     break;
             }
@@ -67,16 +69,18 @@ public class cercode : System.Web.UI.Page
     private void Validate_code(string sValue)
     {
         int iWidth = int.Parse((sValue.Length * 20).ToString());
-        System.Drawing.Bitmap img = new System.Drawing.Bitmap(Server.MapPath("/media/images/code.jpg"));
-        System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(img);
-        g.DrawString(sValue.ToUpper(), new System.Drawing.Font("Arial", 18), new System.Drawing.SolidBrush(System.Drawing.Color.Black), 2, 2);
-        System.IO.MemoryStream ms = new System.IO.MemoryStream();
-        img.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-        Response.ClearContent();
-        Response.ContentType = "image/gif";
-        Response.BinaryWrite(ms.ToArray());
-        g.Dispose();
-        img.Dispose();
+        using (System.Drawing.Bitmap img = new System.Drawing.Bitmap(Server.MapPath("/media/images/code.jpg")))
+        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(img))
+        using (System.Drawing.Font font = new System.Drawing.Font("Arial", 18))
+        using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.Black))
+        using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+        {
+            g.DrawString(sValue.ToUpper(), font, brush, 2, 2);
+            img.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            Response.ClearContent();
+            Response.ContentType = "image/png";
+            Response.BinaryWrite(ms.ToArray());
+        }
         Response.End();
     }
     #endregion

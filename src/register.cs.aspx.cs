@@ -87,7 +87,16 @@ namespace EvmeTro
             {
                 return "the code you see on the image is invalid,click this image and retry!";
             }
-            if (cookie.Value.ToString().ToLower() != Request.Form["txtReCode"].ToString().ToLower())
+            // The cookie holds "ticks|code" encrypted (Cercode.aspx): a code is good for 20 minutes and one request.
+            string[] code = PubEncryptionFunc.PublicDecrypts(cookie.Value).Split('|');
+            long made;
+            if (code.Length != 2 || !long.TryParse(code[0], out made) || DateTime.Now.Ticks - made > TimeSpan.TicksPerMinute * 20
+                || !Context.Timestamp.Equals(HttpRuntime.Cache.Add("RegCookies" + cookie.Value, Context.Timestamp, null, DateTime.Now.AddMinutes(20),
+                    System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.Normal, null) ?? Context.Timestamp))
+            {
+                return "the code you see on the image is invalid,click this image and retry!";
+            }
+            if (code[1].ToLower() != Request.Form["txtReCode"].ToString().ToLower())
             {
                 return "please enter the correct code you see on the image!";
             }
@@ -183,8 +192,8 @@ namespace EvmeTro
                         strBody = strBody.Replace("{$FullName$}", Request.Form["txtName"].ToString().Trim());
                         strBody = strBody.Replace("{$UserNo$}", Request.Form["txtUserID"].ToString().Trim());
                         strBody = strBody.Replace("{$Email$}", Request.Form["txtEmail"].ToString().Trim()); ;
-                        strBody = strBody.Replace("{$Password$}", Request.Form["txtPassword"].ToString().Trim()); ;
-                        strBody = strBody.Replace("{$activeurl$}", AppConfig.HttpWebSite + strURL + "-" + PubEncryptionFunc.PublicEncrypt("activation") + ".html");
+                        strBody = strBody.Replace("{$Password$}", "(the one you chose at sign-up)");
+                        strBody = strBody.Replace("{$activeurl$}", AppConfig.HttpWebSite + strURL + "-" + PubEncryptionFunc.PublicEncrypt("activation|" + id + "|" + user.cEmail) + ".html");
 
                         if (!string.IsNullOrEmpty(user.cEmail))
                         {

@@ -3,21 +3,22 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
+using TT2011.WebBaseLib;
 using Xunit;
 
 namespace EvmeTro.Tests
 {
     public class AccountTests
     {
-        /// <summary>Gets a captcha, then posts the sign-up form with these values over good ones.</summary>
-        private static string Register(Site site, string user, string password, string confirm, string code = null, string province = "Zhejiang")
+        /// <summary>Gets a captcha (unless again), then posts the sign-up form with these values over good ones.</summary>
+        private static string Register(Site site, string user, string password, string confirm, string code = null, string province = "Zhejiang", bool again = false)
         {
-            site.Get("/Cercode.aspx?action=register");
+            if (!again) site.Get("/Cercode.aspx?action=register");
             string[] form = { "__VIEWSTATE", "", "countrySelect", "86", "txtProvince", province, "CountryInfo", "China|CN|86",
                 "ProvinceInfo", province + "|0", "txtCatalogoList", "22", "txtType", "1", "txtName", "Ann Lee", "txtCompany", user + " Co",
                 "txtPhonCountry", "86", "txtPhonCode", "571", "txtPhonNumber", "5550101", "txtUserID", user, "txtEmail", user + "@acct.example",
                 "txtPassword", password, "txtConfirmPassword", confirm,
-                "txtReCode", code ?? site.Cookies.GetCookies(new Uri(Site.Url))["RegCookies"].Value };
+                "txtReCode", code ?? PubEncryptionFunc.PublicDecrypts(site.Cookies.GetCookies(new Uri(Site.Url))["RegCookies"].Value).Split('|')[1] };
             string body = string.Join("&", Enumerable.Range(0, form.Length / 2).Select(i => form[2 * i] + "=" + Uri.EscapeDataString(form[2 * i + 1])));
             return site.Post("/register.aspx", body, "application/x-www-form-urlencoded");
         }
@@ -47,10 +48,17 @@ namespace EvmeTro.Tests
             Register(site, "acctnew", "secret7", "secret7");
             Assert.Equal(302, site.Status);
             Assert.Contains("Activate the account from your mailbox", site.Get(site.Location));
+            Register(site, "acctnew2", "secret7", "secret7");
+            string other = site.Location;
             Assert.Equal(1L, Site.Scalar("select count(*) from Users u join ComFounda c on c.iUid=u.iUid join ComFactory f on f.iCfid=c.iCfid"
                 + " where u.cUsername='acctnew' and u.iState=-1 and c.cTel='86-571-5550101' and f.iMainClass=22"));
 
-            string link = Regex.Match(Mail("acctnew@acct.example"), "href=\"([^\"]+)\"").Groups[1].Value;
+            string mail = Mail("acctnew@acct.example");
+            string link = Regex.Match(mail, "href=\"([^\"]+)\"").Groups[1].Value;
+            Assert.DoesNotContain("secret7", mail);
+            // the action part of one member's link does not activate another's
+            Assert.DoesNotContain("Successful activation", site.Get(other.Substring(0, other.LastIndexOf('-')) + link.Substring(link.LastIndexOf('-'))));
+            Assert.Equal(1L, Site.Scalar("select count(*) from Users where cUsername='acctnew2' and iState=-1"));
             Assert.Contains("not activated", SignIn(site, "acctnew", "secret7"));
             Assert.Contains("Successful activation", site.Get(link));
             Assert.Equal(1L, Site.Scalar("select count(*) from ExhibitionMembers e join Users u on u.iUid=e.iUid where u.cUsername='acctnew'"));
@@ -68,6 +76,7 @@ namespace EvmeTro.Tests
             Site site = new Site();
             Assert.Contains("Please enter your password again!", Register(site, "acctbad", "secret7", "other7"));
             Assert.Contains("please enter the correct code", Register(site, "acctbad", "secret7", "secret7", "zzzz"));
+            Assert.Contains("the code you see on the image is invalid", Register(site, "acctbad", "secret7", "secret7", null, "Zhejiang", true));
             Assert.Contains("Please select which province", Register(site, "acctbad", "secret7", "secret7", null, ""));
             Assert.Contains("The user ID is already taken! The email address is already registered!", Register(site, "acct6001", "secret7", "secret7"));
             Assert.Equal(200, site.Status);

@@ -41,7 +41,8 @@ namespace EvmeTro.Tests
             site.Get("/Cercode.aspx?action=register");
             Assert.Equal(200, site.Status);
             Assert.Equal(0x89, site.Bytes[0]);
-            Assert.Equal(4, site.Cookies.GetCookies(new Uri(Site.Url))["RegCookies"].Value.Length);
+            Assert.Equal("image/png", site.Headers["Content-Type"]);
+            Assert.Equal(4, PubEncryptionFunc.PublicDecrypts(site.Cookies.GetCookies(new Uri(Site.Url))["RegCookies"].Value).Split('|')[1].Length);
 
             site.Get("/cerecode.aspx?action=forgetpwd");
             Assert.Equal(200, site.Status);

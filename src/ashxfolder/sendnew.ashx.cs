@@ -102,7 +102,7 @@ namespace EvmeTro.ashxfolder
                 if (!string.IsNullOrEmpty(userid) && !string.IsNullOrEmpty(email))
                 {
                     string hhh = PubWebDP.getQueryValue("h");
-                    string url = AppConfig.HttpWebSite + "/register/" + PubEncryptionFunc.PublicEncrypt(userid) + "-" + PubEncryptionFunc.PublicEncrypt(email) + "-" + PubEncryptionFunc.PublicEncrypt("activation") + ".html";//激活网址
+                    string url = AppConfig.HttpWebSite + "/register/" + PubEncryptionFunc.PublicEncrypt(userid) + "-" + PubEncryptionFunc.PublicEncrypt(email) + "-" + PubEncryptionFunc.PublicEncrypt("activation|" + userid + "|" + email) + ".html";//激活网址
                     if (!string.IsNullOrEmpty(email))
                     {
                         PubEMail sendEmail = PubEMail.CreateInstance();//发送邮件

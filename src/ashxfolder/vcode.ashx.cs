@@ -72,15 +72,15 @@ namespace EvmeTro.ashxfolder
 
                     int y2 = random.Next(image.Height);
 
-                    g.DrawLine(new Pen(Color.Silver), x1, y1, x2, y2);
+                    using (Pen pen = new Pen(Color.Silver)) g.DrawLine(pen, x1, y1, x2, y2);
 
                 }
 
-                Font font = new System.Drawing.Font("Arial", 12, (System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic));
+                using (Font font = new System.Drawing.Font("Arial", 12, (System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic)))
 
-                System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(new System.Drawing.Rectangle(0, 0, image.Width, image.Height),
+                using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(new System.Drawing.Rectangle(0, 0, image.Width, image.Height),
 
-                Color.Blue, Color.DarkRed, 1.2f, true);
+                Color.Blue, Color.DarkRed, 1.2f, true))
 
                 g.DrawString(checkCode, font, brush, 2, 2);
 
@@ -96,9 +96,10 @@ namespace EvmeTro.ashxfolder
 
 
 
-                g.DrawRectangle(new Pen(Color.Silver), 0, 0, image.Width - 1, image.Height - 1);
+                using (Pen pen = new Pen(Color.Silver)) g.DrawRectangle(pen, 0, 0, image.Width - 1, image.Height - 1);
 
-                System.IO.MemoryStream ms = new System.IO.MemoryStream();
+                using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+                {
 
                 //将位图以Gif格式保存在内存中
 
@@ -110,7 +111,7 @@ namespace EvmeTro.ashxfolder
                 context1.Response.ContentType = "image/Gif";
 
                 context1.Response.BinaryWrite(ms.ToArray());
-                
+                }
             }            
             finally
             {

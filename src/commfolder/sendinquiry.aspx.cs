@@ -599,6 +599,7 @@ namespace EvmeTro.commfolder
                     catch (Exception e)
                     {
                         OutError.WriteErrorLog(e, "错误：", "", AppConfig.ErrorTypeDate);
+                        msg = "Send Fail!";
                     }
                 }
                 else

@@ -140,7 +140,7 @@ namespace EvmeTro.controlfolder
                 {
                     keysb.Append("<ul class=\"titlec\"><li class=\"c_l\"></li><li class=\"c_t\">Hot Products</li><li class=\"c_r\"></li></ul><div class=\"box mar\"><ul class=\"hotProducts\">");
                     keyslength = strlist.Length > 10 ? 10 : strlist.Length;
-                    for (int i = 0; i < strlist.Length; i++)
+                    for (int i = 0; i < keyslength; i++)
                     {
                         if (!string.IsNullOrEmpty(strlist[i].Trim()))
                             keysb.Append(string.Format(@"<li><a title=""{0}"" href=""" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", strlist[i], pf.FormatUrl(strlist[i])));

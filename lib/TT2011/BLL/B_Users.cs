@@ -43,10 +43,11 @@ namespace TT2011.BLL
             return Convert.ToInt32(DbHelperServer.Scalar(sql, pars.ToArray()));
         }
 
-        /// <summary>Activates the account; returns the rows changed.</summary>
-        public int UpdateRole_ra(int uid)
+        /// <summary>Activates the account when email is its address; returns the rows changed.</summary>
+        public int UpdateRole_ra(int uid, string email)
         {
-            return DbHelperServer.Execute("update Users set iState=1 where iUid=@uid", new NpgsqlParameter("uid", uid));
+            return DbHelperServer.Execute("update Users set iState=1 where iUid=@uid and lower(cEmail)=lower(@e)",
+                new NpgsqlParameter("uid", uid), new NpgsqlParameter("e", email));
         }
 
         /// <summary>The fields of the users (u) and their companies (c, with iUid and cName) that match where.</summary>

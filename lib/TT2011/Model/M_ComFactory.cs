@@ -2,7 +2,6 @@ namespace TT2011.Model
 {
     public class M_ComFactory
     {
-        public int iCfyid { get; set; }
         public int iCfid { get; set; }
         public int iMainClass { get; set; }
         public string cFactories_Address { get; set; }

@@ -20,7 +20,7 @@ namespace EvmeTro.servicefolder.controlfolder
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            string theurl = Request.Url.ToString();
+            string theurl = Request.Url.AbsolutePath;
             string[] thearray = theurl.Split('/');
 
             for (int i = 0; i < urls.Length; i++)

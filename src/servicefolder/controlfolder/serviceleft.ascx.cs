@@ -18,7 +18,9 @@ namespace EvmeTro.servicefolder.controlfolder
         public string[] txtClass;
         protected void Page_Load(object sender, EventArgs e)
         {
-            txtClass[pf.SafeRequestStringToInt(Request.QueryString["class"])] = " class=\"check\"";
+            int iClass = pf.SafeRequestStringToInt(Request.QueryString["class"]);
+            if (iClass >= 0 && iClass < txtClass.Length)
+                txtClass[iClass] = " class=\"check\"";
             try
             {
                 productList.Items.FindByText(_fullname).Selected = true;

@@ -89,9 +89,9 @@ namespace EvmeTro.servicefolder.other
 
 
             string to = PubWebDP.FilterData(str1.ToString().Trim());
-            if (str2 != "")
+            if (str2.Trim() != "")
             {
-                string[] other = str2.Split(',');
+                string[] other = str2.Trim().Split(',');
                 to = to + ";" + PubWebDP.FilterData(other[0]);
                 if (other.Length > 1 && other[1] != "")
                     to = to + ";" + PubWebDP.FilterData(other[1]);
