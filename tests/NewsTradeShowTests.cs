@@ -1,4 +1,6 @@
 using System;
+using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 namespace EvmeTro.Tests
@@ -55,6 +57,22 @@ namespace EvmeTro.Tests
             Assert.StartsWith("/error.aspx", site.Location);
         }
 
+        [Fact]
+        public void SearchBoxOfPagesRenderedAtOnceListsEachIndustryOnce()
+        {
+            System.Net.ServicePointManager.FindServicePoint(new Uri(Site.Url)).ConnectionLimit = 8;
+            string[] pages = new string[8];
+            Thread[] threads = new Thread[8];
+            for (int i = 0; i < 8; i++)
+            {
+                int j = i;
+                (threads[i] = new Thread(() => pages[j] = new Site().Get("/tradeshow.html"))).Start();
+            }
+            foreach (Thread t in threads) t.Join();
+            foreach (string html in pages)
+                Assert.Single(Regex.Matches(html, ">Lights & Lighting</option>"));
+        }
+
         /// <summary>The shows found, before the "other shows" that a list of fewer than 6 adds.</summary>
         private static string Found(Site site, string path)
         {
@@ -70,6 +88,7 @@ namespace EvmeTro.Tests
             string found = Found(site, "/tradeshow/category/Lights-Lighting.html");
             Assert.Contains("T11 Lamp Expo", found);
             Assert.DoesNotContain("T11 Later Fair", found);
+            Assert.DoesNotContain("T11 Later Fair", Found(site, "/tradeshow/category/Computer-Hardware-Software.html"));
             Assert.Contains("<div id=\"div_other\">", site.Get("/tradeshow/category/Lights-Lighting/page_no_1.html"));
 
             DateTime next = DateTime.Now.AddMonths(1);

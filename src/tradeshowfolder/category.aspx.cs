@@ -122,7 +122,7 @@ namespace EvmeTro.tradeshowfolder
             string pfield = "iTsid,cTstitle,cOrginze,cTsplace,cTstime,cTscountry,cTsfullname,cTsinformation,cImage ";
             string porder = "iTsid";
             string pcondition = " where 1=1";
-            pcondition += str == "" ? "" : " and cTspHot like '%" + inid.ToString().Replace("'", "''") + "%' ";
+            pcondition += str == "" ? "" : " and concat(',',cTspHot,',') like '%," + inid.ToString().Replace("'", "''") + ",%' ";
             pcondition += _datetime.Month == _edateime.Month ? "" : " and dTsBegintime>='" + _datetime.ToString() + "' and dTsEndtime<'" + _edateime.ToString() + "' ";
             pcondition += _location != "" ? " and cTscountry='" + _location.ToString().Replace("'", "''") + "'" : "";
             pcondition += key != "" ? " and cTstitle like '%" + key.ToString().Replace("'", "''") + "%'" : "";
@@ -145,7 +145,7 @@ namespace EvmeTro.tradeshowfolder
         public void BindOtDataList()
         {
             string pcondition = "dTsBegintime >'" + System.DateTime.Now.ToShortDateString() + "'";
-            pcondition += str == "" ? "" : " and cTspHot not like'%" + inid.ToString() + "%'";
+            pcondition += str == "" ? "" : " and concat(',',cTspHot,',') not like'%," + inid.ToString() + ",%'";
             pcondition += _datetime.Month == _edateime.Month ? "" : " and (dTsBegintime<'" + _datetime.ToString() + "' or dTsEndtime>='" + _edateime.ToString() + "' )";
             pcondition += _location != "" ? " and cTscountry !='" + _location.ToString().Replace("'", "''") + "'" : "";
 

@@ -107,8 +107,8 @@ namespace EvmeTro.tradeshowfolder
                 re_industry.DataSource = dt;
                 re_industry.DataBind();
             }
-            dt.Clear();
-            dt.Dispose();
+            if (dt != null) dt.Clear();
+            if (dt != null) dt.Dispose();
         }
         public void BindDate()
         {
@@ -138,7 +138,7 @@ namespace EvmeTro.tradeshowfolder
             else
                 return pf.FormatUrl_1(str);
         }
-        public string country;
+        public string country = string.Empty;
         public string Country(string str)
         {
             System.Data.DataTable dt = new TT2011.BLL.B_Nationals().GetDsListCache(0, " cReferred='" + (str ?? "").Replace("'", "''") + "'", "");

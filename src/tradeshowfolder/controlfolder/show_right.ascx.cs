@@ -11,11 +11,11 @@ namespace EvmeTro.tradeshowfolder.controlfolder
 {
     public partial class show_right : System.Web.UI.UserControl
     {
-        public static string indlist = string.Empty;
-        public static string loclist = string.Empty;
+        public string indlist = string.Empty;
+        public string loclist = string.Empty;
         public string[] txtMonth = "Jan,Feb,Mar,Apr,May,Jun,Jul,Aug,Sep,Oct,Nov,Dec".Split(',');
-        public static string localyear;
-        public static string nextyear;
+        public string localyear;
+        public string nextyear;
         public PubFormatter pf = new PubFormatter();
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -42,8 +42,8 @@ namespace EvmeTro.tradeshowfolder.controlfolder
                     }
                 }
             }
-            dt.Clear();
-            dt.Dispose();
+            if (dt != null) dt.Clear();
+            if (dt != null) dt.Dispose();
         }
 
 
