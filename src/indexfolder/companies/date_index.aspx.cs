@@ -77,7 +77,7 @@ namespace EvmeTro.indexfolder.companies
                 _datetime = Convert.ToDateTime(year + "-" + month + "-1");
                 _edateime = _datetime.AddMonths(1);
             }
-            catch { }
+            catch { pf.go301Url("/error.aspx?meg=year error"); }
         }
         public void BindData()
         {

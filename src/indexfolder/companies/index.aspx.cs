@@ -49,9 +49,9 @@ namespace EvmeTro.indexfolder.companies
                 re_industry.DataSource = dt;
                 re_industry.DataBind();
             }
-            // Runs even when dt is null, in which case it throws.
-            dt.Clear();
-            dt.Dispose();
+            // Skipped when dt is null.
+            if (dt != null) dt.Clear();
+            if (dt != null) dt.Dispose();
         }
         /// <summary>
         /// The current year lists months 1 up to the current month in ascending order; the previous
