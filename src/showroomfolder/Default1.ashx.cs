@@ -168,8 +168,7 @@ namespace EvmeTro.showroomfolder
                 erro.Rewrite("parameter_error");
             else
             {
-                // A pagecode outside these eight cases leaves pagecode empty. No branch in
-                // GetTempleteInfo then matches, so an empty body is written.
+                // A pagecode outside these eight cases is sent to the error page.
                 switch (code)
                 {
                     case "srdefault": pagecode = student.srdefault;
@@ -187,6 +186,8 @@ namespace EvmeTro.showroomfolder
                     case "productdetail": pagecode = student.productdetail;
                         break;
                     case "productview": pagecode = student.productview;
+                        break;
+                    default: erro.Rewrite("parameter_error");
                         break;
                 }
             }

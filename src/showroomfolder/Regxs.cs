@@ -12,7 +12,7 @@ namespace EvmeTro.showroomfolder
         {
             string str = string.Empty;
             string sg = string.Empty;
-            if (html.IndexOf("<templetelate id=\"" + tempid + "\">") > 0)
+            if (html.IndexOf("<templetelate id=\"" + tempid + "\">") >= 0)
                 sg = html.Substring(html.IndexOf("<templetelate id=\"" + tempid + "\">"));
             if (sg.IndexOf("</templetelate>") > 0)
                 sg = sg.Substring(0, sg.IndexOf("</templetelate>") + 15);
@@ -26,7 +26,7 @@ namespace EvmeTro.showroomfolder
         public static string GetTempletelateBody(string tempid, string content)
         {
             string str = string.Empty;
-            if (content.IndexOf("<templetelate id=\"" + tempid + "\">") > 0)
+            if (content.IndexOf("<templetelate id=\"" + tempid + "\">") >= 0)
                 str = content.Substring(content.IndexOf("<templetelate id=\"" + tempid + "\">"));
             if (str.IndexOf("</templetelate>") > 0)
                 str = str.Remove(str.IndexOf("</templetelate>"));
@@ -41,7 +41,7 @@ namespace EvmeTro.showroomfolder
         {
             string str = string.Empty;
             string sg = string.Empty;
-            if (html.IndexOf("<templateremove id=\"" + tempid + "\">") > 0)
+            if (html.IndexOf("<templateremove id=\"" + tempid + "\">") >= 0)
                 sg = html.Substring(html.IndexOf("<templateremove id=\"" + tempid + "\">"));
             if (sg.IndexOf("</templateremove>") > 0)
                 sg = sg.Substring(0, sg.IndexOf("</templateremove>") + 17);
@@ -55,7 +55,7 @@ namespace EvmeTro.showroomfolder
         public static string GetTemplateremoveBody(string tempid, string content)
         {
             string str = string.Empty;
-            if (content.IndexOf("<templateremove id=\"" + tempid + "\">") > 0)
+            if (content.IndexOf("<templateremove id=\"" + tempid + "\">") >= 0)
                 str = content.Substring(content.IndexOf("<templateremove id=\"" + tempid + "\">"));
             if (str.IndexOf("</templateremove>") > 0)
                 str = str.Remove(str.IndexOf("</templateremove>"));

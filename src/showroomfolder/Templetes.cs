@@ -53,7 +53,7 @@ namespace EvmeTro.showroomfolder
                 html = html.Replace("{#SeoBodyHead#}", "");
                 html = html.Replace("{#SeoBodyBoot#}", "");
             }
-            tab.Dispose();
+            if (tab != null) tab.Dispose();
             return html;
         }
         /// <summary>
@@ -149,7 +149,7 @@ namespace EvmeTro.showroomfolder
             }
             htm = htm.Replace("{#reg_year#}", curYear.ToString());
             htm = htm.Replace("{#user_numbers#}", uid.ToString());
-            htm = htm.Replace("{#company_name_url#}", Pfor.FormatUrl(Mvu.cName)).Replace("\u00A0", "-");
+            htm = htm.Replace("{#company_name_url#}", Pfor.FormatUrl(Mvu.cName).Replace("\u00A0", "-"));
 
             //LOGO
             string imagetag = string.Empty;
@@ -696,9 +696,9 @@ namespace EvmeTro.showroomfolder
             if (s1 != "") com_fou = com_fou.Replace("{#factory_oem#}", "<th>OEM:</th><td><b>" + s1 + "</b></td>"); else com_fou = com_fou.Replace("{#factory_oem#}", "");
             htm = Regxs.GetTempletelateTemp("company_profile", com_fou, htm);
             //工厂图片
-            if (str_main.Length > 1 && s1[1].ToString() != "")
+            if (str_main.Length > 1 && str_main[1].ToString() != "")
             {
-                htm = htm.Replace("{#ProductPlant#}", ImageWebSite + "/images/Cplant/" + s1[1] + "/1.jpg");
+                htm = htm.Replace("{#ProductPlant#}", ImageWebSite + "/images/Cplant/" + str_main[1] + "/1.jpg");
             }
             else
                 htm = htm.Replace("{#ProductPlant#}", ImageWebSite + "/images/Cplant/1/1.jpg");
@@ -1607,7 +1607,7 @@ namespace EvmeTro.showroomfolder
                         }
                         if (imgurl != null && imgurl.Length > 3 && imgurl[3].IndexOf(".") > 0)
                         {
-                            allimgs = allimgs.Replace("{#zoomThumbActive#}", "");
+                            imglist = imglist.Replace("{#zoomThumbActive#}", "");
                             imglist = imglist.Replace("{#class_cur_item#}", "");
                             allimgs += imglist.Replace("{#ProductPic#}", imgurl[3].Substring(0, imgurl[3].IndexOf(".")));
                         }
@@ -1700,7 +1700,7 @@ namespace EvmeTro.showroomfolder
                         maxorder += temp[0].ToString() + "|";
                     }
                 }
-                if (Validator.IsInt(temp[1]))
+                if (temp.Length > 1 && Validator.IsInt(temp[1]))
                 {
                     if (temp.Length > 1 && temp[1] != "" && Convert.ToInt32(temp[1]) > 0)
                     {
