@@ -18,6 +18,8 @@ namespace EvmeTro.Tests
             Assert.Contains("/k4-widget-products/2.html", html);
             Assert.Contains("/tradeleads/u4001p4001/K4-Company-4001-K4-Widget-Offer.html", html);
             Assert.Contains("href=\"http://127.0.0.1:8080/K4-Gizmo-2-products/\">K4 Gizmo 2</a></li>", html);
+            Assert.Contains("title=\"K4 6&quot; Gizmo\">K4 6&quot; Gizmo</a>", html);
+            Assert.DoesNotContain("6\" Gizmo", html);
 
             html = site.Get("/k4-widget-products/2.html");
             Assert.Equal(5, Regex.Matches(html, "class=\"pro\"").Count);
@@ -52,6 +54,7 @@ namespace EvmeTro.Tests
             string html = site.Get("/products-tp/k4_widget.html");
             Assert.Equal(200, site.Status);
             Assert.Contains("k4 widget - Products - EvmeTro", html);
+            Assert.DoesNotContain("6\" Gizmo", html);
             Assert.Equal(12, Regex.Matches(html, "class=\"pro\"").Count);
             Assert.Contains("/products-tp/k4_widget/page_no_3.html", html);
             Assert.Contains("K4 Widget Offer", html);

@@ -60,6 +60,7 @@ namespace EvmeTro.Tests
             Assert.Equal(20, Offers(html));
             Assert.Contains("/s5-wrench-sell/2.html", html);
             Assert.Contains("S5 Wrench Kit</a>", html);
+            Assert.DoesNotContain("4\" Spanner", html);
             Assert.Contains("/companies/u5001\">S5 Company 5001</a> <a", html);
             Assert.Equal(5, Offers(site.Get("/s5-wrench-sell/2.html")));
             foreach (string path in new[] { "/S5-Wrench-sell/", "/s5-wrench-sell/1.html", "/s5-wrench-sell/3.html" })
@@ -93,6 +94,8 @@ namespace EvmeTro.Tests
             Assert.Contains("New Sell Offers - EvmeTro", html);
             Assert.Equal(20, Offers(html));
             Assert.Contains("/tradeleads/u5001p5030/S5-Company-5001-S5-Torque-Wrench.html", html);
+            Assert.Contains("title=\"S5 3/4&quot; Spanner\" >S5 3/4&quot; Spanner</a>", html);
+            Assert.DoesNotContain("4\" Spanner", html);
             Assert.DoesNotContain("Pending", html);
         }
 

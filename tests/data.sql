@@ -101,6 +101,7 @@ from generate_series(4001, 4026) i;
 insert into SupplyInformation (iSiid, iUid, cSitopic, dSiUpdate) values (4001, 4001, 'K4 Widget Offer', now() - interval '40 day');
 insert into HotClass (iHcid, cKey, iPid, iRank) values (4001, 'k4 widget', 4025, 1);
 insert into SystemTAB (iStid, cKey, cTab) values (4001, 'k4 widget', 'K4 Widgets and Spares');
+update Products set cKeywords = cKeywords || ', K4 6" Gizmo' where iPid = 4001;
 -- Buy leads (issue 7, ids 7001-7999): 21 leads of two buyers, 7001 with two images; a signed-in supplier (password secret7).
 insert into Users (iUid, cUsername, cPassword, cEmail, iState) values
 (7001, 'buy7buyer', 'x', 'buy7buyer@buy.example', 1), (7002, 'buy7other', 'x', 'buy7other@buy.example', 1),
@@ -135,6 +136,7 @@ insert into SupplyInformation (iSiid, iUid, iDioid, iSgid, cSitopic, iState, dSi
 (5026, 5001, 5004, 5002, 'S5 Pliers Set', 2, now() - interval '2 day'), (5027, 5001, 5004, 0, 'S5 Drills Cordless', 2, now() - interval '2 day'),
 (5028, 5002, 5002, 0, 'S5 Wrench Pending', 1, now()), (5029, 5001, 5002, 5001, 'S5 Socket Wrench', 2, now() - interval '2 day'),
 (5030, 5001, 5002, 5001, 'S5 Torque Wrench', 2, now() + interval '1 hour');
+update SupplyInformation set cSilabel = 'S5 Spanner;S5 3/4" Spanner' where iSiid = 5030;
 insert into Products (iPid, iUid, iIndustry, cProductName, cKeywords, iState, dUpdateTime) values
 (5001, 5002, 5002, 'S5 Wrench Kit', 'S5 Spanner Set, S5 Tool Kit', 2, now() - interval '1 day');
 -- Company showrooms (ids 13001-13999): Sr13 Lamp Works (13001, gold member) with 24 approved products in two

@@ -168,9 +168,9 @@ namespace EvmeTro.productsfolder
                 for (int i = 0; i < strRel.Length; i++)
                 {
                     if (i < 5)
-                        sbtop.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\"><strong>{0}</strong></a>,", strRel[i], pf.FormatUrl(strRel[i])));
+                        sbtop.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\"><strong>{0}</strong></a>,", HttpUtility.HtmlEncode(strRel[i]), pf.FormatUrl(strRel[i])));
                     else
-                        sbrel.Append(string.Format("<li><a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", strRel[i], pf.FormatUrl(strRel[i])));
+                        sbrel.Append(string.Format("<li><a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", HttpUtility.HtmlEncode(strRel[i]), pf.FormatUrl(strRel[i])));
                 }
                 Tops = sbtop.ToString().Substring(0, sbtop.ToString().Length - 1);
                 Tags = sbrel.ToString();
@@ -179,7 +179,7 @@ namespace EvmeTro.productsfolder
             {
                 for (int i = 0; i < strRel.Length; i++)
                 {
-                    sbtop.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\"><strong>{0}</strong></a>,", strRel[i], pf.FormatUrl(strRel[i])));
+                    sbtop.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\"><strong>{0}</strong></a>,", HttpUtility.HtmlEncode(strRel[i]), pf.FormatUrl(strRel[i])));
                 }
                 Tops = sbtop.ToString().Substring(0, sbtop.ToString().Length - 1);
                 Tags = "";
@@ -230,7 +230,7 @@ namespace EvmeTro.productsfolder
             {
                 if (strarr[i].Trim() != "")
                 {
-                    sb.Append("<a target=\"_blank\" href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(strarr[i]) + "-products/\" title=\"" + strarr[i] + "\">" + strarr[i] + "</a>,");
+                    sb.Append("<a target=\"_blank\" href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(strarr[i]) + "-products/\" title=\"" + HttpUtility.HtmlEncode(strarr[i]) + "\">" + HttpUtility.HtmlEncode(strarr[i]) + "</a>,");
                 }
             }
             if (!string.IsNullOrEmpty(sb.ToString()))

@@ -138,7 +138,7 @@ namespace EvmeTro.productsfolder
             StringBuilder sb = new StringBuilder();
             foreach (string info in cContent.Split(','))
             {
-                sb.Append(string.Format("<li><a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", info, pf.FormatUrl(info)));
+                sb.Append(string.Format("<li><a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", HttpUtility.HtmlEncode(info), pf.FormatUrl(info)));
             }
             Tags = sb.ToString();
             sb.Clear();
@@ -203,7 +203,7 @@ namespace EvmeTro.productsfolder
             {
                 if (strArr[i].Trim() != "")
                 {
-                    sb.Append("<a target=\"_blank\" href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(strArr[i]) + "-products/\" title=\"" + strArr[i] + "\">" + strArr[i] + "</a>,");
+                    sb.Append("<a target=\"_blank\" href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(strArr[i]) + "-products/\" title=\"" + HttpUtility.HtmlEncode(strArr[i]) + "\">" + HttpUtility.HtmlEncode(strArr[i]) + "</a>,");
                 }
             }
             if (!string.IsNullOrEmpty(sb.ToString()))

@@ -58,7 +58,7 @@ namespace EvmeTro.selloffersfolder
             {
                 if (arr[i].Trim() != "")
                 {
-                    sbTags.Append("<a href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(arr[i]) + "-products/\" title=\"" + arr[i] + "\" >" + arr[i] + "</a>,");
+                    sbTags.Append("<a href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(arr[i]) + "-products/\" title=\"" + HttpUtility.HtmlEncode(arr[i]) + "\" >" + HttpUtility.HtmlEncode(arr[i]) + "</a>,");
                 }
             }
 

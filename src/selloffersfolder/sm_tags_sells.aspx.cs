@@ -157,9 +157,9 @@ namespace EvmeTro.selloffersfolder
                 for (int i = 0; i < Keys.Length; i++)
                 {
                     if (i < 10)
-                        sb.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a>,", Keys[i], pf.FormatUrl(Keys[i])));
+                        sb.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a>,", HttpUtility.HtmlEncode(Keys[i]), pf.FormatUrl(Keys[i])));
                     else
-                        tagsb.Append(string.Format("<li><a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", Keys[i], pf.FormatUrl(Keys[i])));
+                        tagsb.Append(string.Format("<li><a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", HttpUtility.HtmlEncode(Keys[i]), pf.FormatUrl(Keys[i])));
                 }
                     Tops = sb.ToString().Substring(0, sb.ToString().Length - 1);
                     Tags = tagsb.ToString();
@@ -168,7 +168,7 @@ namespace EvmeTro.selloffersfolder
              {
                  for (int i = 0; i < Keys.Length; i++)
                  {
-                     sb.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a>,", Keys[i], pf.FormatUrl(Keys[i])));
+                     sb.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a>,", HttpUtility.HtmlEncode(Keys[i]), pf.FormatUrl(Keys[i])));
                  }
                      Tops = sb.ToString().Substring(0, sb.ToString().Length - 1);
                      Tags = string.Empty;
@@ -250,7 +250,7 @@ namespace EvmeTro.selloffersfolder
             {
                 if (arr[i].Trim() != "")
                 {
-                    sbTags.Append("<a target=\"_blank\" href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(arr[i]) + "-products/\" title=\"" + arr[i] + "\">" + arr[i] + "</a>,");
+                    sbTags.Append("<a target=\"_blank\" href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(arr[i]) + "-products/\" title=\"" + HttpUtility.HtmlEncode(arr[i]) + "\">" + HttpUtility.HtmlEncode(arr[i]) + "</a>,");
                 }
             }
             if (!string.IsNullOrEmpty(sbTags.ToString())) str = sbTags.ToString().Substring(0, sbTags.ToString().Length - 1);

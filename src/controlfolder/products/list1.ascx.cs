@@ -246,7 +246,7 @@ namespace EvmeTro.controlfolder.products
             {
                 if (str1[i].Trim() != "")
                 {
-                    s.Append("<a href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(str1[i]) + "-products/\" title=\"" + str1[i] + "\">" + str1[i] + "</a>,");
+                    s.Append("<a href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(str1[i]) + "-products/\" title=\"" + System.Web.HttpUtility.HtmlEncode(str1[i]) + "\">" + System.Web.HttpUtility.HtmlEncode(str1[i]) + "</a>,");
                 }
             }
             if (!string.IsNullOrEmpty(s.ToString()))

@@ -197,7 +197,7 @@ namespace EvmeTro.controlfolder.products
             for (int i = 0; i < strlist.Length; i++)
             {
                 if (strlist[i].Trim() != "")
-                    sb.Append("<a href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(strlist[i]) + "-products/\" title=\"" + strlist[i] + "\">" + strlist[i] + "</a>,");
+                    sb.Append("<a href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(strlist[i]) + "-products/\" title=\"" + HttpUtility.HtmlEncode(strlist[i]) + "\">" + HttpUtility.HtmlEncode(strlist[i]) + "</a>,");
             }
             if (!string.IsNullOrEmpty(sb.ToString()))
                 str = sb.ToString().Substring(0, sb.ToString().Length - 1);

@@ -226,7 +226,7 @@ namespace EvmeTro.controlfolder.selloffers
             for (int i = 0; i < st.Length; i++)
             {
                 if (st[i].Trim() != "")
-                    builder.Append("<a href=\""+AppConfig.HttpWebSite+"/" + GetFormatURL(st[i]) + "-products/\" title=\"" + st[i] + "\">" + st[i] + "</a>,");
+                    builder.Append("<a href=\""+AppConfig.HttpWebSite+"/" + GetFormatURL(st[i]) + "-products/\" title=\"" + HttpUtility.HtmlEncode(st[i]) + "\">" + HttpUtility.HtmlEncode(st[i]) + "</a>,");
             }
 
             if (!string.IsNullOrEmpty(builder.ToString()))
