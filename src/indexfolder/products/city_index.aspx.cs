@@ -45,7 +45,7 @@ namespace EvmeTro.indexfolder.products
         private void RequestInfo()
         {
             key = pf.SafeRequestStringToString(Request.QueryString["ikey"]); //关键字
-            head = key;
+            head = HttpUtility.HtmlEncode(key);
             province = pf.SafeRequestStringToString(Request.QueryString["cpro"]);//供应地省或州，
             country = pf.SafeRequestStringToString(Request.QueryString["country"]);//供应地国家，
             _page = pf.SafeRequestStringToInt(Request.QueryString["page"]);

@@ -37,7 +37,7 @@ namespace EvmeTro.indexfolder.products
         private void RequestInfo()
         {
             ikey = pf.SafeRequestStringToString(Request.QueryString["ikey"]);
-            hend = ikey;
+            hend = HttpUtility.HtmlEncode(ikey);
             if (ikey == "0") { hend = "0-9"; }
             _page = pf.SafeRequestStringToInt(Request.QueryString["page"]);
             _page = _page == 0 ? 1 : _page;

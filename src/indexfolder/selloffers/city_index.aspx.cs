@@ -41,7 +41,7 @@ namespace EvmeTro.indexfolder.selloffers
             {
                 if (!IsPostBack)
                 {
-                    head = key;
+                    head = HttpUtility.HtmlEncode(key);
                     RequestInfo();
                     BindData();
                 }
@@ -70,8 +70,8 @@ namespace EvmeTro.indexfolder.selloffers
         public string GetCurrentPage()
         {
             _pagecount = (_count + _pagesize - 1) / _pagesize; //计算总页数
-            return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/offers-index/" + key + "-" + province + "-" + country + "-2040-$page$.html",
-                                                                    AppConfig.HttpWebSite + "/offers-index/" + key + "-" + province + "-" + country + "-2040-1.html");
+            return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/offers-index/" + HttpUtility.HtmlAttributeEncode(key) + "-" + HttpUtility.HtmlAttributeEncode(province) + "-" + HttpUtility.HtmlAttributeEncode(country) + "-2040-$page$.html",
+                                                                    AppConfig.HttpWebSite + "/offers-index/" + HttpUtility.HtmlAttributeEncode(key) + "-" + HttpUtility.HtmlAttributeEncode(province) + "-" + HttpUtility.HtmlAttributeEncode(country) + "-2040-1.html");
         }
 
         public string OtherCurrentPage()
@@ -86,7 +86,7 @@ namespace EvmeTro.indexfolder.selloffers
                 }
                 else
                 {
-                    _sp = _sp + "<a href=\"" + AppConfig.HttpWebSite + "/offers-index/" + key + "-" + province + "-" + country + "-2040-" + i + ".html\">" + i + "";
+                    _sp = _sp + "<a href=\"" + AppConfig.HttpWebSite + "/offers-index/" + HttpUtility.HtmlAttributeEncode(key) + "-" + HttpUtility.HtmlAttributeEncode(province) + "-" + HttpUtility.HtmlAttributeEncode(country) + "-2040-" + i + ".html\">" + i + "";
                     _sp = _sp + "-" + (((i + 14) <= _pagecount) ? (i + 14) : _pagecount) + "</a>&nbsp;";
                 }
             }

@@ -35,7 +35,7 @@ namespace EvmeTro.indexfolder.selloffers
             {
                 if (!IsPostBack)
                 {
-                    head = key;
+                    head = HttpUtility.HtmlEncode(key);
                     if (key == "0")
                         head = "0-9";
                     RequestInfo();
@@ -76,7 +76,7 @@ namespace EvmeTro.indexfolder.selloffers
         public string GetCurrentPage()
         {
             _pagecount = (_count + _pagesize - 1) / _pagesize;
-            return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/offers-index/" + key + "-1040-$page$.html", AppConfig.HttpWebSite + "/offers-index/" + key + "-1040-1.html");
+            return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/offers-index/" + HttpUtility.HtmlAttributeEncode(key) + "-1040-$page$.html", AppConfig.HttpWebSite + "/offers-index/" + HttpUtility.HtmlAttributeEncode(key) + "-1040-1.html");
         }
         public string OtherCurrentPage()
         {
@@ -90,7 +90,7 @@ namespace EvmeTro.indexfolder.selloffers
                 }
                 else
                 {
-                    strReturn = strReturn + "<a href=\"" + AppConfig.HttpWebSite + "/offers-index/" + key + "-1040-" + i.ToString() + ".html\">" + i.ToString();
+                    strReturn = strReturn + "<a href=\"" + AppConfig.HttpWebSite + "/offers-index/" + HttpUtility.HtmlAttributeEncode(key) + "-1040-" + i.ToString() + ".html\">" + i.ToString();
                     strReturn = strReturn + "-" + ((i + 14) <= _pagecount ? (i + 14).ToString() : _pagecount.ToString()) + "</a>&nbsp;";
                 }
             }
