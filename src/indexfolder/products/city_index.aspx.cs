@@ -41,7 +41,7 @@ namespace EvmeTro.indexfolder.products
             }
             else { pf.go301Url("/error.aspx?meg=" + Request.Url); }
         }
-        public static string head = string.Empty;
+        public string head = string.Empty;
         private void RequestInfo()
         {
             key = pf.SafeRequestStringToString(Request.QueryString["ikey"]); //关键字
