@@ -45,6 +45,8 @@ namespace EvmeTro.Tests
             Assert.Contains("pid=7001\">B7 Solar Pump wanted</a> B7I Buy7 Importers GmbH", html);
             Assert.Equal(1, Regex.Matches(html, "bbsdetail.aspx\\?pid=").Count);
             Assert.Contains("Sorry, We can't find your product information", site.Get("/searchbuyleads.html?key=zzqx7"));
+            site.Post("/searchbuyleads.html?key=solar+pump", "__VIEWSTATE=", "application/x-www-form-urlencoded");
+            Assert.Equal(200, site.Status);
             site.Get("/searchbuyleads.html");
             Assert.Equal(301, site.Status);
         }

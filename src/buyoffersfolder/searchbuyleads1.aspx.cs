@@ -30,6 +30,8 @@ namespace EvmeTro.buyoffersfolder
                 RequestInfo();
                 BindData();
             }
+            else
+                RequestInfo();
             Seo();
 
         }
@@ -83,8 +85,8 @@ namespace EvmeTro.buyoffersfolder
                 errorstr = sb.ToString();
                 sb.Clear();
             }
-            dt.Clear();
-            dt.Dispose();
+            dt?.Clear();
+            dt?.Dispose();
 
         }
         public string GetCurrentPage()
