@@ -38,9 +38,9 @@ namespace EvmeTro.indexfolder.products
                 Category.DataSource = indusdt;
                 Category.DataBind();
             }
-            // If indusdt is null, this line throws, since only binding is guarded.
-            indusdt.Clear();
-            indusdt.Dispose();
+            // indusdt may be null, as the binding above allows.
+            indusdt?.Clear();
+            indusdt?.Dispose();
         }
 
         /// <summary>

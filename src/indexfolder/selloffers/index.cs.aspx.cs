@@ -44,8 +44,8 @@ namespace EvmeTro.indexfolder.selloffers
                 re_industry.DataSource = dt;
                 re_industry.DataBind();
             }
-            dt.Clear();
-            dt.Dispose();
+            dt?.Clear();
+            dt?.Dispose();
         }
 
         public void BindDate()
