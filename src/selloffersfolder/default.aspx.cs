@@ -163,6 +163,7 @@ namespace EvmeTro.selloffersfolder
             }
             catch
             {
+                lblNoSearchResults.Visible = true;
             }
         }
         /// <summary>

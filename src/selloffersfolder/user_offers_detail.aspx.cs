@@ -406,7 +406,7 @@ namespace EvmeTro.selloffersfolder
         {
             string[] ss = {Companyname 
                           ,FormatBusiness(BusinessModel.Replace("|",";"))
-                          ,"MainMarket"
+                          ,MainMarket
                           ,""
                           ,""
                           ,""

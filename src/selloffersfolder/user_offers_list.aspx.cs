@@ -107,8 +107,8 @@ namespace EvmeTro.selloffersfolder
             //分组产品名称显示
             if (iSgid != 0)
             {
-                // When no row matches iSgid, groupname stays null, and Seo and GetCurrentPage then
-                // use it as it stands.
+                // When no row matches iSgid, the group is not this user's: the error page, as for
+                // an unknown user.
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -117,6 +117,8 @@ namespace EvmeTro.selloffersfolder
                             groupname = ds.Tables[0].Rows[i]["cSgname"].ToString();
                     }
                 }
+                if (groupname == null)
+                    pf.go301Url("/error.aspx?meg=" + Request.Url);
             }
             else
                 groupname = "Offers";

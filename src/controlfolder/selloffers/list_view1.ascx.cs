@@ -114,8 +114,9 @@ namespace EvmeTro.controlfolder.selloffers
                     }
                 }
             }
-            catch
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
+                TT2011.Error.OutError.WriteErrorLog(ex, "", "", "");
                 this.googleerror();
             }
         }
