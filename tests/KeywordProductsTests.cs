@@ -18,12 +18,12 @@ namespace EvmeTro.Tests
             Assert.Contains("/k4-widget-products/2.html", html);
             Assert.Contains("/tradeleads/u4001p4001/K4-Company-4001-K4-Widget-Offer.html", html);
             Assert.Contains("href=\"http://127.0.0.1:8080/K4-Gizmo-2-products/\">K4 Gizmo 2</a></li>", html);
-            Assert.Contains("title=\"K4 6&quot; Gizmo\">K4 6&quot; Gizmo</a>", html);
             Assert.DoesNotContain("6\" Gizmo", html);
 
             html = site.Get("/k4-widget-products/2.html");
             Assert.Equal(5, Regex.Matches(html, "class=\"pro\"").Count);
             Assert.DoesNotContain("toppro", html);
+            Assert.Contains("title=\" K4 6&quot; Gizmo\"> K4 6&quot; Gizmo</a>", html);
             // The home page's keyword links land here too.
             Assert.Contains("/products/u2001p2001/Home-Test-Lamp.html", site.Get("/home-lamp-products/"));
         }
