@@ -41,11 +41,11 @@ namespace EvmeTro.indexfolder.products
             }
             else { pf.go301Url("/error.aspx?meg=" + Request.Url); }
         }
-        public static string head = string.Empty;
+        public string head = string.Empty;
         private void RequestInfo()
         {
             key = pf.SafeRequestStringToString(Request.QueryString["ikey"]); //关键字
-            head = key;
+            head = HttpUtility.HtmlEncode(key);
             province = pf.SafeRequestStringToString(Request.QueryString["cpro"]);//供应地省或州，
             country = pf.SafeRequestStringToString(Request.QueryString["country"]);//供应地国家，
             _page = pf.SafeRequestStringToInt(Request.QueryString["page"]);
