@@ -61,7 +61,8 @@ namespace EvmeTro.Tests
             Assert.Contains("<a href=\"http://127.0.0.1:8080/products/u13001p13022/China/Sr13-Floor-Lamp-A.html\">Previous</a>", html);
             Assert.Contains("<a href=\"http://127.0.0.1:8080/products/u13001p13026/China/Sr13-Floor-Lamp-C.html\">Next</a>", html);
 
-            html = site.Get("/products/u13001p13026/Sr13-Floor-Lamp-C.html");
+            html = site.Get("/products/u13001p13026/Sr13-Floor-Lamp-C.html"); // price and minimum order without '|'
+            Assert.Contains("<td scope=\"row\">USD |</td>", html);
             Assert.Contains("<a href=\"http://127.0.0.1:8080/products/u13001p13023/Sr13-Floor-Lamp-B.html\">Previous</a>", html);
             Assert.Contains("<a href=\"javascript:;\">Next</a>", html);
         }

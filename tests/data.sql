@@ -159,7 +159,7 @@ from generate_series(13001, 13021) g;
 insert into Products (iPid, iUid, iCID, iIndustry, cProductName, cProductPattern, cKeywords, cDes, cDetails, cPrice, cMinOrder, cProAttribute, iState, iIsrecommend, dUpdateTime) values
 (13022, 13001, 13002, 22, 'Sr13 Floor Lamp A', 'SR-22', 'Sr13 Floor Lamp', 'Sr13 floor lamp A', 'Sr13 tall &lt;b&gt;floor&lt;/b&gt; lamp', '1|10|12', '100|4|', 'China|Sr13Brand', 2, 0, now() - interval '40 day'),
 (13023, 13001, 13002, 22, 'Sr13 Floor Lamp B', 'SR-23', 'Sr13 Floor Lamp', 'Sr13 floor lamp B', '', '', '', '', 2, 0, now() - interval '40 day'),
-(13026, 13001, 13002, 22, 'Sr13 Floor Lamp C', 'SR-26', 'Sr13 Floor Lamp', 'Sr13 floor lamp C', '', '', '', '', 2, 0, now() - interval '40 day'),
+(13026, 13001, 13002, 22, 'Sr13 Floor Lamp C', 'SR-26', 'Sr13 Floor Lamp', 'Sr13 floor lamp C', '', '1', '100', '', 2, 0, now() - interval '40 day'),
 (13024, 13001, 13002, 22, 'Sr13 Pending Lamp', '', '', '', '', '', '', '', 1, 0, now() - interval '40 day'),
 (13025, 13002, 0, 22, 'Sr13 Idle Lamp', '', '', '', '', '', '', '', 2, 1, now() - interval '40 day');
 insert into HonorCer (iHcid, iUid, cCerName, cCerPictures) values (13001, 13001, 'Sr13 ISO 9001', '/sr13user/cert/13001.jpg');

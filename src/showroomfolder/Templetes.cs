@@ -1671,11 +1671,11 @@ namespace EvmeTro.showroomfolder
                             price += PriceTerms[Convert.ToInt32(temp[0])] + " | ";
                     }
                 }
-                if (!string.IsNullOrWhiteSpace(temp[1]))
+                if (temp.Length > 1 && !string.IsNullOrWhiteSpace(temp[1]))
                 {
                     price += temp[1] + "|";
                 }
-                if (!string.IsNullOrWhiteSpace(temp[2]))
+                if (temp.Length > 2 && !string.IsNullOrWhiteSpace(temp[2]))
                 {
                     price += temp[2] + "|";
                 }
