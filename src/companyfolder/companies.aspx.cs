@@ -39,8 +39,8 @@ namespace EvmeTro.companyfolder
                 rp_Dir.DataSource = dt;
                 rp_Dir.DataBind();
             }
-            if (dt != null) dt.Clear();
-            if (dt != null) dt.Dispose();
+            dt?.Clear();
+            dt?.Dispose();
         }
         private void LoadNews(object obj)
         {

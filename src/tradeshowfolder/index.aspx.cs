@@ -107,8 +107,8 @@ namespace EvmeTro.tradeshowfolder
                 re_industry.DataSource = dt;
                 re_industry.DataBind();
             }
-            if (dt != null) dt.Clear();
-            if (dt != null) dt.Dispose();
+            dt?.Clear();
+            dt?.Dispose();
         }
         public void BindDate()
         {

@@ -50,8 +50,8 @@ namespace EvmeTro.indexfolder.companies
                 re_industry.DataBind();
             }
             // Skipped when dt is null.
-            if (dt != null) dt.Clear();
-            if (dt != null) dt.Dispose();
+            dt?.Clear();
+            dt?.Dispose();
         }
         /// <summary>
         /// The current year lists months 1 up to the current month in ascending order; the previous

@@ -42,8 +42,8 @@ namespace EvmeTro.tradeshowfolder.controlfolder
                     }
                 }
             }
-            if (dt != null) dt.Clear();
-            if (dt != null) dt.Dispose();
+            dt?.Clear();
+            dt?.Dispose();
         }
 
 
