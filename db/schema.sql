@@ -157,7 +157,7 @@ create table NationalInfo (
   cSummarized text, cMarketChain text, cPractical text, cEconomic text, cLifestyle text, cAgriculture text,
   cTax text, cLabor text, cMedia text, cUseful text, cCheck text
 );
--- Product catalogue by category (issue 3).
+-- Product catalogue by category.
 -- Proc_ProCataList(cataname, cataid): the industries under cataid (0: the top level), each with cNext =
 -- up to two of its sub-industries as "id+name+format|" and then the count of its approved products.
 create or replace function Proc_ProCataList(cataname text, cataid int)
@@ -171,7 +171,7 @@ returns table (iDioid int, cName varchar, cFormat varchar, cNext text) as $$
     else d.cSuperior like (select s.cSuperior from DirectoryIndustry s where s.iDioid = cataid) || '____' end
   order by d.iSort, d.iDioid
 $$ language sql stable;
--- Product keyword pages (issue 4): HotClass ranks products at the top of a keyword's page (iRank 1 first);
+-- Product keyword pages: HotClass ranks products at the top of a keyword's page (iRank 1 first);
 -- SystemTAB holds the name shown for a keyword.
 create table HotClass (
   iHcid serial primary key, cKey varchar(200) not null, iPid int not null, iRank int default 0
@@ -179,11 +179,11 @@ create table HotClass (
 create table SystemTAB (
   iStid serial primary key, cKey varchar(200) not null, cTab varchar(200) not null
 );
--- Buy leads (issue 7): each lead with its buyer's company and account (cEmail gets the replies).
+-- Buy leads: each lead with its buyer's company and account (cEmail gets the replies).
 create view v_buy_com_tempur as
 select b.*, c.cName, c.cFullName, c.cAbbreviations, u.cUsername, u.cEmail
 from BuyInformation b join Users u on u.iUid = b.iUid left join ComFounda c on c.iUid = b.iUid;
--- Sell offers (issue 5): the companies' own offer groups; view_OffersDetail, a company's approved offers
+-- Sell offers: the companies' own offer groups; view_OffersDetail, a company's approved offers
 -- (iPlatlist = the offer's industry, iUserlist = its group); Proc_OfferCataList, the offers' twin of
 -- Proc_ProCataList (its count is of approved sell offers).
 create table SupplyGroup (

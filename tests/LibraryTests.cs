@@ -32,7 +32,7 @@ namespace EvmeTro.Tests
         public void PageCutCountsAllMatchesAndReturnsOnePage()
         {
             int count;
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.BASE, "Products", "iPid,cProductName", "iPid",
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, "Products", "iPid,cProductName", "iPid",
                 " where cProductName like 'pagecut%'", " order by iPid", 2, 2, out count);
             Assert.Equal(3, count);
             Assert.Single(dt.Rows);

@@ -61,7 +61,7 @@ insert into Friendship (iFid, cTitle, cEmail, cPictures, cURL, iState) values
 insert into NationalInfo (iNiid, cReferred, cFullName, cMap, cSummarized, cMarketChain, cEconomic) values
 (12001, 'CN', 'China', 'cn.gif', 'Svc12 general text', 'Svc12 market text', 'Svc12 economic text');
 
--- Product catalogue (issue 3): Measurement & Analysis Instruments (25) > I3 Meters > I3 Digital Meters (25 China
+-- Product catalogue: Measurement & Analysis Instruments (25) > I3 Meters > I3 Digital Meters (25 China
 -- companies, one product each, plus a second product of 3001, a US one and an unapproved one), I3 Analog Meters
 -- (no products of its own); 25 > I3 Scales holds "I3 Analog Meters Kit"; 25 > I3 Empty Gauges matches nothing.
 insert into DirectoryIndustry (iDioid, cName, cFormat, cSuperior) values
@@ -102,7 +102,7 @@ insert into SupplyInformation (iSiid, iUid, cSitopic, dSiUpdate) values (4001, 4
 insert into HotClass (iHcid, cKey, iPid, iRank) values (4001, 'k4 widget', 4025, 1);
 insert into SystemTAB (iStid, cKey, cTab) values (4001, 'k4 widget', 'K4 Widgets and Spares');
 update Products set cKeywords = cKeywords || ', K4 6" Gizmo' where iPid = 4001;
--- Buy leads (issue 7, ids 7001-7999): 21 leads of two buyers, 7001 with two images; a signed-in supplier (password secret7).
+-- Buy leads (ids 7001-7999): 21 leads of two buyers, 7001 with two images; a signed-in supplier (password secret7).
 insert into Users (iUid, cUsername, cPassword, cEmail, iState) values
 (7001, 'buy7buyer', 'x', 'buy7buyer@buy.example', 1), (7002, 'buy7other', 'x', 'buy7other@buy.example', 1),
 (7003, 'buy7seller', md5(md5('secret7') || '08evmetro'), 'buy7seller@buy.example', 1);
@@ -113,7 +113,7 @@ select g, case when g = 7002 then 7002 else 7001 end, case g when 7001 then 'B7 
   'B7 intro ' || g, 'B7 detail of lead ' || g, case g when 7001 then '/up/pump1.jpg;/up/pump2.jpg' else '' end,
   timestamp '2024-06-01', timestamp '2024-12-31', now() - (g - 7000) * interval '1 hour' from generate_series(7001, 7021) g;
 
--- Sell offers (issue 5, ids 5001-5999): Tools (38) > S5 Hand Tools > S5 Wrenches (an offer of each of 25 China
+-- Sell offers (ids 5001-5999): Tools (38) > S5 Hand Tools > S5 Wrenches (an offer of each of 25 China
 -- companies, a second and third of 5001, one pending of 5002) and S5 Pliers (no offers of its own); 38 > S5 Saws
 -- holds "S5 Pliers Set" and "S5 Drills Cordless"; 38 > S5 Drills > S5 Drill Bits hold none. 5001 has 5 approved
 -- offers, three in group "S5 Wrenches Line", one in "S5 Pliers Line".

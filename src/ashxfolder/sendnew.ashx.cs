@@ -90,7 +90,7 @@ namespace EvmeTro.ashxfolder
                 if (sTmpList1.Count > 0)
                 {
                     DbHelperServer db = new DbHelperServer();
-                    if (db.ExecuteSqlTransaction(sTmpList1, sTmpList2, "Inquiry", DbHelperServer.eConfig.Identity))
+                    if (db.ExecuteSqlTransaction(sTmpList1, sTmpList2, "Inquiry", DbHelperServer.eConfig.evmetro))
                         context.Response.Write("Send success");
                     else
                         context.Response.Write("Send failure");

@@ -54,7 +54,7 @@ namespace EvmeTro.buyoffersfolder
             string fldName = "iBiid";
             string strWhere = " where 1=1";
             string order = " order by dBiupdate desc";
-            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.webBuyOffer, tbName, strGetFields, fldName, strWhere, order, _page, _pagesize, out _count);
+            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tbName, strGetFields, fldName, strWhere, order, _page, _pagesize, out _count);
             re_prod.DataSource = dt;
             re_prod.DataBind();
             dt.Clear();

@@ -64,7 +64,7 @@ namespace EvmeTro.buyoffersfolder
             string cKId = "iBiid";
             string strWhere = " where 1=1 and cBitopic like '%" + q.Replace("'","''") + "%'";
             string orderstr = " order by iBiid";
-            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.b_buy, v_name, strField, cKId, strWhere, orderstr, _page, _pagesize, out _count);
+            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, v_name, strField, cKId, strWhere, orderstr, _page, _pagesize, out _count);
             if (dt != null && dt.Rows.Count > 0)
             {
                 re_prod.DataSource = dt;

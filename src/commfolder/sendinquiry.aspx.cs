@@ -589,7 +589,7 @@ namespace EvmeTro.commfolder
                     DbHelperServer dbhs = new DbHelperServer();
                     try
                     {
-                        if (dbhs.ExecuteSqlTransaction(lstSql, lstPms, "Inquiry", DbHelperServer.eConfig.X3p1Config))
+                        if (dbhs.ExecuteSqlTransaction(lstSql, lstPms, "Inquiry", DbHelperServer.eConfig.evmetro))
                         {
                             msg = "Send Success!";
                         }

@@ -59,7 +59,7 @@ namespace EvmeTro.companyfolder
             //排序
             string _fldOrder = " order by iCfid desc";
             //执行存储过程
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.SqlDbEvmeTro, _tab, _fldName, _fldSort, _strWhere, _fldOrder, _page, _pagesize, out _count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, _tab, _fldName, _fldSort, _strWhere, _fldOrder, _page, _pagesize, out _count);
             //绑定数据
             CompanyList.DataSource = dt;
             CompanyList.DataBind();

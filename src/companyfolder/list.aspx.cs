@@ -96,7 +96,7 @@ namespace EvmeTro.companyfolder
             string fldName = "iCfid";
             string strWhere = " where iMainClass=" + _cataid;
             string order = " order by iMainClass asc, iCfid desc";
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.webcon, tbName, strGetFields, fldName, strWhere, order, _page, _pagesize, out _count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tbName, strGetFields, fldName, strWhere, order, _page, _pagesize, out _count);
             if (dt.Rows.Count > 0)
                 alern.Visible = false;
             CompanyList.DataSource = dt;

@@ -76,7 +76,7 @@ namespace EvmeTro.companyfolder
             string where = " where cMainSell like '%" + pf.FormatUrl(q).Replace("-", " ").Replace("'", "''") + "%' ";
             const string ord = " order by iCfid desc";
 
-            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.PM_TTConfigConnString_ReadOnly, fd, cols, pkid, where, ord, _page, _pagesize, out _count);
+            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, fd, cols, pkid, where, ord, _page, _pagesize, out _count);
 
             if (dt.Rows.Count > 0 && dt != null)
             {

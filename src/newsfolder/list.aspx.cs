@@ -46,7 +46,7 @@ namespace EvmeTro.newsfolder
             string pcondition = " where iSncid=2 and iSstate=1 ";
             string psort = " order by iSnid desc";
 
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.ShowExpo, ptable, pfield, porder, pcondition, psort, _page, _pagesize, out _count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, ptable, pfield, porder, pcondition, psort, _page, _pagesize, out _count);
             SystemNewsList.DataSource = dt;
             SystemNewsList.DataBind();
 

@@ -220,7 +220,7 @@ namespace EvmeTro.selloffersfolder
             string _order = " order by iSiid desc";
             // _count is filled by reference with the total row count, which GetCurrentPage needs
             // for the page count.
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.MYSQL, _view, _fields, _key, _where, _order, _page, _pagesize, out _count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, _view, _fields, _key, _where, _order, _page, _pagesize, out _count);
             OfferList.DataSource = dt;
             OfferList.DataBind();
 

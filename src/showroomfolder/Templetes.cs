@@ -886,7 +886,7 @@ namespace EvmeTro.showroomfolder
                 + "select iPid,cProductName,iShowIndex from Products where iUid=" + uid + " and iCID=" + categoryid + " and iState=2 order by iShowIndex,iPid";
 
             DbHelperServer db = new DbHelperServer();
-            db.SetConfig(DbHelperServer.eConfig.spider);
+            db.SetConfig(DbHelperServer.eConfig.evmetro);
             DataSet ds = db.ExecuteDataSet(CommandType.Text, strsql, null);
 
             string url_next = "";

@@ -127,7 +127,7 @@ namespace EvmeTro.tradeshowfolder
             pcondition += _location != "" ? " and cTscountry='" + _location.ToString().Replace("'", "''") + "'" : "";
             pcondition += key != "" ? " and cTstitle like '%" + key.ToString().Replace("'", "''") + "%'" : "";
             string psort = " order by dTsBegintime";
-            DataTable product = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.ShowExpo, ptable, pfield, porder, pcondition, psort, _page, _pagesize, out _count);
+            DataTable product = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, ptable, pfield, porder, pcondition, psort, _page, _pagesize, out _count);
             if (product != null && product.Rows.Count > 0)
             {
                 div_trade.Style.Clear();

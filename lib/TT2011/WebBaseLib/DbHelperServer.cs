@@ -10,19 +10,17 @@ using Npgsql;
 namespace TT2011.WebBaseLib
 {
     /// <summary>
-    /// Database access. Every eConfig name resolves to the one PostgreSQL connection string
-    /// "evmetro" of web.config; the SQL Server fragments that pages pass are read through Translate.
+    /// Database access over the PostgreSQL connection string "evmetro" of web.config; the SQL Server
+    /// fragments that pages pass are read through Translate.
     /// </summary>
     public class DbHelperServer
     {
         public enum eConfig
         {
-            BASE, HomeTTCon, dbTrade17A, evmetro, dbTrade17C, SqlDbSite, PubConString, dbTrade17B,
-            webBuyOffer, SqlDbEvmeTro, PM_TTConfigConnString_ReadOnly, webcon, MYSQL, Identity,
-            X3p1Config, spider, ShowExpo, b_buy, Company
+            evmetro
         }
 
-        private eConfig config = eConfig.BASE;
+        private eConfig config = eConfig.evmetro;
 
         public void SetConfig(eConfig c)
         {
@@ -160,10 +158,5 @@ namespace TT2011.WebBaseLib
                 }
             }
         }
-    }
-
-    public static class DataBaseConfig
-    {
-        public const DbHelperServer.eConfig DBWEB = DbHelperServer.eConfig.BASE;
     }
 }

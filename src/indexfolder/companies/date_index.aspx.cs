@@ -86,7 +86,7 @@ namespace EvmeTro.indexfolder.companies
             string pk = "iCfid"; //索引
             string tj = " where 1=1" + ((_datetime.Month == _edateime.Month) ? "" : " and dCreateTime>='" + _datetime.ToString() + "'") + ((_datetime.Month == _edateime.Month) ? "" : " and dCreateTime<'" + _edateime + "'"); //条件              
             string order = " order by dCreateTime";//排序
-            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(TT2011.WebBaseLib.DbHelperServer.eConfig.dbTrade17A, tbn, fn, pk, tj, order, _page, _pagesize, out _count);
+            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(TT2011.WebBaseLib.DbHelperServer.eConfig.evmetro, tbn, fn, pk, tj, order, _page, _pagesize, out _count);
             re_com.DataSource = dt;
             re_com.DataBind();
             dt.Clear();

@@ -62,7 +62,7 @@ namespace EvmeTro.indexfolder.companies
             string ckey = "iCfid";
             string strWheres = " where cCity = '" + (key ?? "").Replace("'", "''") + "'";
             string strOrder = " order by cName";
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.HomeTTCon, tbname, strField, ckey, strWheres, strOrder, this._page, this._pagesize, out this._count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tbname, strField, ckey, strWheres, strOrder, this._page, this._pagesize, out this._count);
             re_com.DataSource = dt;
             re_com.DataBind();
             dt.Clear();

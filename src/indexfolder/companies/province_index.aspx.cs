@@ -60,7 +60,7 @@ namespace EvmeTro.indexfolder.companies
             string viWhere = @" where cProvince = '" + key.Replace("'", "''") + "'";
             //搜索条件结束
             string viOrder = " order by cName";//设置排序条件!
-            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut((DbHelperServer.eConfig)1, viTableName, viPK, viSort, viWhere, viOrder, _page, _pagesize, out _count);// 进行分页查询!
+            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, viTableName, viPK, viSort, viWhere, viOrder, _page, _pagesize, out _count);// 进行分页查询!
             this.re_com.DataSource = dt;
             this.re_com.DataBind();
             dt.Clear();

@@ -74,7 +74,7 @@ namespace EvmeTro.indexfolder.companies
 
             string strOrder = " order by cName";
 
-            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.BASE, tableName, filedOrder, strGetFileds, strWhere, strOrder, this._page, this._pagesize, out this._count);
+            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tableName, filedOrder, strGetFileds, strWhere, strOrder, this._page, this._pagesize, out this._count);
             this.re_com.DataSource = dt;
             this.re_com.DataBind();
             dt.Clear(); dt.Dispose();

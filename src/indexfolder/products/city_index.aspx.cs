@@ -58,7 +58,7 @@ namespace EvmeTro.indexfolder.products
             string pk = "iPid"; //索引
             string tj = " where iState=2 and cCity ='" + (key ?? "").Replace("'", "''") + "'"; //条件              
             string order = " order by dUpdateTime desc";//排序
-            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(TT2011.WebBaseLib.DbHelperServer.eConfig.dbTrade17B, tbn, fn, pk, tj, order, _page, _pagesize, out _count);
+            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(TT2011.WebBaseLib.DbHelperServer.eConfig.evmetro, tbn, fn, pk, tj, order, _page, _pagesize, out _count);
             Products.DataSource = dt;
             Products.DataBind();
             dt.Clear();

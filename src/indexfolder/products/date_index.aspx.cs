@@ -75,7 +75,7 @@ namespace EvmeTro.indexfolder.products
             _whereString = _whereString + (_datetime.Month == _edateime.Month ? "" : " and dUpdateTime>='" + _datetime.ToString() + "'");
             _whereString = _whereString + (_datetime.Month == _edateime.Month ? "" : " and dUpdateTime<'" + _edateime.ToString() + "'");
             string _order = " order by dUpdateTime desc";
-            DataTable InfoTable = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.PubConString, _tableName, _columns, _orderColumn, _whereString, _order, _page, _pagesize, out _count);
+            DataTable InfoTable = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, _tableName, _columns, _orderColumn, _whereString, _order, _page, _pagesize, out _count);
             Date_Index.DataSource = InfoTable;
             Date_Index.DataBind();
             InfoTable.Clear();

@@ -46,7 +46,7 @@ namespace EvmeTro.indexfolder.products
             string Key = "iPid";
             string sWhere = " where iState=2 and cProvince = '" + (ikey ?? "").Replace("'", "''") + "'";
             string order = " order by dUpdateTime desc";
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.SqlDbSite, tab, field, Key, sWhere, order, _page, _pagesize, out _count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tab, field, Key, sWhere, order, _page, _pagesize, out _count);
             Province_Index.DataSource = dt;
             Province_Index.DataBind();
             dt.Clear();

@@ -53,7 +53,7 @@ namespace EvmeTro.indexfolder.products
             else
                 sWhere += " and cProductName like '" + ikey.Replace("'", "''") + "%'";
             string order = " order by dUpdateTime desc";
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.SqlDbSite, tab, field, Key, sWhere, order, _page, _pagesize, out _count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tab, field, Key, sWhere, order, _page, _pagesize, out _count);
             Word_Index.DataSource = dt;
             Word_Index.DataBind();
             dt.Clear();

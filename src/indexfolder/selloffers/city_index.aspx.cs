@@ -60,7 +60,7 @@ namespace EvmeTro.indexfolder.selloffers
             string pk = "iSiid"; //索引
             string tj = " where cCity = '" + (key ?? "").Replace("'", "''") + "'"; //条件              
             string order = " order by cSitopic";//排序
-            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(TT2011.WebBaseLib.DbHelperServer.eConfig.dbTrade17C, tbn, fn, pk, tj, order, _page, _pagesize, out _count);
+            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(TT2011.WebBaseLib.DbHelperServer.eConfig.evmetro, tbn, fn, pk, tj, order, _page, _pagesize, out _count);
             re_sell.DataSource = dt;
             re_sell.DataBind();
             dt.Clear();

@@ -109,7 +109,7 @@ namespace EvmeTro.indexfolder.selloffers
             where += _datetime.Month != _edateime.Month ? " and dSicreate>='" + _datetime.ToString() + "'" : "";
             where += _datetime.Month != _edateime.Month ? " and dSicreate<'" + _edateime.ToString() + "'" : "";
             string _Order = " order by dSicreate";
-            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(DataBaseConfig.DBWEB, tb, field, key, where, _Order, _page, _pagesize, out _count);
+            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tb, field, key, where, _Order, _page, _pagesize, out _count);
             re_sell.DataSource =dt;
             re_sell.DataBind();
            dt.Clear();

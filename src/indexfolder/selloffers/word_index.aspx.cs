@@ -67,7 +67,7 @@ namespace EvmeTro.indexfolder.selloffers
                 viWhere += " and cSitopic like '" + key.Replace("'", "''") + "%'";
             //搜索条件结束
             string viOrder = " order by cSitopic";//设置排序条件!
-            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut((DbHelperServer.eConfig)4, viTableName, viPK, viSort, viWhere, viOrder, _page, _pagesize, out _count);// 进行分页查询!
+            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, viTableName, viPK, viSort, viWhere, viOrder, _page, _pagesize, out _count);// 进行分页查询!
             this.re_sell.DataSource = dt;
             this.re_sell.DataBind();
             dt.Clear();
