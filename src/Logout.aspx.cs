@@ -25,10 +25,8 @@ namespace EvmeTro
 
         private void ClearCookie()
         {
-            HttpCookie myCookie = new HttpCookie("ticket");
-            // The new cookie is replaced at once by the request cookie, which is null when the
-            // browser sent none.
-            myCookie = HttpContext.Current.Request.Cookies["ticket"];
+            // The request cookie is null when the browser sent none.
+            HttpCookie myCookie = HttpContext.Current.Request.Cookies["ticket"];
             if (!object.Equals(myCookie, null))
             {
                 // The date is set in the past so the browser discards the cookie.

@@ -42,8 +42,7 @@ namespace EvmeTro
         /// </summary>
         public void BindTrade()
         {
-            DataSet ds = new DataSet();
-            ds = new B_TradeShow().GetDrList1(4, "dTsBegintime >'" + DateTime.Now.ToShortDateString() + "'", "dTsBegintime");
+            DataSet ds = new B_TradeShow().GetDrList1(4, "dTsBegintime >'" + DateTime.Now.ToShortDateString() + "'", "dTsBegintime");
             if (ds.Tables.Count > 0)
             {
                 re_trade.DataSource = ds.Tables[0];
@@ -56,8 +55,7 @@ namespace EvmeTro
         /// </summary>
         public void BindNewProduct()
         {
-            DataSet ds = new DataSet();
-            ds = new B_Products().GetDrList2();
+            DataSet ds = new B_Products().GetDrList2();
 
             if (ds.Tables.Count > 0)
             {
@@ -72,8 +70,8 @@ namespace EvmeTro
         /// </summary>
         public void BindfeatProText()
         {
-            B_PublicLabel bpl = new B_PublicLabel(); M_PublicLabel mPL = new M_PublicLabel();
-            mPL = bpl.GetModelCache("featuredproductbyindex");
+            B_PublicLabel bpl = new B_PublicLabel();
+            M_PublicLabel mPL = bpl.GetModelCache("featuredproductbyindex");
             if (!string.IsNullOrEmpty(mPL.cKeyWordss))
             {
                 string keyword = mPL.cKeyWordss.Replace(",", ";");
@@ -95,8 +93,7 @@ namespace EvmeTro
         /// </summary>
         public void BindNewBuy()
         {
-            DataSet ds = new DataSet();
-            ds = new B_BuyInformation().GetDrList2();
+            DataSet ds = new B_BuyInformation().GetDrList2();
             if (ds.Tables.Count > 0)
             {
                 re_buy.DataSource = ds;
@@ -110,8 +107,7 @@ namespace EvmeTro
         /// </summary>
         public void BindNews()
         {
-            DataSet ds = new DataSet();
-            ds = new B_SystemNews().GetDrList1(4, "dScreate < '" + DateTime.Now + "' and iSstate=1", "dScreate desc");
+            DataSet ds = new B_SystemNews().GetDrList1(4, "dScreate < '" + DateTime.Now + "' and iSstate=1", "dScreate desc");
             if (ds.Tables.Count > 0)
             {
                 re_news.DataSource = ds.Tables[0];

@@ -81,8 +81,7 @@ namespace EvmeTro
             {
                 return "Please enter the code bellow！";
             }
-            HttpCookie cookie = new HttpCookie("RegCookies");
-            cookie = Request.Cookies["RegCookies"];
+            HttpCookie cookie = Request.Cookies["RegCookies"];
             if (Object.Equals(cookie, null))
             {
                 return "the code you see on the image is invalid,click this image and retry!";

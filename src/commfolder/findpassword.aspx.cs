@@ -33,8 +33,7 @@ namespace EvmeTro.commfolder
                 string str1 = "";
                 if (uno.IndexOf("@") > 0)
                 {
-                    DataSet dt = new DataSet();
-                    dt = new TT2011.BLL.B_Users().GetDrList1("u.iUid,cUsername,dUpdateTime,cName", "cEmail='" + uno.Replace("'", "''") +
+                    DataSet dt = new TT2011.BLL.B_Users().GetDrList1("u.iUid,cUsername,dUpdateTime,cName", "cEmail='" + uno.Replace("'", "''") +
                         "'");
                     if (dt.Tables.Count > 0)
                     {

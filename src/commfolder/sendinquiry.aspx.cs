@@ -187,8 +187,7 @@ namespace EvmeTro.commfolder
         /// <returns></returns>
         public string GetCompany()
         {
-            DataSet ds = new DataSet();
-            ds = new B_ComFounda().GetDrList2("c.iUid in (" + ids3 + ")");
+            DataSet ds = new B_ComFounda().GetDrList2("c.iUid in (" + ids3 + ")");
 
             if (ds.Tables.Count > 0)
             {

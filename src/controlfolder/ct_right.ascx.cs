@@ -129,8 +129,7 @@ namespace EvmeTro.controlfolder
         public void BindDefault()
         {
             B_PublicLabel PublicLabelBll = new B_PublicLabel();
-            M_PublicLabel PublicLabelModel = new M_PublicLabel();
-            PublicLabelModel = PublicLabelBll.GetModelCache("defaulthotproducts");
+            M_PublicLabel PublicLabelModel = PublicLabelBll.GetModelCache("defaulthotproducts");
             if (!string.IsNullOrEmpty(PublicLabelModel.cKeyWordss))
             {
 

@@ -20,9 +20,8 @@ namespace EvmeTro.controlfolder
         {
             //操作Label库 Boothotkeywordslist              
             TT2011.BLL.B_PublicLabel bpl = new TT2011.BLL.B_PublicLabel();
-            TT2011.Model.M_PublicLabel mpl = new TT2011.Model.M_PublicLabel();
             StringBuilder sb = new StringBuilder();
-            mpl = bpl.GetModelCache("boothotkeywordslist");
+            TT2011.Model.M_PublicLabel mpl = bpl.GetModelCache("boothotkeywordslist");
             if (!string.IsNullOrEmpty(mpl.cKeyWordss))
             {
                 // Keywords may be separated by ',' or ';'; each non-blank keyword becomes one list

@@ -30,9 +30,8 @@ namespace EvmeTro.controlfolder
         public void BindTopKey()
         {
             TT2011.BLL.B_PublicLabel bpl = new TT2011.BLL.B_PublicLabel();
-            TT2011.Model.M_PublicLabel mpl = new TT2011.Model.M_PublicLabel();
             StringBuilder sb = new StringBuilder();
-            mpl = bpl.GetModelCache("publicnavhotkeywords");
+            TT2011.Model.M_PublicLabel mpl = bpl.GetModelCache("publicnavhotkeywords");
             // The label holds comma-separated hot keywords; blank entries are skipped.
             if (!string.IsNullOrEmpty(mpl.cKeyWordss))
             {

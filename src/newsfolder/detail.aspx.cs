@@ -46,8 +46,7 @@ namespace EvmeTro.newsfolder
 
         private void BindNews()
         {
-            DataSet ds = new DataSet();
-            ds = b_systemnews.GetDrList("iSnid=" + id);
+            DataSet ds = b_systemnews.GetDrList("iSnid=" + id);
             if (ds.Tables.Count > 0)
             {
                 if (ds.Tables[0].Rows.Count > 0)
@@ -73,8 +72,7 @@ namespace EvmeTro.newsfolder
 
         private void BindNewsList(object obj)
         {
-            DataSet ds = new DataSet();
-            ds = new TT2011.BLL.B_SystemNews().GetNewsTitle("iSncid=2 and iSnid !=" + id + " order by dSupdate desc");
+            DataSet ds = new TT2011.BLL.B_SystemNews().GetNewsTitle("iSncid=2 and iSnid !=" + id + " order by dSupdate desc");
             if (ds.Tables.Count > 0)
             {
                 SystemNewsList.DataSource = ds.Tables[0];

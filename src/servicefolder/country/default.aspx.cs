@@ -41,8 +41,7 @@ namespace EvmeTro.servicefolder.country
         #region 根据id获取实体类
         private void GetModel()
         {
-            System.Data.DataSet ds = new System.Data.DataSet();
-            ds = new B_NationalInfo().GetDsList1(" cReferred='" + _country.Replace("'", "") + "'");
+            System.Data.DataSet ds = new B_NationalInfo().GetDsList1(" cReferred='" + _country.Replace("'", "") + "'");
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 _state = true;

@@ -39,8 +39,7 @@ namespace EvmeTro.servicefolder.country
 
         private void GetModel()
         {
-            DataSet ds = new DataSet();
-            ds = new B_NationalInfo().GetDrList(" cReferred='" + _country.Replace("'", "") + "'");
+            DataSet ds = new B_NationalInfo().GetDrList(" cReferred='" + _country.Replace("'", "") + "'");
             if (ds.Tables.Count > 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)

@@ -22,8 +22,7 @@ namespace EvmeTro.servicefolder.help
         /// </summary>
         private void BindFriendshipByPic()
         {
-            System.Data.DataSet ds = new System.Data.DataSet();
-            ds = b_frendship.GetDrList(" iState=1 and cPictures!='' and ctab='links' and iUid=0");
+            System.Data.DataSet ds = b_frendship.GetDrList(" iState=1 and cPictures!='' and ctab='links' and iUid=0");
             if (ds.Tables.Count > 0)
             {
                 FriendshipByPic.DataSource = ds.Tables[0];
@@ -34,8 +33,7 @@ namespace EvmeTro.servicefolder.help
 
         private void BindFriendshipByTxt()
         {
-            System.Data.DataSet ds = new System.Data.DataSet();
-            ds = b_frendship.GetDrListNew(" iState=1 and cPictures ='' and ctab='links' and iUid=0");
+            System.Data.DataSet ds = b_frendship.GetDrListNew(" iState=1 and cPictures ='' and ctab='links' and iUid=0");
             if (ds.Tables.Count > 0)
             {
                 FriendshipByTxt.DataSource = ds.Tables[0];

@@ -17,8 +17,7 @@ namespace EvmeTro.servicefolder.other
         [WebMethod]
         public static string CheckSubmit(string str1, string str2, string str3, string str4, string str5, string str6)
         {
-            string username = "";
-            username = str1.ToString().Trim();
+            string username = str1.ToString().Trim();
             if (!PubCheckFunc.CheckDataByMaxMin(username, 5, 30))
             {
                 return "Your friends's Email must be 5-30 characters in length!";
@@ -96,8 +95,7 @@ namespace EvmeTro.servicefolder.other
                 if (other.Length > 1 && other[1] != "")
                     to = to + ";" + PubWebDP.FilterData(other[1]);
             }
-            string MessageContent = "";
-            MessageContent = EvmeTro.CacheClass.GetCacheVal(EvmeTro.PublicClass.EvmeTroStylePath + "/mediafolder/template/Invite.htm", "EvmeTro_Cache_Invite", "utf-8");
+            string MessageContent = EvmeTro.CacheClass.GetCacheVal(EvmeTro.PublicClass.EvmeTroStylePath + "/mediafolder/template/Invite.htm", "EvmeTro_Cache_Invite", "utf-8");
             MessageContent = MessageContent.Replace("{$WebUrl$}", Validator.IsUrl(PubWebDP.FilterData(str6.ToString().Trim())) ? PubWebDP.FilterData(str6.ToString().Trim()) : "<a href='" + AppConfig.HttpWebSite + "'>" + AppConfig.HttpWebSite + "</a>");
             MessageContent = MessageContent.Replace("{$FullName$}", PubWebDP.FilterData(str3.ToString().Trim()));
 
