@@ -22,7 +22,7 @@ public class cercode : System.Web.UI.Page
         {
             _action = f.SafeRequestStringToString(Request["action"]);
             string CreateRandom = GenerateRandom(4);
-            Response.Write(CreateRandom.ToString());
+            Response.Write(CreateRandom);
             // The cookie holds the code encrypted with the time it was made: register.aspx takes it once, for 20 minutes.
             string token = TT2011.WebBaseLib.PubEncryptionFunc.PublicEncrypts(DateTime.Now.Ticks + "|" + CreateRandom);
             switch (_action)
@@ -68,7 +68,7 @@ public class cercode : System.Web.UI.Page
     #region 生成图片
     private void Validate_code(string sValue)
     {
-        int iWidth = int.Parse((sValue.Length * 20).ToString());
+        int iWidth = sValue.Length * 20;
         using (System.Drawing.Bitmap img = new System.Drawing.Bitmap(Server.MapPath("/media/images/code.jpg")))
         using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(img))
         using (System.Drawing.Font font = new System.Drawing.Font("Arial", 18))

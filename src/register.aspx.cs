@@ -30,7 +30,7 @@ namespace EvmeTro
                 return "Please select your location！";
             }
             if (!string.IsNullOrEmpty(Request.Form["countrySelect"])
-                && Request.Form["countrySelect"].ToString().IndexOf("86") > -1
+                && Request.Form["countrySelect"].IndexOf("86") > -1
                 && string.IsNullOrEmpty(Request.Form["txtProvince"]))
             {
                 return "Please select which province is your company located in！";
@@ -73,7 +73,7 @@ namespace EvmeTro
             {
                 return "Please enter your password!";
             }
-            if (Request.Form["txtPassword"].ToString() != Request.Form["txtConfirmPassword"].ToString())
+            if (Request.Form["txtPassword"] != Request.Form["txtConfirmPassword"])
             {
                 return "Please enter your password again!";
             }
@@ -95,13 +95,13 @@ namespace EvmeTro
             {
                 return "the code you see on the image is invalid,click this image and retry!";
             }
-            if (code[1].ToLower() != Request.Form["txtReCode"].ToString().ToLower())
+            if (code[1].ToLower() != Request.Form["txtReCode"].ToLower())
             {
                 return "please enter the correct code you see on the image!";
             }
-            string strWarning = new B_Users().ExistsWarning(Request.Form["txtCompany"].ToString(),
-                Request.Form["txtUserID"].ToString(),
-                Request.Form["txtEmail"].ToString());
+            string strWarning = new B_Users().ExistsWarning(Request.Form["txtCompany"],
+                Request.Form["txtUserID"],
+                Request.Form["txtEmail"]);
             if (!string.IsNullOrEmpty(strWarning))
             {
                 strResult += strWarning;
@@ -119,11 +119,11 @@ namespace EvmeTro
             {
                 PubFormatter pf = new PubFormatter();
                 M_Users user = new M_Users();
-                user.cEmail = PubWebDP.FilterData(Request.Form["txtEmail"].ToString().Trim());
+                user.cEmail = PubWebDP.FilterData(Request.Form["txtEmail"].Trim());
                 user.cBakEmail = "";
-                user.cPassword = pf.md5(pf.md5(PubWebDP.FilterData(Request.Form["txtPassword"].ToString()))
+                user.cPassword = pf.md5(pf.md5(PubWebDP.FilterData(Request.Form["txtPassword"]))
                     + "08evmetro");
-                user.cUsername = PubWebDP.FilterData(Request.Form["txtUserID"].ToString());
+                user.cUsername = PubWebDP.FilterData(Request.Form["txtUserID"]);
                 user.dCreateTime = DateTime.Now;
                 user.iEnableIp = 0;
                 user.iRoleid = 1;
@@ -133,36 +133,36 @@ namespace EvmeTro
                 user.dLoginTime = DateTime.Now;
                 user.dUpdateTime = DateTime.Now;
                 M_ComFounda com = new M_ComFounda();
-                com.cAbbreviations = Request.Form["CountryInfo"].ToString().Split('|')[1];
-                com.cFullName = Request.Form["CountryInfo"].ToString().Split('|')[0];
+                com.cAbbreviations = Request.Form["CountryInfo"].Split('|')[1];
+                com.cFullName = Request.Form["CountryInfo"].Split('|')[0];
                 com.cAddress = "";
                 com.cBusinessModel = ",,,,,";
                 com.cCity = "";
                 com.cDesc = "";
-                com.cEmail = PubWebDP.FilterData(Request.Form["txtEmail"].ToString());
+                com.cEmail = PubWebDP.FilterData(Request.Form["txtEmail"]);
                 com.cFax = "";
-                com.cLinkMan = PubWebDP.FilterData(Request.Form["txtName"].ToString());
+                com.cLinkMan = PubWebDP.FilterData(Request.Form["txtName"]);
                 com.cLogoUrl = "";
                 com.cMainBuy = ",,,,";
                 com.cMainSell = ",,,,";
                 com.cMobile = "";
-                com.cName = PubWebDP.FilterData(Request.Form["txtCompany"].ToString()); ;
+                com.cName = PubWebDP.FilterData(Request.Form["txtCompany"]);
                 com.cPost = "";
-                com.cProvince = Request.Form["ProvinceInfo"].ToString().Split('|')[0];
+                com.cProvince = Request.Form["ProvinceInfo"].Split('|')[0];
                 com.cTel = Request.Form["txtPhonCountry"].ToString()
                     + "-" + Request.Form["txtPhonCode"].ToString()
                     + "-" + Request.Form["txtPhonNumber"].ToString();
                 com.cVocational = "";
                 com.cWebSite = "";
                 com.iCityId = 0;
-                com.iCountryId = Convert.ToInt32(Request.Form["CountryInfo"].ToString().Split('|')[2].ToString().Replace("-", ""));
+                com.iCountryId = Convert.ToInt32(Request.Form["CountryInfo"].Split('|')[2].Replace("-", ""));
                 com.iLocked = 1;
-                com.iProvince = Request.Form["countrySelect"].ToString().IndexOf("86") > -1 ? Convert.ToInt32(Request.Form["ProvinceInfo"].ToString().Split('|')[1]) : 0;
+                com.iProvince = Request.Form["countrySelect"].IndexOf("86") > -1 ? Convert.ToInt32(Request.Form["ProvinceInfo"].Split('|')[1]) : 0;
                 com.iStaffCount = 0;
-                com.iUserType = Convert.ToInt32(Request.Form["txtType"].ToString());
+                com.iUserType = Convert.ToInt32(Request.Form["txtType"]);
                 com.iUid = 0;
                 M_ComFactory factor = new M_ComFactory();
-                factor.iMainClass = Convert.ToInt32(Request.Form["txtCatalogoList"].ToString());
+                factor.iMainClass = Convert.ToInt32(Request.Form["txtCatalogoList"]);
                 factor.cFactories_Address = "";
                 factor.cFactories_Area = 0;
                 factor.cFactories_Certification = "";
@@ -188,9 +188,9 @@ namespace EvmeTro
                         ////发送激活邮件
                         string url = PublicClass.EvmeTroStylePath + "/mediafolder/template/register.html";
                         string strBody = CacheClass.GetCacheVal(url, "EvmeTro_Cache_register", "utf-8");
-                        strBody = strBody.Replace("{$FullName$}", Request.Form["txtName"].ToString().Trim());
-                        strBody = strBody.Replace("{$UserNo$}", Request.Form["txtUserID"].ToString().Trim());
-                        strBody = strBody.Replace("{$Email$}", Request.Form["txtEmail"].ToString().Trim()); ;
+                        strBody = strBody.Replace("{$FullName$}", Request.Form["txtName"].Trim());
+                        strBody = strBody.Replace("{$UserNo$}", Request.Form["txtUserID"].Trim());
+                        strBody = strBody.Replace("{$Email$}", Request.Form["txtEmail"].Trim());
                         strBody = strBody.Replace("{$Password$}", "(the one you chose at sign-up)");
                         strBody = strBody.Replace("{$activeurl$}", AppConfig.HttpWebSite + strURL + "-" + PubEncryptionFunc.PublicEncrypt("activation|" + id + "|" + user.cEmail) + ".html");
 

@@ -21,13 +21,13 @@ namespace EvmeTro.commfolder
         [System.Web.Services.WebMethod]
         public static string send(string str)
         {
-            if (!TT2011.WebBaseLib.PubCheckFunc.CheckDataByMaxMin(str.ToString().Trim(), 5, 30))
+            if (!TT2011.WebBaseLib.PubCheckFunc.CheckDataByMaxMin(str.Trim(), 5, 30))
                 return "Your email address or Member ID must be 5-80 characters in length!";
-            else if (!System.Text.RegularExpressions.Regex.IsMatch(str.ToString().Trim(), @"^[a-zA-Z0-9-_ &@,.*%]+$"))
+            else if (!System.Text.RegularExpressions.Regex.IsMatch(str.Trim(), @"^[a-zA-Z0-9-_ &@,.*%]+$"))
                 return "Your email address or Member ID must be in English letters or Numbers!";
             else
             {
-                string uno = TT2011.WebBaseLib.PubWebDP.FilterData(str.ToString().Trim());
+                string uno = TT2011.WebBaseLib.PubWebDP.FilterData(str.Trim());
                 string content = "";
                 string pwd = "";
                 string str1 = "";

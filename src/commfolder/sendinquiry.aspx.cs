@@ -293,43 +293,43 @@ namespace EvmeTro.commfolder
             string[] StrArr = str.Split('|');
             if (StrArr.Length > 8 && StrArr[8].Length > 0)
             {
-                if (!PubCheckFunc.CheckDataByMaxMin(StrArr[0].ToString().Trim(), 5, 255))
+                if (!PubCheckFunc.CheckDataByMaxMin(StrArr[0].Trim(), 5, 255))
                 {
                     return "Your message's subject must be 5-255 characters in length!";
                 }
 
-                if (PubCheckFunc.IsChinese(StrArr[0].ToString().Trim()))
+                if (PubCheckFunc.IsChinese(StrArr[0].Trim()))
                 {
                     return "Your message's subject must be in English letters or Numbers!";
                 }
 
-                if (!PubCheckFunc.CheckDataByMaxMin(StrArr[1].ToString().Trim(), 20, 3000))
+                if (!PubCheckFunc.CheckDataByMaxMin(StrArr[1].Trim(), 20, 3000))
                 {
                     return "Your message must be 20-3000 characters in length!";
                 }
-                if (PubCheckFunc.IsChinese(StrArr[1].ToString().Trim()))
+                if (PubCheckFunc.IsChinese(StrArr[1].Trim()))
                 {
                     return "Your message must be in English letters or Numbers!";
                 }
 
-                if (!PubCheckFunc.CheckDataByMaxMin(StrArr[2].ToString().Trim(), 5, 50))
+                if (!PubCheckFunc.CheckDataByMaxMin(StrArr[2].Trim(), 5, 50))
                 {
                     return "Your Email must be 5-50 characters in length!";
                 }
 
-                if (!PubCheckFunc.CheckDataByMaxMin(StrArr[3].ToString().Trim(), 2, 100))
+                if (!PubCheckFunc.CheckDataByMaxMin(StrArr[3].Trim(), 2, 100))
                 {
                     return "Your name must be 2-100 characters in length!";
                 }
 
-                if (PubCheckFunc.IsChinese(StrArr[3].ToString().Trim()))
+                if (PubCheckFunc.IsChinese(StrArr[3].Trim()))
                 {
                     return "Your name must be in English letters or Numbers!";
                 }
 
-                if (PubCheckFunc.CheckDataByMaxMin(StrArr[4].ToString().Trim(), 1, 100))
+                if (PubCheckFunc.CheckDataByMaxMin(StrArr[4].Trim(), 1, 100))
                 {
-                    if (PubCheckFunc.IsChinese(StrArr[4].ToString().Trim()))
+                    if (PubCheckFunc.IsChinese(StrArr[4].Trim()))
                     {
                         return "Your company name must be in English letters or Numbers!";
                     }
@@ -411,7 +411,7 @@ namespace EvmeTro.commfolder
                             M_model.cIcontacts = PubWebDP.FilterData(StrArr[3].Trim());
                             M_model.cIemail = PubWebDP.FilterData(StrArr[2].Trim());
 
-                            if (PubCheckFunc.IsPhoneNumber(StrArr[6].ToString().Trim()))
+                            if (PubCheckFunc.IsPhoneNumber(StrArr[6].Trim()))
                             {
                                 M_model.cItel = string.IsNullOrEmpty(PubWebDP.FilterData(StrArr[6].Trim()))? " " : PubWebDP.FilterData(StrArr[6].Trim());
                                 M_model.cIfax = " ";
@@ -478,7 +478,7 @@ namespace EvmeTro.commfolder
                             M_model.cIcontacts = PubWebDP.FilterData(StrArr[3].Trim());
                             M_model.cIemail = PubWebDP.FilterData(StrArr[2].Trim());
 
-                            if (PubCheckFunc.IsPhoneNumber(StrArr[6].ToString().Trim()))
+                            if (PubCheckFunc.IsPhoneNumber(StrArr[6].Trim()))
                             {
                                 M_model.cItel = string.IsNullOrEmpty(PubWebDP.FilterData(StrArr[6].Trim())) ? " " : PubWebDP.FilterData(StrArr[6].Trim());
                                 M_model.cIfax = " ";
@@ -553,7 +553,7 @@ namespace EvmeTro.commfolder
                             M_model.cIcontacts = PubWebDP.FilterData(StrArr[3].Trim());
                             M_model.cIemail = PubWebDP.FilterData(StrArr[2].Trim());
 
-                            if (PubCheckFunc.IsPhoneNumber(StrArr[6].ToString().Trim()))
+                            if (PubCheckFunc.IsPhoneNumber(StrArr[6].Trim()))
                             {
                                 M_model.cItel = string.IsNullOrEmpty(PubWebDP.FilterData(StrArr[6].Trim())) ? " " : PubWebDP.FilterData(StrArr[6].Trim());
                                 M_model.cIfax = " ";

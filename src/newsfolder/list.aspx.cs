@@ -59,7 +59,7 @@ namespace EvmeTro.newsfolder
         /// </summary>
         public string GetCurrentPage()
         {
-            _pagecount = ((int)(this._count - 1) / this._pagesize) + 1;
+            _pagecount = ((this._count - 1) / this._pagesize) + 1;
             return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/news/$page$.html", AppConfig.HttpWebSite + "/news/");
         }
         // SEO优化加载Title页面关键字页面描述和链接地址

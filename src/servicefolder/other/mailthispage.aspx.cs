@@ -17,7 +17,7 @@ namespace EvmeTro.servicefolder.other
         [WebMethod]
         public static string CheckSubmit(string str1, string str2, string str3, string str4, string str5, string str6)
         {
-            string username = str1.ToString().Trim();
+            string username = str1.Trim();
             if (!PubCheckFunc.CheckDataByMaxMin(username, 5, 30))
             {
                 return "Your friends's Email must be 5-30 characters in length!";
@@ -26,19 +26,19 @@ namespace EvmeTro.servicefolder.other
             {
                 return "Please input your friends's Email correct!";
             }
-            if (!String.IsNullOrEmpty(str2.ToString().Trim()))
+            if (!String.IsNullOrEmpty(str2.Trim()))
             {
-                if (PubCheckFunc.CheckDataByMaxMin(str2.ToString().Trim(), 0, 60))
+                if (PubCheckFunc.CheckDataByMaxMin(str2.Trim(), 0, 60))
                 {
-                    if (!PubCheckFunc.IsEmail(str2.ToString().Trim().Split(',')[0]))
+                    if (!PubCheckFunc.IsEmail(str2.Trim().Split(',')[0]))
                     {
                         return "Please input your other friends's Email correct!";
                     }
-                    if (str2.ToString().Trim().Split(',').Length > 1)
+                    if (str2.Trim().Split(',').Length > 1)
                     {
-                        if (!String.IsNullOrEmpty(str2.ToString().Trim().Split(',')[1]))
+                        if (!String.IsNullOrEmpty(str2.Trim().Split(',')[1]))
                         {
-                            if (!PubCheckFunc.IsEmail(str2.ToString().Trim().Split(',')[1]))
+                            if (!PubCheckFunc.IsEmail(str2.Trim().Split(',')[1]))
                             {
                                 return "Please input your other friends's Email correct!";
                             }
@@ -53,41 +53,41 @@ namespace EvmeTro.servicefolder.other
 
 
 
-            if (!PubCheckFunc.CheckDataByMaxMin(str3.ToString().Trim(), 5, 50))
+            if (!PubCheckFunc.CheckDataByMaxMin(str3.Trim(), 5, 50))
             {
                 return "Your name must be 5-50 characters in length!";
             }
-            if (!System.Text.RegularExpressions.Regex.IsMatch(str3.ToString().Trim(), @"^[a-zA-Z0-9-_ &,.*%]+$"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(str3.Trim(), @"^[a-zA-Z0-9-_ &,.*%]+$"))
             {
                 return "Your name must be in English letters or Numbers!";
             }
-            if (!PubCheckFunc.CheckDataByMaxMin(str4.ToString().Trim(), 5, 30))
+            if (!PubCheckFunc.CheckDataByMaxMin(str4.Trim(), 5, 30))
             {
                 return "Your Email must be 5-30 characters in length!";
             }
-            if (!PubCheckFunc.IsEmail(str4.ToString().Trim()))
+            if (!PubCheckFunc.IsEmail(str4.Trim()))
             {
                 return "Please input your Email correct!";
             }
-            if (!PubCheckFunc.CheckDataByMaxMin(str5.ToString().Trim(), 5, 50))
+            if (!PubCheckFunc.CheckDataByMaxMin(str5.Trim(), 5, 50))
             {
                 return "Your subject must be 5-50 characters in length!";
             }
-            if (!System.Text.RegularExpressions.Regex.IsMatch(str5.ToString().Trim(), @"^[a-zA-Z0-9-_ &,.*%]+$"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(str5.Trim(), @"^[a-zA-Z0-9-_ &,.*%]+$"))
             {
                 return "Your subject must be in English letters or Numbers!";
             }
-            if (!PubCheckFunc.CheckDataByMaxMin(str6.ToString().Trim(), 1, 2000))
+            if (!PubCheckFunc.CheckDataByMaxMin(str6.Trim(), 1, 2000))
             {
                 return "Your message must be 1-2000 characters in length!";
             }
-            if (!System.Text.RegularExpressions.Regex.IsMatch(str6.ToString().Trim(), @"^[a-zA-Z0-9-_ &:/,.*%]+$"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(str6.Trim(), @"^[a-zA-Z0-9-_ &:/,.*%]+$"))
             {
                 return "Your message must be in English letters or Numbers!";
             }
 
 
-            string to = PubWebDP.FilterData(str1.ToString().Trim());
+            string to = PubWebDP.FilterData(str1.Trim());
             if (str2.Trim() != "")
             {
                 string[] other = str2.Trim().Split(',');
@@ -96,11 +96,11 @@ namespace EvmeTro.servicefolder.other
                     to = to + ";" + PubWebDP.FilterData(other[1]);
             }
             string MessageContent = EvmeTro.CacheClass.GetCacheVal(EvmeTro.PublicClass.EvmeTroStylePath + "/mediafolder/template/Invite.htm", "EvmeTro_Cache_Invite", "utf-8");
-            MessageContent = MessageContent.Replace("{$WebUrl$}", Validator.IsUrl(PubWebDP.FilterData(str6.ToString().Trim())) ? PubWebDP.FilterData(str6.ToString().Trim()) : "<a href='" + AppConfig.HttpWebSite + "'>" + AppConfig.HttpWebSite + "</a>");
-            MessageContent = MessageContent.Replace("{$FullName$}", PubWebDP.FilterData(str3.ToString().Trim()));
+            MessageContent = MessageContent.Replace("{$WebUrl$}", Validator.IsUrl(PubWebDP.FilterData(str6.Trim())) ? PubWebDP.FilterData(str6.Trim()) : "<a href='" + AppConfig.HttpWebSite + "'>" + AppConfig.HttpWebSite + "</a>");
+            MessageContent = MessageContent.Replace("{$FullName$}", PubWebDP.FilterData(str3.Trim()));
 
 
-            str5 = PubWebDP.FilterData(str5.ToString().Trim());
+            str5 = PubWebDP.FilterData(str5.Trim());
             PubEMail objSendMail = PubEMail.CreateInstance();
             objSendMail.Subject = str5;
             objSendMail.Body = MessageContent;
