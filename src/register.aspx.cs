@@ -161,28 +161,27 @@ namespace EvmeTro
                 com.iStaffCount = 0;
                 com.iUserType = Convert.ToInt32(Request.Form["txtType"]);
                 com.iUid = 0;
-                M_ComFactory factor = new M_ComFactory();
-                factor.iMainClass = Convert.ToInt32(Request.Form["txtCatalogoList"]);
-                factor.cFactories_Address = "";
-                factor.cFactories_Area = 0;
-                factor.cFactories_Certification = "";
-                factor.cFactories_OEM = "";
-                factor.cFactories_OEM_Experience = 0;
-                factor.cFactories_production = 0;
-                factor.cFactories_QA_QC = 0;
-                factor.cFactories_Quality = 0;
-                factor.cFactories_RD = 0;
-                factor.iLocked = 1;
-                factor.iCfid = 0;
+                M_ComFactory factory = new M_ComFactory();
+                factory.iMainClass = Convert.ToInt32(Request.Form["txtCatalogoList"]);
+                factory.cFactories_Address = "";
+                factory.cFactories_Area = 0;
+                factory.cFactories_Certification = "";
+                factory.cFactories_OEM = "";
+                factory.cFactories_OEM_Experience = 0;
+                factory.cFactories_production = 0;
+                factory.cFactories_QA_QC = 0;
+                factory.cFactories_Quality = 0;
+                factory.cFactories_RD = 0;
+                factory.iLocked = 1;
+                factory.iCfid = 0;
 
                 B_Users user_bll = new B_Users();
-                int strResult = user_bll.RegInfo(user, com, factor);
-                if (strResult > 0)
+                int id = user_bll.RegInfo(user, com, factory);
+                if (id > 0)
                 {
-                    int id = Convert.ToInt32(strResult);
                     string strURL = "/register/" + PubEncryptionFunc.PublicEncrypt(id.ToString())
                         + "-" + PubEncryptionFunc.PublicEncrypt(user.cEmail);
-                    bool ss = false;
+                    bool mailFailed = false;
                     try
                     {
                         ////发送激活邮件
@@ -206,10 +205,10 @@ namespace EvmeTro
                     catch (Exception ex)
                     {
                         OutError.WriteErrorLog(ex, user.cUsername, user.cEmail, "100");
-                        ss = true;
+                        mailFailed = true;
 
                     }
-                    if (ss)
+                    if (mailFailed)
                     {
                         Response.Redirect(AppConfig.HttpWebSite + strURL + "-" + PubEncryptionFunc.PublicEncrypt("failure") + ".html", true);
                     }
