@@ -22,7 +22,6 @@ namespace EvmeTro.ashxfolder
             //a=InquiryNew&m=[单项信息介绍]&y=[1,3,5,8,]&c=1&e=1
 
             string str = PubEncryptionFunc.PublicDecrypt(PubWebDP.getQueryValue("ac"));
-            string iine = string.Empty;
             string userid = PubEncryptionFunc.PublicDecrypt(PubWebDP.getQueryValue("id"));
             string email = PubWebDP.getQueryValue("e");
             if (!string.IsNullOrEmpty(str) && str == "sendnews")
@@ -101,7 +100,6 @@ namespace EvmeTro.ashxfolder
                 email = PubEncryptionFunc.PublicDecrypt(email);
                 if (!string.IsNullOrEmpty(userid) && !string.IsNullOrEmpty(email))
                 {
-                    string hhh = PubWebDP.getQueryValue("h");
                     string url = AppConfig.HttpWebSite + "/register/" + PubEncryptionFunc.PublicEncrypt(userid) + "-" + PubEncryptionFunc.PublicEncrypt(email) + "-" + PubEncryptionFunc.PublicEncrypt("activation|" + userid + "|" + email) + ".html";//激活网址
                     if (!string.IsNullOrEmpty(email))
                     {
