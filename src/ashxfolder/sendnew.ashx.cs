@@ -28,13 +28,13 @@ namespace EvmeTro.ashxfolder
             {
                 string[] uids = PubEncryptionFunc.PublicDecrypts(PubWebDP.getQueryValue("y")).Split('|');
                 string strbody = PubWebDP.getQueryValue("m");
-                List<string> sTmpList1 = new List<string>();
-                List<SqlParameter[]> sTmpList2 = new List<SqlParameter[]>();
+                List<string> lstSql = new List<string>();
+                List<SqlParameter[]> lstPms = new List<SqlParameter[]>();
                 PubFormatter pf = new PubFormatter();
                 M_Inquiry inquiry = new M_Inquiry();
                 DataSet ds = new DataSet();
-                string sendEmai = "";
-                string copyToEmai = string.Empty;
+                string toEmail = "";
+                string copyToEmail = string.Empty;
                 if (uids[0].Length > 0)
                 {
                     List<string> idList = new List<string>();
@@ -53,10 +53,10 @@ namespace EvmeTro.ashxfolder
                     {
                         //获取邮件
                         if (string.IsNullOrEmpty(ds.Tables[0].Rows[i]["cMainEmail"].ToString()))
-                            sendEmai = ds.Tables[0].Rows[i]["cEmail"].ToString();
+                            toEmail = ds.Tables[0].Rows[i]["cEmail"].ToString();
                         else
-                            sendEmai = ds.Tables[0].Rows[i]["cMainEmail"].ToString();
-                        copyToEmai = ds.Tables[0].Rows[i]["cCopyToEmail"].ToString();
+                            toEmail = ds.Tables[0].Rows[i]["cMainEmail"].ToString();
+                        copyToEmail = ds.Tables[0].Rows[i]["cCopyToEmail"].ToString();
 
                         #region 企业信息
                         string strLogo = "";
@@ -82,14 +82,14 @@ namespace EvmeTro.ashxfolder
                         else
                             inquiry.iIestate = 4;
 
-                        sTmpList1.Add(new B_Inquiry().Add(inquiry, ref sTmpList2));
+                        lstSql.Add(new B_Inquiry().Add(inquiry, ref lstPms));
                     }
                 }
                 ds.Dispose();
-                if (sTmpList1.Count > 0)
+                if (lstSql.Count > 0)
                 {
                     DbHelperServer db = new DbHelperServer();
-                    if (db.ExecuteSqlTransaction(sTmpList1, sTmpList2, "Inquiry", DbHelperServer.eConfig.evmetro))
+                    if (db.ExecuteSqlTransaction(lstSql, lstPms, "Inquiry", DbHelperServer.eConfig.evmetro))
                         context.Response.Write("Send success");
                     else
                         context.Response.Write("Send failure");
