@@ -49,8 +49,8 @@ namespace EvmeTro.ashxfolder
         /// 创建GIF图片
         /// </summary>
         /// <param name="checkCode">图片中显示的文字</param>
-        /// <param name="context1"></param>
-        private void CreateCheckCodeImage(string checkCode,HttpContext context1)
+        /// <param name="context"></param>
+        private void CreateCheckCodeImage(string checkCode,HttpContext context)
         {
             if (checkCode == null || checkCode.Trim() == String.Empty)
                 return;
@@ -106,11 +106,11 @@ namespace EvmeTro.ashxfolder
                 image.Save(ms, System.Drawing.Imaging.ImageFormat.Gif);
 
 
-                context1.Response.ClearContent();
+                context.Response.ClearContent();
 
-                context1.Response.ContentType = "image/Gif";
+                context.Response.ContentType = "image/Gif";
 
-                context1.Response.BinaryWrite(ms.ToArray());
+                context.Response.BinaryWrite(ms.ToArray());
                 }
             }            
             finally
