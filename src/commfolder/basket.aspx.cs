@@ -19,8 +19,8 @@ namespace EvmeTro.commfolder
         protected ct_head ct_head1;
         protected Repeater re_basket;
         protected ct_root ct_root1;
-        private string ids1 = "";
-        private string ids2 = "";
+        private string productIds = "";
+        private string offerIds = "";
         PubFormatter pf = new PubFormatter();
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -45,23 +45,23 @@ namespace EvmeTro.commfolder
                     if (item.Length > 1 && int.TryParse(item[1], out id))
                     {
                         if (item[0] == "1")
-                            ids1 += id + ",";
+                            productIds += id + ",";
                         else
-                            ids2 += id + ",";
+                            offerIds += id + ",";
                     }
                 }
                 DataTable tt = new DataTable();
                 DataTable gt = new DataTable();
                 // Length > 1 after a trailing comma means at least one id was collected.
-                if (ids1.Length > 1)
+                if (productIds.Length > 1)
                 {
-                    ids1 = ids1.Substring(0, ids1.Length - 1);
-                    tt = new B_Products().Getsdr("id in (" + ids1 + ")").Tables[0];
+                    productIds = productIds.Substring(0, productIds.Length - 1);
+                    tt = new B_Products().Getsdr("id in (" + productIds + ")").Tables[0];
                 }
-                if (ids2.Length > 1)
+                if (offerIds.Length > 1)
                 {
-                    ids2 = ids2.Substring(0, ids2.Length - 1);
-                    gt = new B_SupplyInformation().Getsdr("id in (" + ids2 + ")").Tables[0];
+                    offerIds = offerIds.Substring(0, offerIds.Length - 1);
+                    gt = new B_SupplyInformation().Getsdr("id in (" + offerIds + ")").Tables[0];
                 }
                 // With no products, only supply offers (possibly empty) are bound.
                 if (tt == null || tt.Rows.Count==0)

@@ -18,9 +18,9 @@ namespace EvmeTro.commfolder
 {
       public partial class sendinquiry : System.Web.UI.Page
     {
-          private string ids1 = "";
-          private string ids2 = "";
-          private string ids3 = "";
+          private string productIds = "";
+          private string offerIds = "";
+          private string companyIds = "";
 
       public string[] ids;
         public string company = string.Empty;
@@ -54,9 +54,9 @@ namespace EvmeTro.commfolder
 
         public void BindData()
         {
-            ids1 = "";
-            ids2 = "";
-            ids3 = "";
+            productIds = "";
+            offerIds = "";
+            companyIds = "";
 
             for (int i = 0; i < ids.Length; i++)
             {
@@ -64,22 +64,22 @@ namespace EvmeTro.commfolder
                     continue;
 
                 if (ids[i].IndexOf("p") == 0)
-                    ids1 = ids1 + ids[i].Substring(1, ids[i].Length - 1) + ",";
+                    productIds = productIds + ids[i].Substring(1, ids[i].Length - 1) + ",";
 
                 if (ids[i].IndexOf("s") == 0)
-                    ids2 = ids2 + ids[i].Substring(1, ids[i].Length - 1) + ",";
+                    offerIds = offerIds + ids[i].Substring(1, ids[i].Length - 1) + ",";
                 if (ids[i].IndexOf("c") == 0)
-                    ids3 = ids3 + ids[i].Substring(1, ids[i].Length - 1) + ",";
+                    companyIds = companyIds + ids[i].Substring(1, ids[i].Length - 1) + ",";
             }
 
             DataTable dt1 = new DataTable();
             DataTable dt2 = new DataTable();
 
             #region 产品信息
-            if (ids1.Length > 0)
+            if (productIds.Length > 0)
             {
-                ids1 = ids1.Substring(0, ids1.Length - 1);
-                dt1 = new B_Products().Getsdr("id in (" + ids1 + ")").Tables[0];
+                productIds = productIds.Substring(0, productIds.Length - 1);
+                dt1 = new B_Products().Getsdr("id in (" + productIds + ")").Tables[0];
 
 
                 if (dt1 != null && dt1.Rows.Count > 0)
@@ -120,10 +120,10 @@ namespace EvmeTro.commfolder
             }
             #endregion
             #region 供求信息
-            else if (ids2.Length > 0)
+            else if (offerIds.Length > 0)
             {
-                ids2 = ids2.Substring(0, ids2.Length - 1);
-                dt2 = new B_SupplyInformation().Getsdr("id in (" + ids2 + ")").Tables[0];
+                offerIds = offerIds.Substring(0, offerIds.Length - 1);
+                dt2 = new B_SupplyInformation().Getsdr("id in (" + offerIds + ")").Tables[0];
 
 
                 if (dt2 != null && dt2.Rows.Count > 0)
@@ -165,11 +165,11 @@ namespace EvmeTro.commfolder
             }
             #endregion
             #region 公司
-            else if (ids1.Length <= 0 && ids2.Length <= 0 && ids3.Length > 0)
+            else if (productIds.Length <= 0 && offerIds.Length <= 0 && companyIds.Length > 0)
             {
                 div_title3.Style.Clear();
                 div_com.Style.Clear();
-                ids3 = ids3.Substring(0, ids3.Length - 1);
+                companyIds = companyIds.Substring(0, companyIds.Length - 1);
                 GetCompany();
             }
             #endregion
@@ -187,7 +187,7 @@ namespace EvmeTro.commfolder
         /// <returns></returns>
         public string GetCompany()
         {
-            DataSet ds = new B_ComFounda().GetDrList2("c.iUid in (" + ids3 + ")");
+            DataSet ds = new B_ComFounda().GetDrList2("c.iUid in (" + companyIds + ")");
 
             if (ds.Tables.Count > 0)
             {
@@ -350,9 +350,9 @@ namespace EvmeTro.commfolder
                 }
 
                 #region 分类
-                string ids1 = "";
-                string ids2 = "";
-                string ids3 = "";
+                string productIds = "";
+                string offerIds = "";
+                string companyIds = "";
                 if (StrArr[8].IndexOf(",", StrArr[8].Length - 1) > 0)
                     StrArr[8] = StrArr[8].Substring(0, StrArr[8].Length - 1);
                 string[] ids = StrArr[8].Split(',');
@@ -363,27 +363,27 @@ namespace EvmeTro.commfolder
                         continue;
 
                     if (ids[l].IndexOf("p") == 0)
-                        ids1 = ids1 + ids[l].Substring(1, ids[l].Length - 1) + ",";
+                        productIds = productIds + ids[l].Substring(1, ids[l].Length - 1) + ",";
 
                     if (ids[l].IndexOf("s") == 0)
-                        ids2 = ids2 + ids[l].Substring(1, ids[l].Length - 1) + ",";
+                        offerIds = offerIds + ids[l].Substring(1, ids[l].Length - 1) + ",";
 
                     if (ids[l].IndexOf("c") == 0)
-                        ids3 = ids3 + ids[l].Substring(1, ids[l].Length - 1) + ",";
+                        companyIds = companyIds + ids[l].Substring(1, ids[l].Length - 1) + ",";
                 } 
                 #endregion
                 #endregion
 
                 #region 给产品
-                if (ids1.Length > 0)
+                if (productIds.Length > 0)
                 {
-                    ids1 = ids1.Substring(0, ids1.Length - 1);
+                    productIds = productIds.Substring(0, productIds.Length - 1);
                     string dmain = string.Empty;
                     string sto = string.Empty;
                     string cto=string.Empty;
 
                     int num = 0;
-                    ds = new B_Products().GetDrWBS("iPid in (" + ids1 + ")");
+                    ds = new B_Products().GetDrWBS("iPid in (" + productIds + ")");
                     if (ds.Tables.Count > 0)
                     {
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -441,15 +441,15 @@ namespace EvmeTro.commfolder
                 #endregion
                 #region 给供求
 
-                if (ids2.Length > 0)
+                if (offerIds.Length > 0)
                 {
-                    ids2 = ids2.Substring(0, ids2.Length - 1);
+                    offerIds = offerIds.Substring(0, offerIds.Length - 1);
                     string dmain = "";
                     string sto = "";
                     string cto=string.Empty;
 
                     int num = 0;
-                    ds = new B_SupplyInformation().GetDrWBS("iSiid in (" + ids2 + ")");
+                    ds = new B_SupplyInformation().GetDrWBS("iSiid in (" + offerIds + ")");
                     if (ds.Tables.Count > 0)
                     {
                         for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -510,15 +510,15 @@ namespace EvmeTro.commfolder
 
                 #region 给公司
 
-                if (ids3.Length > 0)
+                if (companyIds.Length > 0)
                 {
-                    ids3 = ids3.Substring(0, ids3.Length - 1);
+                    companyIds = companyIds.Substring(0, companyIds.Length - 1);
                     string dmain = "";
                     string sto = "";
                     string cto = string.Empty;
 
                     int num = 0;
-                    ds = new B_Users().GetDrWBS("iUid in (" + ids3 + ")");
+                    ds = new B_Users().GetDrWBS("iUid in (" + companyIds + ")");
 
                     if (ds.Tables.Count > 0)
                     {
