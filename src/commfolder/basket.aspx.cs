@@ -24,9 +24,9 @@ namespace EvmeTro.commfolder
         PubFormatter pf = new PubFormatter();
         protected void Page_Load(object sender, EventArgs e)
         {
-            GetCar();
+            GetBasket();
         }
-        public void GetCar()
+        public void GetBasket()
         {
             PubFormatter pf = new PubFormatter();
             // The cookie holds '|'-separated "type-id" entries; type "1" is a product and any
