@@ -28,7 +28,6 @@ namespace EvmeTro.commfolder
         }
         public void GetBasket()
         {
-            PubFormatter pf = new PubFormatter();
             // The cookie holds '|'-separated "type-id" entries; type "1" is a product and any
             // other type is a supply offer.
             string cookieValuePre = Server.UrlDecode(PubWebDP.FilterData(PubCookieFunc.GetCookie("Basket_ProductIds")));
