@@ -18,13 +18,13 @@ namespace EvmeTro.servicefolder.country
         public string content = string.Empty;
         public string countryname = string.Empty;
         private bool _state = false;
-        private int classs;
+        private int iClass;
 
         protected void Page_Load(object sender, EventArgs e)
         {
             _country = pf.SafeRequestStringToString(Request.QueryString["country"]);
-            classs = pf.SafeRequestStringToInt(Request.QueryString["class"]);
-            if ((_country != "") & (classs != 0))
+            iClass = pf.SafeRequestStringToInt(Request.QueryString["class"]);
+            if ((_country != "") & (iClass != 0))
             {
                 if (!IsPostBack)
                 {
@@ -47,57 +47,57 @@ namespace EvmeTro.servicefolder.country
                     countryleft1.FullName = ds.Tables[0].Rows[i]["cFullName"].ToString();
                     countryname = ds.Tables[0].Rows[i]["cFullName"].ToString();
                     content = "<div id=\"hright\"><h1>";
-                    if (classs == 1)
+                    if (iClass == 1)
                     {
                         content += countryname + "-GENERAL INFORMATION</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cSummarized"];
                     }
-                    if (classs == 2)
+                    if (iClass == 2)
                     {
                         content += countryname + "-MARKET ACCESS</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cMarketChain"];
                     }
-                    if (classs == 3)
+                    if (iClass == 3)
                     {
                         content += countryname + "-PRACTICAL INFORMATION</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cPractical"];
                     }
-                    if (classs == 4)
+                    if (iClass == 4)
                     {
                         content += countryname + "-ECONOMIC INDICATORS</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cEconomic"];
                     }
-                    if (classs == 5)
+                    if (iClass == 5)
                     {
                         content += countryname + "-DOING BUSINESS</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cLifestyle"];
                     }
-                    if (classs == 6)
+                    if (iClass == 6)
                     {
                         content += countryname + "-AGRICULTURE</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cAgriculture"];
                     }
-                    if (classs == 7)
+                    if (iClass == 7)
                     {
                         content += countryname + "-TAXES ACCOUNTING</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cTax"];
                     }
-                    if (classs == 8)
+                    if (iClass == 8)
                     {
                         content += countryname + "-LABOUR MARKET</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cLabor"];
                     }
-                    if (classs == 9)
+                    if (iClass == 9)
                     {
                         content += countryname + "-MEDIA</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cMedia"];
                     }
-                    if (classs == 10)
+                    if (iClass == 10)
                     {
                         content += countryname + "-USEFUL LINKS</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cUseful"];
                     }
-                    if (classs == 11)
+                    if (iClass == 11)
                     {
                         content += countryname + "-CHECK LIST</h1><div class=\"con\">";
                         content += ds.Tables[0].Rows[i]["cCheck"];
