@@ -10,7 +10,7 @@ namespace EvmeTro.servicefolder.help
 {
     public partial class links : System.Web.UI.Page
     {
-        private B_Friendship b_frendship = new B_Friendship();
+        private B_Friendship b_friendship = new B_Friendship();
         protected void Page_Load(object sender, EventArgs e)
         {
             BindFriendshipByPic();
@@ -22,7 +22,7 @@ namespace EvmeTro.servicefolder.help
         /// </summary>
         private void BindFriendshipByPic()
         {
-            System.Data.DataSet ds = b_frendship.GetDrList(" iState=1 and cPictures!='' and ctab='links' and iUid=0");
+            System.Data.DataSet ds = b_friendship.GetDrList(" iState=1 and cPictures!='' and ctab='links' and iUid=0");
             if (ds.Tables.Count > 0)
             {
                 FriendshipByPic.DataSource = ds.Tables[0];
@@ -33,7 +33,7 @@ namespace EvmeTro.servicefolder.help
 
         private void BindFriendshipByTxt()
         {
-            System.Data.DataSet ds = b_frendship.GetDrListNew(" iState=1 and cPictures ='' and ctab='links' and iUid=0");
+            System.Data.DataSet ds = b_friendship.GetDrListNew(" iState=1 and cPictures ='' and ctab='links' and iUid=0");
             if (ds.Tables.Count > 0)
             {
                 FriendshipByTxt.DataSource = ds.Tables[0];
@@ -52,13 +52,13 @@ namespace EvmeTro.servicefolder.help
         [WebMethod]
         public static string InsertData(string title, string email, string bannerurl, string linkurl, string backlinkurl)
         {
-            M_Friendship m_frendship = new M_Friendship();
-            m_frendship.cTitle = title;
-            m_frendship.cEmail = email;
-            m_frendship.cPictures = bannerurl;
-            m_frendship.cURL = linkurl;
-            m_frendship.cReverseURL = backlinkurl;
-            int id = new B_Friendship().AddNew_ra(m_frendship);
+            M_Friendship m_friendship = new M_Friendship();
+            m_friendship.cTitle = title;
+            m_friendship.cEmail = email;
+            m_friendship.cPictures = bannerurl;
+            m_friendship.cURL = linkurl;
+            m_friendship.cReverseURL = backlinkurl;
+            int id = new B_Friendship().AddNew_ra(m_friendship);
 
             string flag = "";
             if (id > 0)
