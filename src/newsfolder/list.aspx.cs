@@ -65,8 +65,8 @@ namespace EvmeTro.newsfolder
         // SEO优化加载Title页面关键字页面描述和链接地址
         private void Seo()
         {
-            string[] lien = new string[] { "", "", "", "" };
-            SEO("news", lien, _page);
+            string[] seoValues = new string[] { "", "", "", "" };
+            SEO("news", seoValues, _page);
         }
     }
 }
