@@ -10,24 +10,18 @@ namespace EvmeTro.ashxfolder
             string rs = string.Empty;
             if (!string.IsNullOrEmpty(companyname))
             {
-                {
-                    TT2011.BLL.B_ComFounda bll = new TT2011.BLL.B_ComFounda();
-                    if (bll.Exists("cName", companyname, "iCfid")) rs = "yes";
-                }
+                TT2011.BLL.B_ComFounda bll = new TT2011.BLL.B_ComFounda();
+                if (bll.Exists("cName", companyname, "iCfid")) rs = "yes";
             }
             if (!string.IsNullOrEmpty(userno))
             {
-                {
-                    TT2011.BLL.B_Users bll = new TT2011.BLL.B_Users();
-                    if (bll.Exists("cUsername", userno, "iUid")) rs = "yes";
-                }
+                TT2011.BLL.B_Users bll = new TT2011.BLL.B_Users();
+                if (bll.Exists("cUsername", userno, "iUid")) rs = "yes";
             }
             if (!string.IsNullOrEmpty(email))
             {
-                {
-                    TT2011.BLL.B_Users bll = new TT2011.BLL.B_Users();
-                    if (bll.Exists("cEmail", email, "iUid")) rs = "yes";
-                }
+                TT2011.BLL.B_Users bll = new TT2011.BLL.B_Users();
+                if (bll.Exists("cEmail", email, "iUid")) rs = "yes";
             }
             context.Response.Write(rs);
         }
