@@ -17,12 +17,12 @@ namespace EvmeTro.servicefolder.other
         [WebMethod]
         public static string CheckSubmit(string str1, string str2, string str3, string str4, string str5, string str6)
         {
-            string username = str1.Trim();
-            if (!PubCheckFunc.CheckDataByMaxMin(username, 5, 30))
+            string friendEmail = str1.Trim();
+            if (!PubCheckFunc.CheckDataByMaxMin(friendEmail, 5, 30))
             {
                 return "Your friends's Email must be 5-30 characters in length!";
             }
-            if (!PubCheckFunc.IsEmail(username))
+            if (!PubCheckFunc.IsEmail(friendEmail))
             {
                 return "Please input your friends's Email correct!";
             }
