@@ -33,23 +33,23 @@ namespace EvmeTro.commfolder
                 string str1 = "";
                 if (uno.IndexOf("@") > 0)
                 {
-                    DataSet dt = new TT2011.BLL.B_Users().GetDrList1("u.iUid,cUsername,dUpdateTime,cName", "cEmail='" + uno.Replace("'", "''") +
+                    DataSet ds = new TT2011.BLL.B_Users().GetDrList1("u.iUid,cUsername,dUpdateTime,cName", "cEmail='" + uno.Replace("'", "''") +
                         "'");
-                    if (dt.Tables.Count > 0)
+                    if (ds.Tables.Count > 0)
                     {
-                        for (int i = 0; i < dt.Tables[0].Rows.Count; i++)
+                        for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                         {
                             pwd = TT2011.WebBaseLib.PubMyString.GetLetter(6, false);
 
 
                             content = CacheClass.GetCacheVal(PublicClass.EvmeTroStylePath + "/mediafolder/template/updatepassword.html", "EvmeTro_Cache_updatepassword", "utf-8");
-                            content = content.Replace("{$FullName$}", dt.Tables[0].Rows[i]["cName"].ToString())
-                            .Replace("{$UserNo$}", dt.Tables[0].Rows[i]["cUsername"].ToString())
+                            content = content.Replace("{$FullName$}", ds.Tables[0].Rows[i]["cName"].ToString())
+                            .Replace("{$UserNo$}", ds.Tables[0].Rows[i]["cUsername"].ToString())
                             .Replace("{$Password$}", pwd)
                             .Replace("{$Email$}", uno)
-                            .Replace("{$DateTime$}", string.IsNullOrEmpty(dt.Tables[0].Rows[i]["dUpdateTime"].ToString()) ? "" : Convert.ToDateTime(dt.Tables[0].Rows[i]["dUpdateTime"]).ToShortDateString());
+                            .Replace("{$DateTime$}", string.IsNullOrEmpty(ds.Tables[0].Rows[i]["dUpdateTime"].ToString()) ? "" : Convert.ToDateTime(ds.Tables[0].Rows[i]["dUpdateTime"]).ToShortDateString());
                             TT2011.WebBaseLib.PubEMail objmail;
-                            if (new TT2011.BLL.B_Users().Update1(Convert.ToInt32(dt.Tables[0].Rows[i]["iUid"]), pf.md5(pf.md5(pwd) + "08evmetro")))
+                            if (new TT2011.BLL.B_Users().Update1(Convert.ToInt32(ds.Tables[0].Rows[i]["iUid"]), pf.md5(pf.md5(pwd) + "08evmetro")))
                             {
                                 objmail = TT2011.WebBaseLib.PubEMail.CreateInstance();
                                 objmail.Body = content;
@@ -65,7 +65,7 @@ namespace EvmeTro.commfolder
                         str1 = "no email!";
                     }
 
-                    dt.Dispose();
+                    ds.Dispose();
                 }
                 else
                     str1 = "Email format is incorrect";
