@@ -203,7 +203,7 @@ namespace EvmeTro.controlfolder
         public string GetMemberKey(string str)
         {
             StringBuilder sb = new StringBuilder();
-            string rethstr = string.Empty;
+            string result = string.Empty;
             string[] strlist = str.Replace(";", ",").Split(',');
             for (int i = 0; i < strlist.Length; i++)
             {
@@ -211,12 +211,12 @@ namespace EvmeTro.controlfolder
                     sb.Append(strlist[i] + ",");
             }
             if (!string.IsNullOrEmpty(sb.ToString()))
-                rethstr = sb.ToString().Substring(0, sb.ToString().Length - 1);
+                result = sb.ToString().Substring(0, sb.ToString().Length - 1);
             else
-                rethstr = string.Empty;
+                result = string.Empty;
 
             sb.Clear();
-            return rethstr;
+            return result;
         }
 
         public string ListType
