@@ -12,7 +12,7 @@ namespace EvmeTro.servicefolder.controlfolder
     {
         public int Item { get { return _item; } set { _item = value; } }
 
-        public string[] item = new string[] { "", "", "", "", "", "" };
+        public string[] items = new string[] { "", "", "", "", "", "" };
         public string[] urls = new string[] {"default.aspx", "service.aspx", "terms.aspx", "success_stories.aspx", "feedback.aspx","contactus.aspx"};
         private int _item = 0;
 
@@ -26,7 +26,7 @@ namespace EvmeTro.servicefolder.controlfolder
             for (int i = 0; i < urls.Length; i++)
             {
                 if (thearray[thearray.Length - 1] == urls[i])
-                    item[i] = " class=\"now\"";
+                    items[i] = " class=\"now\"";
             }
         }
     }
