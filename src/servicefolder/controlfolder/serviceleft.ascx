@@ -1,6 +1,6 @@
 <%@ Control Language="C#" Inherits="EvmeTro.servicefolder.controlfolder.countryleft" %>
 <div class="left">
-<select id="productList" runat="server" onchange="location='default.aspx?country=' + this.value">
+<select id="countryList" runat="server" onchange="location='default.aspx?country=' + this.value">
 <option value="CN">China</option>
 <option value="US">United States</option>
 <option value="IN">India</option>

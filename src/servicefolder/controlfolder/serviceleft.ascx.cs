@@ -11,7 +11,7 @@ namespace EvmeTro.servicefolder.controlfolder
 {
     public class countryleft : System.Web.UI.UserControl
     {
-        protected HtmlSelect productList;
+        protected HtmlSelect countryList;
         private string _country;
         private string _fullname;
         public PubFormatter pf;
@@ -23,7 +23,7 @@ namespace EvmeTro.servicefolder.controlfolder
                 txtClass[iClass] = " class=\"check\"";
             try
             {
-                productList.Items.FindByText(_fullname).Selected = true;
+                countryList.Items.FindByText(_fullname).Selected = true;
             }
             catch
             {
