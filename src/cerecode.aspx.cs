@@ -28,16 +28,13 @@ public class cercode : System.Web.UI.Page
             switch (_action)
             {
                 case "register":
-                    HttpCookie CookieCode1 = new HttpCookie("RegCookies", token);
-                    Response.Cookies.Add(CookieCode1);
+                    Response.Cookies.Add(new HttpCookie("RegCookies", token));
                     break;
                 case "menagess":
-                    HttpCookie CookieCode2 = new HttpCookie("MemageCookies", token);
-                    Response.Cookies.Add(CookieCode2);
+                    Response.Cookies.Add(new HttpCookie("MemageCookies", token));
                     break;
                 case "forgetpwd":
-                    HttpCookie CookieCode3 = new HttpCookie("forgetpwds", token);
-                    Response.Cookies.Add(CookieCode3);
+                    Response.Cookies.Add(new HttpCookie("forgetpwds", token));
                     break;
             }
             Validate_code(CreateRandom);

@@ -74,8 +74,7 @@ namespace EvmeTro
             M_PublicLabel mPL = bpl.GetModelCache("featuredproductbyindex");
             if (!string.IsNullOrEmpty(mPL.cKeyWordss))
             {
-                string keyword = mPL.cKeyWordss.Replace(",", ";");
-                string[] keywords = keyword.Split(new char[] { ';' });
+                string[] keywords = mPL.cKeyWordss.Replace(",", ";").Split(new char[] { ';' });
 
                 if (keywords.Length > 0 && !string.IsNullOrEmpty(keywords[0]))
                 {

@@ -185,8 +185,7 @@ namespace EvmeTro
                     try
                     {
                         ////发送激活邮件
-                        string url = PublicClass.EvmeTroStylePath + "/mediafolder/template/register.html";
-                        string strBody = CacheClass.GetCacheVal(url, "EvmeTro_Cache_register", "utf-8");
+                        string strBody = CacheClass.GetCacheVal(PublicClass.EvmeTroStylePath + "/mediafolder/template/register.html", "EvmeTro_Cache_register", "utf-8");
                         strBody = strBody.Replace("{$FullName$}", Request.Form["txtName"].Trim());
                         strBody = strBody.Replace("{$UserNo$}", Request.Form["txtUserID"].Trim());
                         strBody = strBody.Replace("{$Email$}", Request.Form["txtEmail"].Trim());

@@ -26,8 +26,7 @@ namespace EvmeTro.controlfolder
             {
                 // Keywords may be separated by ',' or ';'; each non-blank keyword becomes one list
                 // item.
-                string strhotkey = mpl.cKeyWordss.Replace(",", ";");
-                string[] keyarr = strhotkey.Split(';');
+                string[] keyarr = mpl.cKeyWordss.Replace(",", ";").Split(';');
 
                 for (int i = 0; i < keyarr.Length; i++)
                 {

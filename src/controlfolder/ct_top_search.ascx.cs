@@ -35,8 +35,7 @@ namespace EvmeTro.controlfolder
             // The label holds comma-separated hot keywords; blank entries are skipped.
             if (!string.IsNullOrEmpty(mpl.cKeyWordss))
             {
-                string strhotkey = mpl.cKeyWordss;
-                string[] keyarr = strhotkey.Split(',');
+                string[] keyarr = mpl.cKeyWordss.Split(',');
                 
                 for (int i = 0; i < keyarr.Length; i++)
                 {

@@ -45,8 +45,7 @@ namespace EvmeTro.servicefolder.controlfolder
             _country = "";
             _fullname = "";
             pf = new PubFormatter();
-            string txt = ",,,,,,,,,,,";
-            txtClass = txt.Split(',');
+            txtClass = ",,,,,,,,,,,".Split(',');
         }
 
     }
