@@ -5,11 +5,11 @@ using System.Web.UI.WebControls;
 using TT2011.BLL;
 using TT2011.Model;
 using TT2011.WebBaseLib;
-/// <summary>
-/// 跳转到不同类型 企业网站
-/// </summary>
 namespace EvmeTro
 {
+    /// <summary>
+    /// 跳转到不同类型 企业网站
+    /// </summary>
     public partial class member_site : System.Web.UI.Page
     {
         public string id = "";
