@@ -20,15 +20,13 @@ namespace EvmeTro.controlfolder
         {
             //操作Label库 Boothotkeywordslist              
             TT2011.BLL.B_PublicLabel bpl = new TT2011.BLL.B_PublicLabel();
-            TT2011.Model.M_PublicLabel mpl = new TT2011.Model.M_PublicLabel();
             StringBuilder sb = new StringBuilder();
-            mpl = bpl.GetModelCache("boothotkeywordslist");
+            TT2011.Model.M_PublicLabel mpl = bpl.GetModelCache("boothotkeywordslist");
             if (!string.IsNullOrEmpty(mpl.cKeyWordss))
             {
                 // Keywords may be separated by ',' or ';'; each non-blank keyword becomes one list
                 // item.
-                string strhotkey = mpl.cKeyWordss.Replace(",", ";");
-                string[] keyarr = strhotkey.Split(';');
+                string[] keyarr = mpl.cKeyWordss.Replace(",", ";").Split(';');
 
                 for (int i = 0; i < keyarr.Length; i++)
                 {
