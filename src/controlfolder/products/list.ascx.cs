@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 
 namespace EvmeTro.controlfolder.products
 {
-    public class list1 : System.Web.UI.UserControl
+    public class list : System.Web.UI.UserControl
     {
         #region 控件定义
         protected Repeater SubCategoryList;

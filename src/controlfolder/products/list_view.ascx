@@ -1,4 +1,4 @@
-<%@ Control Language="C#" Inherits="EvmeTro.controlfolder.products.list_view1" %>
+<%@ Control Language="C#" Inherits="EvmeTro.controlfolder.products.list_view" %>
 <%@ Register Src="~/controlfolder/ct_down_search.ascx" TagName="ct_down_search" TagPrefix="uc" %>
 <%@ Register Src="~/controlfolder/ct_down_action.ascx" TagName="ct_down_action" TagPrefix="uc" %>
 <h1><%= _cataname %></h1>

@@ -17,7 +17,7 @@ using KaShang.Net.DataSources;
 using TT2011.WebBaseLib;
 namespace EvmeTro.controlfolder.products
 {
-    public class list_view1 : System.Web.UI.UserControl
+    public class list_view : System.Web.UI.UserControl
     {
         public string tagdiv = string.Empty;
         public string topbardiv = string.Empty;

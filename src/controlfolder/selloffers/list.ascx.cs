@@ -14,7 +14,7 @@ using System.Text;
 
 namespace EvmeTro.controlfolder.selloffers
 {
-    public partial class list1 : System.Web.UI.UserControl
+    public partial class list : System.Web.UI.UserControl
     { 
         public string errorstr = string.Empty;
         public string tagdiv = string.Empty;

@@ -1,6 +1,6 @@
 namespace EvmeTro.controlfolder.selloffers
 {
-    public partial class list1
+    public partial class list
     {
         protected global::System.Web.UI.WebControls.Repeater SubCategoryList;
         protected global::System.Web.UI.WebControls.Repeater SearchOfferList;

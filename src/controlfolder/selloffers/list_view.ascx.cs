@@ -7,7 +7,7 @@ using System.Text;
 
 namespace EvmeTro.controlfolder.selloffers
 {
-    public class list_view1 : System.Web.UI.UserControl
+    public class list_view : System.Web.UI.UserControl
     {
         public string _cataname = ""; //类别Name
         public string _rulcata = "";
