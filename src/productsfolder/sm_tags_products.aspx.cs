@@ -112,13 +112,13 @@ namespace EvmeTro.productsfolder
                 }
                 else
                 {
-                    GooGleerrors();
+                    googleerror();
                 }
 
             }
             catch
             {
-                GooGleerrors();
+                googleerror();
             }
 
         }
@@ -302,7 +302,7 @@ namespace EvmeTro.productsfolder
 
         }
         public string errorstr = string.Empty;
-        public void GooGleerrors()
+        public void googleerror()
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
                                 sb.Append("<div id=\"ErrorBox\"><table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">");

@@ -47,7 +47,7 @@ namespace EvmeTro.controlfolder.products
             Requests();
             BindSubCategoryList();
             BindProList();
-            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of Googelerror()
+            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of googleerror()
             tagdiv = "<div class=\"tagdes\">Here you can find the latest products in different kinds of <strong>" + _cataname + "</strong>. Browse list to find Companies and Suppliers of <strong>" + _cataname + "</strong>.Select a vendor that products new and   used <strong>" + _cataname + "</strong>.</div>";
             topbardiv = @" <dl class=""prolistTopBar""><dt>Showing <em>" + _pagesize + "</em> of about " + NumberOfMatches + " recorders: <em>" + _cataname + "</em></dt><dd>" + GetTopCurrentPage() + "</dd></dl>";
             pagediv = " <div class=\"page\">" + GetCurrentPage() + "</div> ";
@@ -142,14 +142,14 @@ namespace EvmeTro.controlfolder.products
                     }
                     else
                     {
-                        Googelerror();
+                        googleerror();
                     }
                 }
 
             }
             catch
             {
-                Googelerror();
+                googleerror();
             }
         }
         #endregion
@@ -329,7 +329,7 @@ namespace EvmeTro.controlfolder.products
         #endregion
 
         #region google ad
-        public void Googelerror()
+        public void googleerror()
         {
             StringBuilder s = new StringBuilder();
             s.Append("<div id=\"ErrorBox\"><table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">");

@@ -43,7 +43,7 @@ namespace EvmeTro.controlfolder.selloffers
             BindSubCategoryList();
 
             BindOfferList();
-            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of Googlerror()
+            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of googleerror()
 
             this.tagdiv = "<div class=\"tagdes\">Here you can find the latest products in different kinds of <strong>" + _cataname + "</strong>. Browse list to find Companies and Suppliers of <strong>" + _cataname + "</strong>.Select a vendor that products new and   used <strong>" + _cataname + "</strong>.</div>";
             this.topbardiv = "" +
@@ -142,12 +142,12 @@ namespace EvmeTro.controlfolder.selloffers
                         }
                     }
                     else
-                        Googlerror();
+                        googleerror();
                 }
             }
             catch
             {
-                Googlerror();    
+                googleerror();    
             }
         }
 
@@ -301,7 +301,7 @@ namespace EvmeTro.controlfolder.selloffers
             return pic == "" ? "123" : pic.Substring(pic.LastIndexOf('/') + 1).Replace(".jpg", "");
         }
 
-        public void Googlerror()
+        public void googleerror()
         {
             StringBuilder errorstr = new StringBuilder();
 
