@@ -11,7 +11,7 @@
 <uc:ct_nav_left ID="ct_nav_left1" runat="server" />
 <h1><%= head %></h1>
 <ul><asp:Repeater ID="Products" runat="server"><ItemTemplate>
-<li><a href="<%= EvmeTro.AppConfig.HttpWebSite %>/products/u<%# Eval("iUid") %>p<%# Eval("iPid") %>/<%# pf.FormatUrl(Eval("cProductName").ToString()) %>.html"><%# Eval("cProductName") %></a> | <%# Eval("cName") %> | <%# ForamtRank(Eval("iElevel").ToString()) %> | <%# Eval("dUpdateTime", "{0:d}") %></li>
+<li><a href="<%= EvmeTro.AppConfig.HttpWebSite %>/products/u<%# Eval("iUid") %>p<%# Eval("iPid") %>/<%# pf.FormatUrl(Eval("cProductName").ToString()) %>.html"><%# Eval("cProductName") %></a> | <%# Eval("cName") %> | <%# FormatRank(Eval("iElevel").ToString()) %> | <%# Eval("dUpdateTime", "{0:d}") %></li>
 </ItemTemplate></asp:Repeater></ul>
 <%= GetCurrentPage() %><%= OtherCurrentPage() %>
 <uc:ct_root ID="ct_root1" runat="server" />

@@ -37,7 +37,7 @@ namespace EvmeTro.indexfolder.products
             RequestInfo();
             if (key != "" && province != "" && country != "")
             {
-                if (!IsPostBack) { BindProducs(); }
+                if (!IsPostBack) { BindProducts(); }
             }
             else { pf.go301Url("/error.aspx?meg=" + Request.Url); }
         }
@@ -51,7 +51,7 @@ namespace EvmeTro.indexfolder.products
             _page = pf.SafeRequestStringToInt(Request.QueryString["page"]);
             _page = (_page == 0) ? 1 : _page;
         }
-        private void BindProducs()
+        private void BindProducts()
         {
             string tbn = "v_pro_Industry_members";//关键字搜索供求产品信息
             string fn = "iPid,cProductName,dUpdateTime,iDioid,cName,iElevel,iUid "; //字段
@@ -67,7 +67,7 @@ namespace EvmeTro.indexfolder.products
         /// <summary>
         /// 格式化显示商铺级别
         /// </summary>
-        public string ForamtRank(string str)
+        public string FormatRank(string str)
         {
             string rs = "";
             switch (str)

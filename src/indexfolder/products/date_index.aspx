@@ -11,7 +11,7 @@
 <uc:ct_nav_left ID="ct_nav_left1" runat="server" />
 <h1><%= head %></h1>
 <ul><asp:Repeater ID="Date_Index" runat="server"><ItemTemplate>
-<li><a href="<%= EvmeTro.AppConfig.HttpWebSite %>/products/u<%# Eval("iUid") %>p<%# Eval("iPid") %>/<%# pf.FormatUrl(Eval("cProductName").ToString()) %>.html"><%# Eval("cProductName") %></a> | <%# Eval("cName") %> | <%# ForamtRank(Eval("iElevel").ToString()) %> | <%# FormatDate(Eval("dUpdateTime").ToString()) %></li>
+<li><a href="<%= EvmeTro.AppConfig.HttpWebSite %>/products/u<%# Eval("iUid") %>p<%# Eval("iPid") %>/<%# pf.FormatUrl(Eval("cProductName").ToString()) %>.html"><%# Eval("cProductName") %></a> | <%# Eval("cName") %> | <%# FormatRank(Eval("iElevel").ToString()) %> | <%# FormatDate(Eval("dUpdateTime").ToString()) %></li>
 </ItemTemplate></asp:Repeater></ul>
 <%= GetCurrentPage() %><%= OtherCurrentPage() %>
 <div class="date"><%= _locatyear %><%= _prevyear %></div>

@@ -34,7 +34,7 @@ namespace EvmeTro.indexfolder.products
                 IndexDate();
                 if (!IsPostBack)
                 {
-                    BindProducs();
+                    BindProducts();
                 }
 
             }
@@ -66,7 +66,7 @@ namespace EvmeTro.indexfolder.products
         /// <summary>
         /// 显示数据
         /// </summary>
-        private void BindProducs()
+        private void BindProducts()
         {
             string _tableName = "v_pro_Industry_members";
             string _columns = "iPid,cProductName,dUpdateTime,iDioid,cName,iElevel,iUid ";
@@ -87,7 +87,7 @@ namespace EvmeTro.indexfolder.products
         /// </summary>
         /// <param name="str"></param>
         /// <returns></returns>
-        public string ForamtRank(string str)
+        public string FormatRank(string str)
         {
             string result = "";
             switch (str)

@@ -25,7 +25,7 @@ namespace EvmeTro.indexfolder.products
             {
                 if (!IsPostBack)//页面第一次加载的时候加载
                 {
-                    BindProducs();
+                    BindProducts();
                 }
             }
             else
@@ -39,7 +39,7 @@ namespace EvmeTro.indexfolder.products
             _page = pf.SafeRequestStringToInt(Request.QueryString["page"]);
             _page = _page == 0 ? 1 : _page;
         }
-        private void BindProducs()
+        private void BindProducts()
         {
             string tab = "v_pro_Industry_members";
             string field = "iPid,cProductName,dUpdateTime,iDioid,cName,iElevel,iUid ";
@@ -80,7 +80,7 @@ namespace EvmeTro.indexfolder.products
             }
             return sr;
         }
-        public string ForamtRank(string str)
+        public string FormatRank(string str)
         {
             string ranks = "";
             switch (str)

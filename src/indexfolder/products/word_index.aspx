@@ -4,14 +4,14 @@
 <%@ Register Src="~/controlfolder/ct_nav_left.ascx" TagName="ct_nav_left" TagPrefix="uc" %>
 <%@ Register Src="~/controlfolder/ct_root.ascx" TagName="ct_root" TagPrefix="uc" %>
 <!DOCTYPE html>
-<html><head><meta charset="utf-8" /><title>Products <%= hend %> - EvmeTro</title></head>
+<html><head><meta charset="utf-8" /><title>Products <%= head %> - EvmeTro</title></head>
 <body>
 <uc:ct_top_line ID="ct_top_line1" runat="server" />
 <uc:ct_head ID="ct_head1" runat="server" />
 <uc:ct_nav_left ID="ct_nav_left1" runat="server" />
-<h1><%= hend %></h1>
+<h1><%= head %></h1>
 <ul><asp:Repeater ID="Word_Index" runat="server"><ItemTemplate>
-<li><a href="<%= EvmeTro.AppConfig.HttpWebSite %>/products/u<%# Eval("iUid") %>p<%# Eval("iPid") %>/<%# pf.FormatUrl(Eval("cProductName").ToString()) %>.html"><%# Eval("cProductName") %></a> | <%# Eval("cName") %> | <%# ForamtRank(Eval("iElevel").ToString()) %> | <%# FormatDate(Eval("dUpdateTime").ToString()) %></li>
+<li><a href="<%= EvmeTro.AppConfig.HttpWebSite %>/products/u<%# Eval("iUid") %>p<%# Eval("iPid") %>/<%# pf.FormatUrl(Eval("cProductName").ToString()) %>.html"><%# Eval("cProductName") %></a> | <%# Eval("cName") %> | <%# FormatRank(Eval("iElevel").ToString()) %> | <%# FormatDate(Eval("dUpdateTime").ToString()) %></li>
 </ItemTemplate></asp:Repeater></ul>
 <%= GetCurrentPage() %><%= OtherCurrentPage() %>
 <uc:ct_root ID="ct_root1" runat="server" />

@@ -18,7 +18,7 @@ namespace EvmeTro.indexfolder.products
         private int _pagecount = 0;
         public PubFormatter pf = new PubFormatter();
         string ikey;
-        public string hend;
+        public string head;
         protected void Page_Load(object sender, EventArgs e)
         {
             RequestInfo();
@@ -26,7 +26,7 @@ namespace EvmeTro.indexfolder.products
             {
                 if (!IsPostBack)//页面第一次加载的时候加载
                 {
-                    BindProducs();
+                    BindProducts();
                 }
             }
             else
@@ -37,12 +37,12 @@ namespace EvmeTro.indexfolder.products
         private void RequestInfo()
         {
             ikey = pf.SafeRequestStringToString(Request.QueryString["ikey"]);
-            hend = HttpUtility.HtmlEncode(ikey);
-            if (ikey == "0") { hend = "0-9"; }
+            head = HttpUtility.HtmlEncode(ikey);
+            if (ikey == "0") { head = "0-9"; }
             _page = pf.SafeRequestStringToInt(Request.QueryString["page"]);
             _page = _page == 0 ? 1 : _page;
         }
-        private void BindProducs()
+        private void BindProducts()
         {
             string tab = "v_pro_Industry_members";
             string field = "iPid,cProductName,dUpdateTime,iDioid,cName,iElevel,iUid ";
@@ -59,7 +59,7 @@ namespace EvmeTro.indexfolder.products
             dt.Clear();
             dt.Dispose();
         }
-        public string ForamtRank(string str)
+        public string FormatRank(string str)
         {
             string ranks = "";
             switch (str)
