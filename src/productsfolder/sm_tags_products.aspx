@@ -13,7 +13,7 @@
 <uc:ct_head_products ID="ct_head_products1" runat="server" />
 <h1><%= HeaderInfo %></h1>
 <div class="tops"><%= Tops %></div>
-<ul class="top"><asp:Repeater ID="TopProductlList" runat="server"><ItemTemplate>
+<ul class="top"><asp:Repeater ID="TopProductList" runat="server"><ItemTemplate>
 <li class="toppro"><a href="<%# ReturnTTorWbsProUrl(Eval("cWdDomain").ToString(), Eval("iPid").ToString(), Eval("iUid").ToString(), Eval("cProductName").ToString(), "") %>"><%# Eval("cProductName") %></a>
 <a href="<%# ReturnTTorWbsUserUrl(Eval("cWdDomain").ToString(), Eval("iUid").ToString()) %>"><%# Eval("cName") %></a></li>
 </ItemTemplate></asp:Repeater></ul>

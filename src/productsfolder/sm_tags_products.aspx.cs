@@ -20,7 +20,7 @@ namespace EvmeTro.productsfolder
         public string Tags;
         protected EvmeTro.controlfolder.ct_top_line ct_top_line1;
         protected EvmeTro.controlfolder.ct_head_products ct_head_products1;
-        protected Repeater TopProductlList;
+        protected Repeater TopProductList;
         protected Repeater SearchProductsList;
         protected EvmeTro.controlfolder.ct_down_search ct_down_search1;
         protected EvmeTro.controlfolder.ct_down_action ct_down_action1;
@@ -79,11 +79,11 @@ namespace EvmeTro.productsfolder
             ds = new B_HotClass().GetDrTopRank(GetFormatURL(q).Replace("-", " "));
             if (ds.Tables.Count > 0)
             {
-                TopProductlList.DataSource = ds;
-                TopProductlList.DataBind();
+                TopProductList.DataSource = ds;
+                TopProductList.DataBind();
             }
             else
-                TopProductlList.Visible = false;
+                TopProductList.Visible = false;
             ds.Dispose();
         }
         public void BindProductList()

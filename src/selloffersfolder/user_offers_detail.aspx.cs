@@ -99,7 +99,7 @@ namespace EvmeTro.selloffersfolder
             Requests();
             BindOffersDetail();
             BindOffersGroup();
-            BindLucence();//相关产品
+            BindLucene();//相关产品
             Seo();
             qs = pf.FormatUrl(qs).Replace("-", " ").Replace("'", "");
         }
@@ -194,7 +194,7 @@ namespace EvmeTro.selloffersfolder
         /// <summary>
         /// 返回相关产品
         /// </summary>
-        public void BindLucence()
+        public void BindLucene()
         {
             try
             {

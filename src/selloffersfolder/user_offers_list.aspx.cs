@@ -52,7 +52,7 @@ namespace EvmeTro.selloffersfolder
 
         /// <summary>
         /// Order matters: group lookup sets groupname and the user detail sets topstrong, both used
-        /// later by BindLucence and Seo, and BindOfferList fills _count before GetCurrentPage runs
+        /// later by BindLucene and Seo, and BindOfferList fills _count before GetCurrentPage runs
         /// during rendering.
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
@@ -61,7 +61,7 @@ namespace EvmeTro.selloffersfolder
             BindOffersGroup();      //产品分类
             BindOfferUserDetail();  //获取供求用户信息
             BindOfferList();        //列表
-            BindLucence();          //加载相关推荐
+            BindLucene();          //加载相关推荐
             Seo();                  //页面标签
         }
 
@@ -273,7 +273,7 @@ namespace EvmeTro.selloffersfolder
         /// <summary>
         /// 相关推荐
         /// </summary>
-        public void BindLucence()
+        public void BindLucene()
         {
             try
             {

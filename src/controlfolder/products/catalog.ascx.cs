@@ -13,7 +13,7 @@ namespace EvmeTro.controlfolder.products
     public class catalog : System.Web.UI.UserControl
     {
         protected Repeater NewsList;
-        protected Repeater CataLogoList;
+        protected Repeater CatalogList;
 
         public string _cataname;
         public string _rulcata;
@@ -56,8 +56,8 @@ namespace EvmeTro.controlfolder.products
             ds = bd.ReturnCataList("Proc_ProCataList", _cataname, _cataid);
             if (ds.Tables.Count > 0)
             {
-                CataLogoList.DataSource = ds.Tables[0];
-                CataLogoList.DataBind();
+                CatalogList.DataSource = ds.Tables[0];
+                CatalogList.DataBind();
             }
             ds.Dispose();
         }

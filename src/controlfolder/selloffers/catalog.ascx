@@ -1,7 +1,7 @@
 <%@ Control Language="C#" Inherits="EvmeTro.controlfolder.selloffers.catalog" %>
 <div class="catalog">
 <h1><%= _cataname == "" ? "Sell Offers Catalogue" : _cataname %></h1>
-<ul><asp:Repeater ID="CataLogoList" runat="server"><ItemTemplate>
+<ul><asp:Repeater ID="CatalogList" runat="server"><ItemTemplate>
 <li><a href="<%= EvmeTro.AppConfig.HttpWebSite %>/selloffer_dir/<%# Eval("iDioid") %>/<%# Eval("cFormat") %>.html"><%# Eval("cName") %></a> <%# GetCata(Eval("cNext").ToString(), Eval("iDioid").ToString(), Eval("cName").ToString(), Eval("cFormat").ToString()) %></li>
 </ItemTemplate></asp:Repeater></ul>
 <h3>Industry News</h3>

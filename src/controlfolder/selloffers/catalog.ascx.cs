@@ -22,7 +22,7 @@ namespace EvmeTro.controlfolder.selloffers
         public int _cataid;
         public int _page;
         protected Repeater NewsList;
-        protected Repeater CataLogoList;
+        protected Repeater CatalogList;
         protected void Page_Load(object sender, EventArgs e)
         {
             Requests();
@@ -55,8 +55,8 @@ namespace EvmeTro.controlfolder.selloffers
             ds = bd.ReturnCataList("Proc_OfferCataList", _cataname, _cataid);
             if (ds.Tables.Count > 0)
             {
-                CataLogoList.DataSource = ds.Tables[0];
-                CataLogoList.DataBind();
+                CatalogList.DataSource = ds.Tables[0];
+                CatalogList.DataBind();
             }
             ds.Dispose();
         }
