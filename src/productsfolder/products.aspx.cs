@@ -145,7 +145,7 @@ namespace EvmeTro.productsfolder
 
         public string GetNav(string lev)
         {
-            string GetNav = string.Empty;
+            string result = string.Empty;
             DataSet ds = new DataSet();
             ds = bd.GetNavPath(lev);
             if (ds.Tables.Count > 0)
@@ -155,12 +155,12 @@ namespace EvmeTro.productsfolder
                     for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                     {
                         if(!string.IsNullOrEmpty(ds.Tables[0].Rows[i]["cName"].ToString()))
-                            GetNav += " &raquo; <a href=\"" + AppConfig.HttpWebSite + "/product_dir/" + ds.Tables[0].Rows[i]["iDioid"] + "/" + ds.Tables[0].Rows[i]["cFormat"] + ".html\" title=\"" + ds.Tables[0].Rows[i]["cName"] + "\">" + ds.Tables[0].Rows[i]["cName"] +"</a>";
+                            result += " &raquo; <a href=\"" + AppConfig.HttpWebSite + "/product_dir/" + ds.Tables[0].Rows[i]["iDioid"] + "/" + ds.Tables[0].Rows[i]["cFormat"] + ".html\" title=\"" + ds.Tables[0].Rows[i]["cName"] + "\">" + ds.Tables[0].Rows[i]["cName"] +"</a>";
                     }
                 }
             }
             ds.Dispose();
-            return GetNav;
+            return result;
         }
         #endregion
 

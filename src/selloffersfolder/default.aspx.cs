@@ -171,9 +171,9 @@ namespace EvmeTro.selloffersfolder
         /// </summary>
         public void BindTagsList()
         {
-            string strXML = PubFileFunc.GetFileContent(PublicClass.Relevance + "/default.aspx?key=" + pf.FormatUrl(q).Replace("-", " ") + "&count=21&xml=false", "gb2312");
+            string content = PubFileFunc.GetFileContent(PublicClass.Relevance + "/default.aspx?key=" + pf.FormatUrl(q).Replace("-", " ") + "&count=21&xml=false", "gb2312");
             StringBuilder sb = new StringBuilder();
-            foreach (string item in strXML.Split(','))
+            foreach (string item in content.Split(','))
             {
                 sb.Append(string.Format("<li><a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", HttpUtility.HtmlEncode(item), HttpUtility.HtmlAttributeEncode(pf.FormatUrl(item))));
             }

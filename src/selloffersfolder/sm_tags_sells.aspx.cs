@@ -151,24 +151,24 @@ namespace EvmeTro.selloffersfolder
             StringBuilder sb = new StringBuilder();
             StringBuilder tagsb = new StringBuilder();
 
-            string[] Keys = content.Split(',');
-            if (Keys.Length > 10)
+            string[] related = content.Split(',');
+            if (related.Length > 10)
             {
-                for (int i = 0; i < Keys.Length; i++)
+                for (int i = 0; i < related.Length; i++)
                 {
                     if (i < 10)
-                        sb.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a>,", HttpUtility.HtmlEncode(Keys[i]), pf.FormatUrl(Keys[i])));
+                        sb.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a>,", HttpUtility.HtmlEncode(related[i]), pf.FormatUrl(related[i])));
                     else
-                        tagsb.Append(string.Format("<li><a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", HttpUtility.HtmlEncode(Keys[i]), pf.FormatUrl(Keys[i])));
+                        tagsb.Append(string.Format("<li><a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", HttpUtility.HtmlEncode(related[i]), pf.FormatUrl(related[i])));
                 }
                     Tops = sb.ToString().Substring(0, sb.ToString().Length - 1);
                     Tags = tagsb.ToString();
             }
             else
              {
-                 for (int i = 0; i < Keys.Length; i++)
+                 for (int i = 0; i < related.Length; i++)
                  {
-                     sb.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a>,", HttpUtility.HtmlEncode(Keys[i]), pf.FormatUrl(Keys[i])));
+                     sb.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a>,", HttpUtility.HtmlEncode(related[i]), pf.FormatUrl(related[i])));
                  }
                      Tops = sb.ToString().Substring(0, sb.ToString().Length - 1);
                      Tags = string.Empty;

@@ -141,7 +141,7 @@ namespace EvmeTro.selloffersfolder
         {
             DataSet mDs = new DataSet();
             mDs = new TT2011.BLL.B_SupplyInformation().OffersDetail(iUid, iSiid);
-            bool pd = false;
+            bool notfind = false;
             if (mDs.Tables.Count > 0 && mDs.Tables[0].Rows.Count > 0)
             {
                 Username = mDs.Tables[0].Rows[0]["cUsername"].ToString();
@@ -184,10 +184,10 @@ namespace EvmeTro.selloffersfolder
             }
             else
             {
-                pd = true;
+                notfind = true;
             }
             mDs.Dispose();
-            if (pd)
+            if (notfind)
                 pf.go301Url("/error.aspx?meg=" + Request.Url);
         }
 

@@ -226,20 +226,20 @@ namespace EvmeTro.selloffersfolder
 
             // This counts only the rows on the current page, at most _pagesize (4), so at most
             // three names are taken.
-            int _totalcount = dt.Rows.Count;
+            int _rowcount = dt.Rows.Count;
 
-            if (_totalcount >= 3)
+            if (_rowcount >= 3)
             {
                 productname1 = dt.Rows[0]["cSitopic"].ToString();
                 productname2 = dt.Rows[1]["cSitopic"].ToString();
                 productname3 = dt.Rows[2]["cSitopic"].ToString();
             }
-            else if (_totalcount >= 2)
+            else if (_rowcount >= 2)
             {
                 productname1 = dt.Rows[0]["cSitopic"].ToString();
                 productname2 = dt.Rows[1]["cSitopic"].ToString();
             }
-            else if (_totalcount >= 1)
+            else if (_rowcount >= 1)
                 productname1 = dt.Rows[0]["cSitopic"].ToString();
             dt.Clear();
             dt.Dispose();
@@ -326,7 +326,7 @@ namespace EvmeTro.selloffersfolder
             mCata = bCata.GetModelCache(Convert.ToInt32(iIndustry));
             string _superior = mCata.cSuperior;
             DataTable dt = new DataTable();
-            StringBuilder aa = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             string _r = string.Empty;
             if (!string.IsNullOrEmpty(_superior))
             {
@@ -342,12 +342,12 @@ namespace EvmeTro.selloffersfolder
                     // cSuperior would break the Select expression.
                     DataRow[] dr = dt.Select("cSuperior='" + _superior.Substring(0, i * 4) + "'");
                     if (dr.Length > 0)
-                        aa.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/selloffer_dir/{1}/{2}.html\">{0}</a> ", dr[0].ItemArray[1].ToString(), dr[0].ItemArray[0].ToString(), dr[0].ItemArray[2].ToString()));
+                        sb.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/selloffer_dir/{1}/{2}.html\">{0}</a> ", dr[0].ItemArray[1].ToString(), dr[0].ItemArray[0].ToString(), dr[0].ItemArray[2].ToString()));
                 }
             }
-            _r = aa.ToString();
+            _r = sb.ToString();
 
-            aa.Clear();
+            sb.Clear();
             dt.Dispose();
             return _r;
         }
@@ -428,14 +428,14 @@ namespace EvmeTro.selloffersfolder
         public string getFormatSellTags(string str)
         {
             StringBuilder _url = new StringBuilder();
-            string _iIndustry = str.Replace(";", ",");
-            string[] iIndustrys = _iIndustry.Split(',');
+            string _tags = str.Replace(";", ",");
+            string[] tags = _tags.Split(',');
             List<string> List = new List<string>();
-            for (int i = 0; i < iIndustrys.Length; i++)
+            for (int i = 0; i < tags.Length; i++)
             {
-                if (iIndustrys[i].Trim() != "")
+                if (tags[i].Trim() != "")
                 {
-                    _url.Append("<a target=\"_blank\" href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(iIndustrys[i]) + "-sell/\" title=\"" + HttpUtility.HtmlEncode(iIndustrys[i]) + "\">" + HttpUtility.HtmlEncode(iIndustrys[i]) + "</a> ");
+                    _url.Append("<a target=\"_blank\" href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(tags[i]) + "-sell/\" title=\"" + HttpUtility.HtmlEncode(tags[i]) + "\">" + HttpUtility.HtmlEncode(tags[i]) + "</a> ");
                 }
             }
             // Drops the trailing space that follows the last link.

@@ -57,8 +57,8 @@ namespace EvmeTro.indexfolder.selloffers
         public void BindData()
         {
             string viTableName = "v_supply_user";
-            string viPK = "iUid,iSiid,cSitopic,iDioid,cFormat,cName,cFormat,dSicreate,iElevel ";
-            string viSort = "iSiid";
+            string viFields = "iUid,iSiid,cSitopic,iDioid,cFormat,cName,cFormat,dSicreate,iElevel ";
+            string viKey = "iSiid";
             //搜索条件设置开始
             string viWhere = " where 1=1";
             if (key == "0")
@@ -67,7 +67,7 @@ namespace EvmeTro.indexfolder.selloffers
                 viWhere += " and cSitopic like '" + key.Replace("'", "''") + "%'";
             //搜索条件结束
             string viOrder = " order by cSitopic";//设置排序条件!
-            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, viTableName, viPK, viSort, viWhere, viOrder, _page, _pagesize, out _count);// 进行分页查询!
+            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, viTableName, viFields, viKey, viWhere, viOrder, _page, _pagesize, out _count);// 进行分页查询!
             this.re_sell.DataSource = dt;
             this.re_sell.DataBind();
             dt.Clear();
