@@ -112,27 +112,27 @@ namespace EvmeTro.buyoffersfolder
             ds.Dispose();
 
             //邮箱主体
-            if (!PubCheckFunc.CheckDataByMaxMin(str1.ToString().Trim(), 5, 255))
+            if (!PubCheckFunc.CheckDataByMaxMin(str1.Trim(), 5, 255))
             {
                 return "Your message's subject must be 5-255 characters in length!";
             }
-            if (PubCheckFunc.IsChinese(str1.ToString().Trim()))
+            if (PubCheckFunc.IsChinese(str1.Trim()))
             {
                 return "Your message's subject must be in English letters or Numbers!";
             }
 
             //邮箱信息内容
-            if (!PubCheckFunc.CheckDataByMaxMin(str2.ToString().Trim(), 20, 3000))
+            if (!PubCheckFunc.CheckDataByMaxMin(str2.Trim(), 20, 3000))
             {
                 return "Your message must be 20-3000 characters in length!";
             }
-            if (PubCheckFunc.IsChinese(str2.ToString().Trim()))
+            if (PubCheckFunc.IsChinese(str2.Trim()))
             {
                 return "Your message must be in English letters or Numbers!";
             }
 
-            str1 = PubWebDP.FilterData(str1.ToString().Trim());
-            str2 = PubWebDP.FilterData(str2.ToString().Trim());
+            str1 = PubWebDP.FilterData(str1.Trim());
+            str2 = PubWebDP.FilterData(str2.Trim());
 
             //向发布询盘会员用户发送邮件
             DataRow lead = new TT2011.BLL.B_BuyInformation().GetDrList2("iBiid=" + pid).Tables[0].Rows[0];

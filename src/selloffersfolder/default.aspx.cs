@@ -99,7 +99,7 @@ namespace EvmeTro.selloffersfolder
             {
                 FacetsOfferSearch indexSearch = new FacetsOfferSearch();
                 indexSearch.IndexDir = PublicClass.LucenePath + "\\OfferSubject\\";
-                ds1 = indexSearch.Search(pf.FormatUrl(q).Replace("-", " "), "", (byte)1, "iUserID");
+                ds1 = indexSearch.Search(pf.FormatUrl(q).Replace("-", " "), "", 1, "iUserID");
                 int count = ds1.DocSet.Length;
                 NumberOfMatches = count;
                 if (count > 0)
@@ -144,7 +144,7 @@ namespace EvmeTro.selloffersfolder
             {
                 FacetsProductSearch indexSearch = new FacetsProductSearch();
                 indexSearch.IndexDir = PublicClass.LucenePath + "\\products";
-                ds1 = indexSearch.Search(pf.FormatUrl(q).Replace("-", " "), "", (byte)1, "iUserID");
+                ds1 = indexSearch.Search(pf.FormatUrl(q).Replace("-", " "), "", 1, "iUserID");
                 if (ds1.DocSet.Length > 0)
                 {
                     pd.DataSource = ds1;

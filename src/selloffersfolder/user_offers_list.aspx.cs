@@ -72,11 +72,11 @@ namespace EvmeTro.selloffersfolder
         {
             // A missing or non-numeric id comes back as 0, which means all offers rather than one
             // group.
-            iSgid = Convert.ToInt32(pf.SafeRequestStringToInt(Request.QueryString["id"])); //iSgid 手动输入的分类
-            iUid = Convert.ToInt32(pf.SafeRequestStringToInt(Request.QueryString["uid"])); //用户编号
+            iSgid = pf.SafeRequestStringToInt(Request.QueryString["id"]); //iSgid 手动输入的分类
+            iUid = pf.SafeRequestStringToInt(Request.QueryString["uid"]); //用户编号
             // A page below 1 is raised to 1 here, so page 0 or a negative page shows the first
             // page.
-            _page = Convert.ToInt32(pf.SafeRequestStringToInt(Request.QueryString["page"]));  //页码
+            _page = pf.SafeRequestStringToInt(Request.QueryString["page"]);  //页码
             //组织数据
             _page = _page < 1 ? 1 : _page;
             //判断
