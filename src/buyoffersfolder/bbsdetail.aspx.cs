@@ -64,8 +64,7 @@ namespace EvmeTro.buyoffersfolder
         /// </summary>
         public void BindData()
         {
-            DataSet ds = new DataSet();
-            ds = new TT2011.BLL.B_BuyInformation().GetDrList2("iBiid=" + id);
+            DataSet ds = new TT2011.BLL.B_BuyInformation().GetDrList2("iBiid=" + id);
             if (ds.Tables.Count > 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -101,8 +100,7 @@ namespace EvmeTro.buyoffersfolder
         public static string btn_click(string str1, string str2, int pid)
         {
             //取当前登录账户接受询盘邮件
-            DataSet ds = new DataSet();
-            ds = new TT2011.BLL.B_Users().GetDrList(" iUid=" + EvmeTroSession.GetUserID());
+            DataSet ds = new TT2011.BLL.B_Users().GetDrList(" iUid=" + EvmeTroSession.GetUserID());
             string femail = string.Empty;
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 femail = ds.Tables[0].Rows[0]["cEmail"].ToString();
@@ -137,8 +135,7 @@ namespace EvmeTro.buyoffersfolder
             //向发布询盘会员用户发送邮件
             DataRow lead = new TT2011.BLL.B_BuyInformation().GetDrList2("iBiid=" + pid).Tables[0].Rows[0];
             string cemail = lead["cEmail"].ToString(), username = lead["cUsername"].ToString();
-            string html = "";
-            html = CacheClass.GetCacheVal(PublicClass.EvmeTroStylePath+ "/mediafolder/template/inquiry.htm", "EvmeTro_Cache_inquiry", "utf-8");
+            string html = CacheClass.GetCacheVal(PublicClass.EvmeTroStylePath+ "/mediafolder/template/inquiry.htm", "EvmeTro_Cache_inquiry", "utf-8");
             html = html.Replace("{$fullname$}", username).Replace("{$subject$}", str1).Replace("{$content$}", str2)
                 .Replace("{$products$}", "").Replace("{$sellleads$}", "").Replace("Please login Evmetro.com to view buyers contact details.", "Please login Evmetro.com to view buyers contact details.<br/>Contact as email:" + femail);                
             PubEMail emailobj = PubEMail.CreateInstance();

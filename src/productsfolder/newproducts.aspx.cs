@@ -35,8 +35,7 @@ namespace EvmeTro.productsfolder
         /// </summary>
         public void BindNewPros()
         {
-            DataSet ds = new DataSet();
-            ds = new B_Products().newproducts();//新产品列表
+            DataSet ds = new B_Products().newproducts();//新产品列表
 
             if (ds.Tables.Count > 0)
             {

@@ -69,8 +69,7 @@ namespace EvmeTro.productsfolder
                 //登陆状态
                 _logState = "<div id=\"logState_seo_top_line\"></div>";
                 #region 执行查询
-                DataSet ds = new DataSet();
-                ds = bd.ReturnDrIsExists(this._cataid);
+                DataSet ds = bd.ReturnDrIsExists(this._cataid);
                 bool notfind = false;
                 //有所属分类查询--------------
                 if (ds.Tables.Count > 0)
@@ -146,8 +145,7 @@ namespace EvmeTro.productsfolder
         public string GetNav(string lev)
         {
             string result = string.Empty;
-            DataSet ds = new DataSet();
-            ds = bd.GetNavPath(lev);
+            DataSet ds = bd.GetNavPath(lev);
             if (ds.Tables.Count > 0)
             {
                 if (ds.Tables[0].Rows.Count > 0)

@@ -75,8 +75,7 @@ namespace EvmeTro.productsfolder
         }
         public void BindTopRank()
         {
-            DataSet ds = new DataSet();
-            ds = new B_HotClass().GetDrTopRank(GetFormatURL(q).Replace("-", " "));
+            DataSet ds = new B_HotClass().GetDrTopRank(GetFormatURL(q).Replace("-", " "));
             if (ds.Tables.Count > 0)
             {
                 TopProductList.DataSource = ds;

@@ -28,8 +28,7 @@ namespace EvmeTro.selloffersfolder
         /// </summary>
         public void BindNewOffers()
         {
-            DataSet newds = new DataSet();
-            newds = new B_SupplyInformation().newSupply();
+            DataSet newds = new B_SupplyInformation().newSupply();
             if (newds.Tables.Count > 0)
             {
                 this.newoffer.DataSource = newds;

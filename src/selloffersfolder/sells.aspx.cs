@@ -59,9 +59,8 @@ namespace EvmeTro.selloffersfolder
             else
             {
                 _logState = "<div id=\"logState_seo_top_line\"></div>";
-                DataSet ds = new DataSet();
                 //取得当前类目信息
-                ds = bd.ReturnDrIsExists(_cataid);
+                DataSet ds = bd.ReturnDrIsExists(_cataid);
                 bool is301 = false;
                 if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
@@ -126,8 +125,7 @@ namespace EvmeTro.selloffersfolder
         public string GetNav(string lev)
         {
             string result = string.Empty;
-            DataSet ds = new DataSet();
-            ds = bd.GetNavPath(lev);
+            DataSet ds = bd.GetNavPath(lev);
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)

@@ -181,8 +181,7 @@ namespace EvmeTro.selloffersfolder
         /// </summary>
         public void BindComFoundaList()
         {
-            DataSet ComFLDs = new DataSet();
-            ComFLDs = new B_ComFounda().GetSm_Tags_Sell(q.Replace("-", " "));
+            DataSet ComFLDs = new B_ComFounda().GetSm_Tags_Sell(q.Replace("-", " "));
             if (ComFLDs.Tables.Count > 0)
             {
                 ComFoundaList.DataSource = ComFLDs;

@@ -139,8 +139,7 @@ namespace EvmeTro.selloffersfolder
         /// </summary>
         public void BindOffersDetail()
         {
-            DataSet mDs = new DataSet();
-            mDs = new TT2011.BLL.B_SupplyInformation().OffersDetail(iUid, iSiid);
+            DataSet mDs = new TT2011.BLL.B_SupplyInformation().OffersDetail(iUid, iSiid);
             bool notfind = false;
             if (mDs.Tables.Count > 0 && mDs.Tables[0].Rows.Count > 0)
             {

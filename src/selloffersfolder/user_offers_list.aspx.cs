@@ -132,8 +132,7 @@ namespace EvmeTro.selloffersfolder
         /// </summary>
         public void BindOfferUserDetail()
         {
-            DataSet ds = new DataSet();
-            ds = new B_ComFounda().GetBindOfferUserDetail(iUid.ToString());
+            DataSet ds = new B_ComFounda().GetBindOfferUserDetail(iUid.ToString());
 
             bool iserr = false;
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
@@ -321,9 +320,8 @@ namespace EvmeTro.selloffersfolder
         /// <returns></returns>
         public string GetCataNav(string iIndustry)
         {
-            M_DirectoryIndustry mCata = new M_DirectoryIndustry();
             B_DirectoryIndustry bCata = new B_DirectoryIndustry();
-            mCata = bCata.GetModelCache(Convert.ToInt32(iIndustry));
+            M_DirectoryIndustry mCata = bCata.GetModelCache(Convert.ToInt32(iIndustry));
             string _superior = mCata.cSuperior;
             DataTable dt = new DataTable();
             StringBuilder sb = new StringBuilder();

@@ -41,8 +41,7 @@ namespace EvmeTro.controlfolder.products
         /// </summary>
         public void BindNewsList()
         {
-            DataSet ds = new DataSet();
-            ds = new B_SystemNews().CataTop5News();
+            DataSet ds = new B_SystemNews().CataTop5News();
             if (ds.Tables.Count > 0)
             {
                 NewsList.DataSource = ds.Tables[0];
@@ -52,8 +51,7 @@ namespace EvmeTro.controlfolder.products
         }
         public void BindCataList()
         {
-            DataSet ds = new DataSet();
-            ds = bd.ReturnCataList("Proc_ProCataList", _cataname, _cataid);
+            DataSet ds = bd.ReturnCataList("Proc_ProCataList", _cataname, _cataid);
             if (ds.Tables.Count > 0)
             {
                 CatalogList.DataSource = ds.Tables[0];

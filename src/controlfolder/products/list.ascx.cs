@@ -73,8 +73,7 @@ namespace EvmeTro.controlfolder.products
         /// </summary>
         private void BindSubCategoryList()
         {
-            DataSet ds = new DataSet();
-            ds = bd.browesByCate(_cataid);
+            DataSet ds = bd.browesByCate(_cataid);
             bool flag = false;
             if (ds.Tables.Count > 0)
             {

@@ -40,8 +40,7 @@ namespace EvmeTro.controlfolder.selloffers
         }
         public void BindNewsList()
         {
-            DataSet ds = new DataSet();
-            ds = new B_SystemNews().CataTop5News();
+            DataSet ds = new B_SystemNews().CataTop5News();
             if (ds.Tables.Count > 0)
             {
                 NewsList.DataSource = ds.Tables[0];
@@ -51,8 +50,7 @@ namespace EvmeTro.controlfolder.selloffers
         }
         public void BindCataList()
         {
-            DataSet ds = new DataSet();
-            ds = bd.ReturnCataList("Proc_OfferCataList", _cataname, _cataid);
+            DataSet ds = bd.ReturnCataList("Proc_OfferCataList", _cataname, _cataid);
             if (ds.Tables.Count > 0)
             {
                 CatalogList.DataSource = ds.Tables[0];

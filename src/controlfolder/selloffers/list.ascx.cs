@@ -64,8 +64,7 @@ namespace EvmeTro.controlfolder.selloffers
         /// </summary>
         void BindSubCategoryList()
         {
-            DataSet dsDir = new DataSet();
-            dsDir = bd.browesByCate(_cataid);
+            DataSet dsDir = bd.browesByCate(_cataid);
 
             bool b = false;
 
