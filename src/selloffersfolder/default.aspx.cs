@@ -255,7 +255,6 @@ namespace EvmeTro.selloffersfolder
         {
             StringBuilder sb = new StringBuilder();
             string[] str1 = str.Replace(";", ",").Split(',');
-            List<string> l = new List<string>();
             for (int i = 0; i < str1.Length; i++)
             {
                 if (str1[i].Trim() != "")

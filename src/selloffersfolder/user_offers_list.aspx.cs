@@ -402,7 +402,6 @@ namespace EvmeTro.selloffersfolder
             string _groupname = str.Replace(";", ",");
             StringBuilder _url = new System.Text.StringBuilder();
             string[] groupnames = _groupname.Split(',');
-            List<string> List = new List<string>();
             for (int i = 0; i < groupnames.Length; i++)
             {
                 if (groupnames[i].Trim() != "")
@@ -428,7 +427,6 @@ namespace EvmeTro.selloffersfolder
             StringBuilder _url = new StringBuilder();
             string _tags = str.Replace(";", ",");
             string[] tags = _tags.Split(',');
-            List<string> List = new List<string>();
             for (int i = 0; i < tags.Length; i++)
             {
                 if (tags[i].Trim() != "")

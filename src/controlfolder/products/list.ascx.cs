@@ -240,7 +240,6 @@ namespace EvmeTro.controlfolder.products
             StringBuilder s = new StringBuilder();
             string ss = str.Replace(";", ",");
             string[] str1 = ss.Split(',');
-            List<string> list = new List<string>();
             for (int i = 0; i < str1.Length; i++)
             {
                 if (str1[i].Trim() != "")

@@ -193,7 +193,6 @@ namespace EvmeTro.controlfolder.products
         {
             StringBuilder sb = new StringBuilder();
             string[] strlist = str.Replace(";", ",").Split(',');
-            List<string> list = new List<string>();
             for (int i = 0; i < strlist.Length; i++)
             {
                 if (strlist[i].Trim() != "")

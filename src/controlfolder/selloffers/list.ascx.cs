@@ -220,7 +220,6 @@ namespace EvmeTro.controlfolder.selloffers
             StringBuilder builder = new StringBuilder();
             string str1 = str.Replace(";", ",");
             string[] st = str1.Split(new char[] { ',' });
-            List<string> ltag = new List<string>();
 
             for (int i = 0; i < st.Length; i++)
             {
