@@ -86,8 +86,7 @@ namespace EvmeTro.buyoffersfolder
         public void BindImg()
         {
             //产品图片
-            string str = imageadd;
-            string[] imageadds = str.Split(';');
+            string[] imageadds = imageadd.Split(';');
             if (imageadds.Length > 0)
             {
                 for (int i = 0; i < imageadds.Length; i++)

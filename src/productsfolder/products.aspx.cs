@@ -166,13 +166,12 @@ namespace EvmeTro.productsfolder
         #region SEO统一传参
         private void Seo()
         {
-            string[] m , s = new string[4];
+            string[] s = new string[4];
             s[0] = "";
             s[1] = "";
             s[2] = "";
             s[3] = "";
-            m = s;
-            base.SEO("ProductList", m);
+            base.SEO("ProductList", s);
         }
         #endregion
 

@@ -197,8 +197,7 @@ namespace EvmeTro.productsfolder
         public string getFormatProductsTags(string str)
         {
             StringBuilder sb = new StringBuilder();
-            string strs = str.Replace(";", ",");
-            string[] strArr = strs.Split(',');
+            string[] strArr = str.Replace(";", ",").Split(',');
             for (int i = 0; i < strArr.Length; i++)
             {
                 if (strArr[i].Trim() != "")

@@ -287,8 +287,7 @@ namespace EvmeTro.selloffersfolder
         public string getFormatTags(string str)
         {
             StringBuilder sb = new StringBuilder();
-            string tStr = str.Replace(";", ",");
-            var nStr = tStr.Split(',');
+            var nStr = str.Replace(";", ",").Split(',');
             for (int i = 0; i < nStr.Length; i++)
             {
                 if (nStr[i].Trim() != "")
@@ -353,8 +352,7 @@ namespace EvmeTro.selloffersfolder
         public string FormatBusiness(string Business)
         {
             string str = string.Empty;
-            string bStr = Business;
-            var bs = bStr.Split(';');
+            var bs = Business.Split(';');
             if (bs.Length >= 1 && !string.IsNullOrEmpty(bs[0]))
             {
                 for (int i = 0; i < bs.Length; i++)

@@ -152,10 +152,9 @@ namespace EvmeTro.selloffersfolder
                 //主营产品
                 if (!String.IsNullOrEmpty(ds.Tables[0].Rows[0]["cMainSell"].ToString().Trim()))
                 {
-                    string ii = ds.Tables[0].Rows[0]["cMainSell"].ToString();
                     // cMainSell is split on ';' and empty pieces are skipped, so "a;;b;" yields
                     // two links.
-                    string[] strarray = ii.Split(';');
+                    string[] strarray = ds.Tables[0].Rows[0]["cMainSell"].ToString().Split(';');
                     if (strarray.Length > 0)
                     {
                         StringBuilder currsb = new StringBuilder();
@@ -425,8 +424,7 @@ namespace EvmeTro.selloffersfolder
         public string getFormatSellTags(string str)
         {
             StringBuilder _url = new StringBuilder();
-            string _tags = str.Replace(";", ",");
-            string[] tags = _tags.Split(',');
+            string[] tags = str.Replace(";", ",").Split(',');
             for (int i = 0; i < tags.Length; i++)
             {
                 if (tags[i].Trim() != "")

@@ -238,8 +238,7 @@ namespace EvmeTro.controlfolder.products
         public string getFormatProductsTags(string str)
         {
             StringBuilder s = new StringBuilder();
-            string ss = str.Replace(";", ",");
-            string[] str1 = ss.Split(',');
+            string[] str1 = str.Replace(";", ",").Split(',');
             for (int i = 0; i < str1.Length; i++)
             {
                 if (str1[i].Trim() != "")

@@ -218,8 +218,7 @@ namespace EvmeTro.controlfolder.selloffers
         public string getFormatProductsTags(string str)
         {
             StringBuilder builder = new StringBuilder();
-            string str1 = str.Replace(";", ",");
-            string[] st = str1.Split(new char[] { ',' });
+            string[] st = str.Replace(";", ",").Split(new char[] { ',' });
 
             for (int i = 0; i < st.Length; i++)
             {

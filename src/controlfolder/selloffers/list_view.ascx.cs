@@ -195,8 +195,7 @@ namespace EvmeTro.controlfolder.selloffers
         public string getFormatProductsTags(string str)
         {
             StringBuilder sb = new StringBuilder();
-            string tStr = str.Replace(";", ",");
-            var nStr = tStr.Split(',');
+            var nStr = str.Replace(";", ",").Split(',');
 
             for (int i = 0; i < nStr.Length; i++)
             {

@@ -48,8 +48,7 @@ namespace EvmeTro.indexfolder.products
         /// </summary>
         public index()
         {
-            string str = "January,February,March,April,May,June,July,August,September,October,November,December";
-            txtMonth = str.Split(',');
+            txtMonth = "January,February,March,April,May,June,July,August,September,October,November,December".Split(',');
         }
         /// <summary>
         /// 根据时间索引产品

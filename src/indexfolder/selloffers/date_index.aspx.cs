@@ -124,11 +124,9 @@ namespace EvmeTro.indexfolder.selloffers
         /// <returns></returns>
         public string GetCurrentPage()
         {
-            string _pagestr;
             _pagecount = (_count + _pagesize - 1) / _pagesize;
 
-            _pagestr = pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/offers-index/"+year+"-"+month+"-5040-$page$.html", AppConfig.HttpWebSite + "/offers-index/" + year + "-" + month + "-5040-1.html");
-            return _pagestr;
+            return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/offers-index/"+year+"-"+month+"-5040-$page$.html", AppConfig.HttpWebSite + "/offers-index/" + year + "-" + month + "-5040-1.html");
         }
         /// <summary>
         /// Renders page ranges in blocks of 15. The block holding the current page is plain text,
@@ -160,8 +158,7 @@ namespace EvmeTro.indexfolder.selloffers
         }
         public string Date(string str)
         {
-            System.DateTime d = Convert.ToDateTime(str);
-            return d.ToShortDateString();
+            return Convert.ToDateTime(str).ToShortDateString();
         }
         #endregion
         /// <summary>

@@ -20,8 +20,7 @@ namespace EvmeTro.indexfolder.selloffers
         private PubFormatter pf;
         public index()
         {
-            string month = "January,February,March,April,May,June,July,August,September,October,November,December";
-            txtMonth = month.Split(',');
+            txtMonth = "January,February,March,April,May,June,July,August,September,October,November,December".Split(',');
             pf = new PubFormatter();
         }
         protected void Page_Load(object sender, System.EventArgs e)
