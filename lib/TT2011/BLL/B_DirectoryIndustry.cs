@@ -60,7 +60,7 @@ namespace TT2011.BLL
         }
 
         /// <summary>The sub-industries of the industry.</summary>
-        public DataSet browesByCate(int cataId)
+        public DataSet browseByCate(int cataId)
         {
             return DbHelperServer.Query("select c.iDioid,c.cName,c.cFormat,c.cSuperior from DirectoryIndustry c join DirectoryIndustry d on c.cSuperior like d.cSuperior||'____'"
                 + " where d.iDioid=@id order by c.iSort,c.iDioid", new NpgsqlParameter("id", cataId));

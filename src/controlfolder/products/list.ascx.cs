@@ -73,7 +73,7 @@ namespace EvmeTro.controlfolder.products
         /// </summary>
         private void BindSubCategoryList()
         {
-            DataSet ds = bd.browesByCate(_cataid);
+            DataSet ds = bd.browseByCate(_cataid);
             bool flag = false;
             if (ds.Tables.Count > 0)
             {

@@ -64,7 +64,7 @@ namespace EvmeTro.controlfolder.selloffers
         /// </summary>
         void BindSubCategoryList()
         {
-            DataSet dsDir = bd.browesByCate(_cataid);
+            DataSet dsDir = bd.browseByCate(_cataid);
 
             bool b = false;
 
