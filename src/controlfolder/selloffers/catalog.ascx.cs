@@ -103,8 +103,7 @@ namespace EvmeTro.controlfolder.selloffers
                 // The last '|'-separated field is a count; "0" adds nothing, otherwise it is shown
                 // in parentheses followed by a line break. A non-numeric value throws here.
                 str1.Append((ib[ib.Length - 1] ?? "") == "0" ? "" : "(" + pf.FormatNumber(Convert.ToInt32(ib[ib.Length - 1])) + ")<br />");
-                // Cache the last '|' field; it is read again below and is "0" or a number
-                // formatted as a parenthesised count.
+                // With the count as the only field, the count text alone is returned.
                 if (ib.Length == 1)
                 {
                     tempstr = str1.ToString();
