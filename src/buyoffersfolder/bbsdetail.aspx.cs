@@ -64,8 +64,7 @@ namespace EvmeTro.buyoffersfolder
         /// </summary>
         public void BindData()
         {
-            DataSet ds = new DataSet();
-            ds = new TT2011.BLL.B_BuyInformation().GetDrList2("iBiid=" + id);
+            DataSet ds = new TT2011.BLL.B_BuyInformation().GetDrList2("iBiid=" + id);
             if (ds.Tables.Count > 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -87,8 +86,7 @@ namespace EvmeTro.buyoffersfolder
         public void BindImg()
         {
             //产品图片
-            string str = imageadd;
-            string[] imageadds = str.Split(';');
+            string[] imageadds = imageadd.Split(';');
             if (imageadds.Length > 0)
             {
                 for (int i = 0; i < imageadds.Length; i++)
@@ -101,8 +99,7 @@ namespace EvmeTro.buyoffersfolder
         public static string btn_click(string str1, string str2, int pid)
         {
             //取当前登录账户接受询盘邮件
-            DataSet ds = new DataSet();
-            ds = new TT2011.BLL.B_Users().GetDrList(" iUid=" + EvmeTroSession.GetUserID());
+            DataSet ds = new TT2011.BLL.B_Users().GetDrList(" iUid=" + EvmeTroSession.GetUserID());
             string femail = string.Empty;
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 femail = ds.Tables[0].Rows[0]["cEmail"].ToString();
@@ -112,33 +109,32 @@ namespace EvmeTro.buyoffersfolder
             ds.Dispose();
 
             //邮箱主体
-            if (!PubCheckFunc.CheckDataByMaxMin(str1.ToString().Trim(), 5, 255))
+            if (!PubCheckFunc.CheckDataByMaxMin(str1.Trim(), 5, 255))
             {
                 return "Your message's subject must be 5-255 characters in length!";
             }
-            if (PubCheckFunc.IsChinese(str1.ToString().Trim()))
+            if (PubCheckFunc.IsChinese(str1.Trim()))
             {
                 return "Your message's subject must be in English letters or Numbers!";
             }
 
             //邮箱信息内容
-            if (!PubCheckFunc.CheckDataByMaxMin(str2.ToString().Trim(), 20, 3000))
+            if (!PubCheckFunc.CheckDataByMaxMin(str2.Trim(), 20, 3000))
             {
                 return "Your message must be 20-3000 characters in length!";
             }
-            if (PubCheckFunc.IsChinese(str2.ToString().Trim()))
+            if (PubCheckFunc.IsChinese(str2.Trim()))
             {
                 return "Your message must be in English letters or Numbers!";
             }
 
-            str1 = PubWebDP.FilterData(str1.ToString().Trim());
-            str2 = PubWebDP.FilterData(str2.ToString().Trim());
+            str1 = PubWebDP.FilterData(str1.Trim());
+            str2 = PubWebDP.FilterData(str2.Trim());
 
             //向发布询盘会员用户发送邮件
             DataRow lead = new TT2011.BLL.B_BuyInformation().GetDrList2("iBiid=" + pid).Tables[0].Rows[0];
             string cemail = lead["cEmail"].ToString(), username = lead["cUsername"].ToString();
-            string html = "";
-            html = CacheClass.GetCacheVal(PublicClass.EvmeTroStylePath+ "/mediafolder/template/inquiry.htm", "EvmeTro_Cache_inquiry", "utf-8");
+            string html = CacheClass.GetCacheVal(PublicClass.EvmeTroStylePath+ "/mediafolder/template/inquiry.htm", "EvmeTro_Cache_inquiry", "utf-8");
             html = html.Replace("{$fullname$}", username).Replace("{$subject$}", str1).Replace("{$content$}", str2)
                 .Replace("{$products$}", "").Replace("{$sellleads$}", "").Replace("Please login Evmetro.com to view buyers contact details.", "Please login Evmetro.com to view buyers contact details.<br/>Contact as email:" + femail);                
             PubEMail emailobj = PubEMail.CreateInstance();

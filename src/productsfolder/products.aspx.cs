@@ -69,8 +69,7 @@ namespace EvmeTro.productsfolder
                 //登陆状态
                 _logState = "<div id=\"logState_seo_top_line\"></div>";
                 #region 执行查询
-                DataSet ds = new DataSet();
-                ds = bd.ReturnDrIsExists(this._cataid);
+                DataSet ds = bd.ReturnDrIsExists(this._cataid);
                 bool notfind = false;
                 //有所属分类查询--------------
                 if (ds.Tables.Count > 0)
@@ -145,9 +144,8 @@ namespace EvmeTro.productsfolder
 
         public string GetNav(string lev)
         {
-            string GetNav = string.Empty;
-            DataSet ds = new DataSet();
-            ds = bd.GetNavPath(lev);
+            string result = string.Empty;
+            DataSet ds = bd.GetNavPath(lev);
             if (ds.Tables.Count > 0)
             {
                 if (ds.Tables[0].Rows.Count > 0)
@@ -155,12 +153,12 @@ namespace EvmeTro.productsfolder
                     for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                     {
                         if(!string.IsNullOrEmpty(ds.Tables[0].Rows[i]["cName"].ToString()))
-                            GetNav += " &raquo; <a href=\"" + AppConfig.HttpWebSite + "/product_dir/" + ds.Tables[0].Rows[i]["iDioid"] + "/" + ds.Tables[0].Rows[i]["cFormat"] + ".html\" title=\"" + ds.Tables[0].Rows[i]["cName"] + "\">" + ds.Tables[0].Rows[i]["cName"] +"</a>";
+                            result += " &raquo; <a href=\"" + AppConfig.HttpWebSite + "/product_dir/" + ds.Tables[0].Rows[i]["iDioid"] + "/" + ds.Tables[0].Rows[i]["cFormat"] + ".html\" title=\"" + ds.Tables[0].Rows[i]["cName"] + "\">" + ds.Tables[0].Rows[i]["cName"] +"</a>";
                     }
                 }
             }
             ds.Dispose();
-            return GetNav;
+            return result;
         }
         #endregion
 
@@ -168,13 +166,12 @@ namespace EvmeTro.productsfolder
         #region SEO统一传参
         private void Seo()
         {
-            string[] m , s = new string[4];
+            string[] s = new string[4];
             s[0] = "";
             s[1] = "";
             s[2] = "";
             s[3] = "";
-            m = s;
-            base.SEO("ProductList", m);
+            base.SEO("ProductList", s);
         }
         #endregion
 

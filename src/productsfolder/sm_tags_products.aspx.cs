@@ -20,7 +20,7 @@ namespace EvmeTro.productsfolder
         public string Tags;
         protected EvmeTro.controlfolder.ct_top_line ct_top_line1;
         protected EvmeTro.controlfolder.ct_head_products ct_head_products1;
-        protected Repeater TopProductlList;
+        protected Repeater TopProductList;
         protected Repeater SearchProductsList;
         protected EvmeTro.controlfolder.ct_down_search ct_down_search1;
         protected EvmeTro.controlfolder.ct_down_action ct_down_action1;
@@ -75,15 +75,14 @@ namespace EvmeTro.productsfolder
         }
         public void BindTopRank()
         {
-            DataSet ds = new DataSet();
-            ds = new B_HotClass().GetDrTopRank(GetFormatURL(q).Replace("-", " "));
+            DataSet ds = new B_HotClass().GetDrTopRank(GetFormatURL(q).Replace("-", " "));
             if (ds.Tables.Count > 0)
             {
-                TopProductlList.DataSource = ds;
-                TopProductlList.DataBind();
+                TopProductList.DataSource = ds;
+                TopProductList.DataBind();
             }
             else
-                TopProductlList.Visible = false;
+                TopProductList.Visible = false;
             ds.Dispose();
         }
         public void BindProductList()
@@ -112,13 +111,13 @@ namespace EvmeTro.productsfolder
                 }
                 else
                 {
-                    GooGleerrors();
+                    googleerror();
                 }
 
             }
             catch
             {
-                GooGleerrors();
+                googleerror();
             }
 
         }
@@ -302,7 +301,7 @@ namespace EvmeTro.productsfolder
 
         }
         public string errorstr = string.Empty;
-        public void GooGleerrors()
+        public void googleerror()
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
                                 sb.Append("<div id=\"ErrorBox\"><table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">");

@@ -99,7 +99,7 @@ namespace EvmeTro.selloffersfolder
             {
                 FacetsOfferSearch indexSearch = new FacetsOfferSearch();
                 indexSearch.IndexDir = PublicClass.LucenePath + "\\OfferSubject\\";
-                ds1 = indexSearch.Search(pf.FormatUrl(q).Replace("-", " "), "", (byte)1, "iUserID");
+                ds1 = indexSearch.Search(pf.FormatUrl(q).Replace("-", " "), "", 1, "iUserID");
                 int count = ds1.DocSet.Length;
                 NumberOfMatches = count;
                 if (count > 0)
@@ -144,7 +144,7 @@ namespace EvmeTro.selloffersfolder
             {
                 FacetsProductSearch indexSearch = new FacetsProductSearch();
                 indexSearch.IndexDir = PublicClass.LucenePath + "\\products";
-                ds1 = indexSearch.Search(pf.FormatUrl(q).Replace("-", " "), "", (byte)1, "iUserID");
+                ds1 = indexSearch.Search(pf.FormatUrl(q).Replace("-", " "), "", 1, "iUserID");
                 if (ds1.DocSet.Length > 0)
                 {
                     pd.DataSource = ds1;
@@ -171,9 +171,9 @@ namespace EvmeTro.selloffersfolder
         /// </summary>
         public void BindTagsList()
         {
-            string strXML = PubFileFunc.GetFileContent(PublicClass.Relevance + "/default.aspx?key=" + pf.FormatUrl(q).Replace("-", " ") + "&count=21&xml=false", "gb2312");
+            string content = PubFileFunc.GetFileContent(PublicClass.Relevance + "/default.aspx?key=" + pf.FormatUrl(q).Replace("-", " ") + "&count=21&xml=false", "gb2312");
             StringBuilder sb = new StringBuilder();
-            foreach (string item in strXML.Split(','))
+            foreach (string item in content.Split(','))
             {
                 sb.Append(string.Format("<li><a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/{1}-products/\">{0}</a></li>", HttpUtility.HtmlEncode(item), HttpUtility.HtmlAttributeEncode(pf.FormatUrl(item))));
             }
@@ -255,7 +255,6 @@ namespace EvmeTro.selloffersfolder
         {
             StringBuilder sb = new StringBuilder();
             string[] str1 = str.Replace(";", ",").Split(',');
-            List<string> l = new List<string>();
             for (int i = 0; i < str1.Length; i++)
             {
                 if (str1[i].Trim() != "")

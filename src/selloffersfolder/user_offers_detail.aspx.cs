@@ -99,7 +99,7 @@ namespace EvmeTro.selloffersfolder
             Requests();
             BindOffersDetail();
             BindOffersGroup();
-            BindLucence();//相关产品
+            BindLucene();//相关产品
             Seo();
             qs = pf.FormatUrl(qs).Replace("-", " ").Replace("'", "");
         }
@@ -139,9 +139,8 @@ namespace EvmeTro.selloffersfolder
         /// </summary>
         public void BindOffersDetail()
         {
-            DataSet mDs = new DataSet();
-            mDs = new TT2011.BLL.B_SupplyInformation().OffersDetail(iUid, iSiid);
-            bool pd = false;
+            DataSet mDs = new TT2011.BLL.B_SupplyInformation().OffersDetail(iUid, iSiid);
+            bool notfind = false;
             if (mDs.Tables.Count > 0 && mDs.Tables[0].Rows.Count > 0)
             {
                 Username = mDs.Tables[0].Rows[0]["cUsername"].ToString();
@@ -184,17 +183,17 @@ namespace EvmeTro.selloffersfolder
             }
             else
             {
-                pd = true;
+                notfind = true;
             }
             mDs.Dispose();
-            if (pd)
+            if (notfind)
                 pf.go301Url("/error.aspx?meg=" + Request.Url);
         }
 
         /// <summary>
         /// 返回相关产品
         /// </summary>
-        public void BindLucence()
+        public void BindLucene()
         {
             try
             {
@@ -288,8 +287,7 @@ namespace EvmeTro.selloffersfolder
         public string getFormatTags(string str)
         {
             StringBuilder sb = new StringBuilder();
-            string tStr = str.Replace(";", ",");
-            var nStr = tStr.Split(',');
+            var nStr = str.Replace(";", ",").Split(',');
             for (int i = 0; i < nStr.Length; i++)
             {
                 if (nStr[i].Trim() != "")
@@ -354,8 +352,7 @@ namespace EvmeTro.selloffersfolder
         public string FormatBusiness(string Business)
         {
             string str = string.Empty;
-            string bStr = Business;
-            var bs = bStr.Split(';');
+            var bs = Business.Split(';');
             if (bs.Length >= 1 && !string.IsNullOrEmpty(bs[0]))
             {
                 for (int i = 0; i < bs.Length; i++)

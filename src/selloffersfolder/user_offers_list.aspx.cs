@@ -52,7 +52,7 @@ namespace EvmeTro.selloffersfolder
 
         /// <summary>
         /// Order matters: group lookup sets groupname and the user detail sets topstrong, both used
-        /// later by BindLucence and Seo, and BindOfferList fills _count before GetCurrentPage runs
+        /// later by BindLucene and Seo, and BindOfferList fills _count before GetCurrentPage runs
         /// during rendering.
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
@@ -61,7 +61,7 @@ namespace EvmeTro.selloffersfolder
             BindOffersGroup();      //产品分类
             BindOfferUserDetail();  //获取供求用户信息
             BindOfferList();        //列表
-            BindLucence();          //加载相关推荐
+            BindLucene();          //加载相关推荐
             Seo();                  //页面标签
         }
 
@@ -72,11 +72,11 @@ namespace EvmeTro.selloffersfolder
         {
             // A missing or non-numeric id comes back as 0, which means all offers rather than one
             // group.
-            iSgid = Convert.ToInt32(pf.SafeRequestStringToInt(Request.QueryString["id"])); //iSgid 手动输入的分类
-            iUid = Convert.ToInt32(pf.SafeRequestStringToInt(Request.QueryString["uid"])); //用户编号
+            iSgid = pf.SafeRequestStringToInt(Request.QueryString["id"]); //iSgid 手动输入的分类
+            iUid = pf.SafeRequestStringToInt(Request.QueryString["uid"]); //用户编号
             // A page below 1 is raised to 1 here, so page 0 or a negative page shows the first
             // page.
-            _page = Convert.ToInt32(pf.SafeRequestStringToInt(Request.QueryString["page"]));  //页码
+            _page = pf.SafeRequestStringToInt(Request.QueryString["page"]);  //页码
             //组织数据
             _page = _page < 1 ? 1 : _page;
             //判断
@@ -132,8 +132,7 @@ namespace EvmeTro.selloffersfolder
         /// </summary>
         public void BindOfferUserDetail()
         {
-            DataSet ds = new DataSet();
-            ds = new B_ComFounda().GetBindOfferUserDetail(iUid.ToString());
+            DataSet ds = new B_ComFounda().GetBindOfferUserDetail(iUid.ToString());
 
             bool iserr = false;
             if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
@@ -153,10 +152,9 @@ namespace EvmeTro.selloffersfolder
                 //主营产品
                 if (!String.IsNullOrEmpty(ds.Tables[0].Rows[0]["cMainSell"].ToString().Trim()))
                 {
-                    string ii = ds.Tables[0].Rows[0]["cMainSell"].ToString();
                     // cMainSell is split on ';' and empty pieces are skipped, so "a;;b;" yields
                     // two links.
-                    string[] strarray = ii.Split(';');
+                    string[] strarray = ds.Tables[0].Rows[0]["cMainSell"].ToString().Split(';');
                     if (strarray.Length > 0)
                     {
                         StringBuilder currsb = new StringBuilder();
@@ -226,20 +224,20 @@ namespace EvmeTro.selloffersfolder
 
             // This counts only the rows on the current page, at most _pagesize (4), so at most
             // three names are taken.
-            int _totalcount = dt.Rows.Count;
+            int _rowcount = dt.Rows.Count;
 
-            if (_totalcount >= 3)
+            if (_rowcount >= 3)
             {
                 productname1 = dt.Rows[0]["cSitopic"].ToString();
                 productname2 = dt.Rows[1]["cSitopic"].ToString();
                 productname3 = dt.Rows[2]["cSitopic"].ToString();
             }
-            else if (_totalcount >= 2)
+            else if (_rowcount >= 2)
             {
                 productname1 = dt.Rows[0]["cSitopic"].ToString();
                 productname2 = dt.Rows[1]["cSitopic"].ToString();
             }
-            else if (_totalcount >= 1)
+            else if (_rowcount >= 1)
                 productname1 = dt.Rows[0]["cSitopic"].ToString();
             dt.Clear();
             dt.Dispose();
@@ -273,7 +271,7 @@ namespace EvmeTro.selloffersfolder
         /// <summary>
         /// 相关推荐
         /// </summary>
-        public void BindLucence()
+        public void BindLucene()
         {
             try
             {
@@ -321,12 +319,11 @@ namespace EvmeTro.selloffersfolder
         /// <returns></returns>
         public string GetCataNav(string iIndustry)
         {
-            M_DirectoryIndustry mCata = new M_DirectoryIndustry();
             B_DirectoryIndustry bCata = new B_DirectoryIndustry();
-            mCata = bCata.GetModelCache(Convert.ToInt32(iIndustry));
+            M_DirectoryIndustry mCata = bCata.GetModelCache(Convert.ToInt32(iIndustry));
             string _superior = mCata.cSuperior;
             DataTable dt = new DataTable();
-            StringBuilder aa = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             string _r = string.Empty;
             if (!string.IsNullOrEmpty(_superior))
             {
@@ -342,12 +339,12 @@ namespace EvmeTro.selloffersfolder
                     // cSuperior would break the Select expression.
                     DataRow[] dr = dt.Select("cSuperior='" + _superior.Substring(0, i * 4) + "'");
                     if (dr.Length > 0)
-                        aa.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/selloffer_dir/{1}/{2}.html\">{0}</a> ", dr[0].ItemArray[1].ToString(), dr[0].ItemArray[0].ToString(), dr[0].ItemArray[2].ToString()));
+                        sb.Append(string.Format("<a title=\"{0}\" href=\"" + AppConfig.HttpWebSite + "/selloffer_dir/{1}/{2}.html\">{0}</a> ", dr[0].ItemArray[1].ToString(), dr[0].ItemArray[0].ToString(), dr[0].ItemArray[2].ToString()));
                 }
             }
-            _r = aa.ToString();
+            _r = sb.ToString();
 
-            aa.Clear();
+            sb.Clear();
             dt.Dispose();
             return _r;
         }
@@ -404,7 +401,6 @@ namespace EvmeTro.selloffersfolder
             string _groupname = str.Replace(";", ",");
             StringBuilder _url = new System.Text.StringBuilder();
             string[] groupnames = _groupname.Split(',');
-            List<string> List = new List<string>();
             for (int i = 0; i < groupnames.Length; i++)
             {
                 if (groupnames[i].Trim() != "")
@@ -428,14 +424,12 @@ namespace EvmeTro.selloffersfolder
         public string getFormatSellTags(string str)
         {
             StringBuilder _url = new StringBuilder();
-            string _iIndustry = str.Replace(";", ",");
-            string[] iIndustrys = _iIndustry.Split(',');
-            List<string> List = new List<string>();
-            for (int i = 0; i < iIndustrys.Length; i++)
+            string[] tags = str.Replace(";", ",").Split(',');
+            for (int i = 0; i < tags.Length; i++)
             {
-                if (iIndustrys[i].Trim() != "")
+                if (tags[i].Trim() != "")
                 {
-                    _url.Append("<a target=\"_blank\" href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(iIndustrys[i]) + "-sell/\" title=\"" + HttpUtility.HtmlEncode(iIndustrys[i]) + "\">" + HttpUtility.HtmlEncode(iIndustrys[i]) + "</a> ");
+                    _url.Append("<a target=\"_blank\" href=\"" + AppConfig.HttpWebSite + "/" + GetFormatURL(tags[i]) + "-sell/\" title=\"" + HttpUtility.HtmlEncode(tags[i]) + "\">" + HttpUtility.HtmlEncode(tags[i]) + "</a> ");
                 }
             }
             // Drops the trailing space that follows the last link.

@@ -22,7 +22,7 @@ namespace EvmeTro.controlfolder.selloffers
         public int _cataid;
         public int _page;
         protected Repeater NewsList;
-        protected Repeater CataLogoList;
+        protected Repeater CatalogList;
         protected void Page_Load(object sender, EventArgs e)
         {
             Requests();
@@ -40,8 +40,7 @@ namespace EvmeTro.controlfolder.selloffers
         }
         public void BindNewsList()
         {
-            DataSet ds = new DataSet();
-            ds = new B_SystemNews().CataTop5News();
+            DataSet ds = new B_SystemNews().CataTop5News();
             if (ds.Tables.Count > 0)
             {
                 NewsList.DataSource = ds.Tables[0];
@@ -51,12 +50,11 @@ namespace EvmeTro.controlfolder.selloffers
         }
         public void BindCataList()
         {
-            DataSet ds = new DataSet();
-            ds = bd.ReturnCataList("Proc_OfferCataList", _cataname, _cataid);
+            DataSet ds = bd.ReturnCataList("Proc_OfferCataList", _cataname, _cataid);
             if (ds.Tables.Count > 0)
             {
-                CataLogoList.DataSource = ds.Tables[0];
-                CataLogoList.DataBind();
+                CatalogList.DataSource = ds.Tables[0];
+                CatalogList.DataBind();
             }
             ds.Dispose();
         }
@@ -105,8 +103,7 @@ namespace EvmeTro.controlfolder.selloffers
                 // The last '|'-separated field is a count; "0" adds nothing, otherwise it is shown
                 // in parentheses followed by a line break. A non-numeric value throws here.
                 str1.Append((ib[ib.Length - 1] ?? "") == "0" ? "" : "(" + pf.FormatNumber(Convert.ToInt32(ib[ib.Length - 1])) + ")<br />");
-                // Cache the last '|' field; it is read again below and is "0" or a number
-                // formatted as a parenthesised count.
+                // With the count as the only field, the count text alone is returned.
                 if (ib.Length == 1)
                 {
                     tempstr = str1.ToString();

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace EvmeTro.controlfolder.selloffers
 {
-    public class list_view1 : System.Web.UI.UserControl
+    public class list_view : System.Web.UI.UserControl
     {
         public string _cataname = ""; //类别Name
         public string _rulcata = "";
@@ -195,8 +195,7 @@ namespace EvmeTro.controlfolder.selloffers
         public string getFormatProductsTags(string str)
         {
             StringBuilder sb = new StringBuilder();
-            string tStr = str.Replace(";", ",");
-            var nStr = tStr.Split(',');
+            var nStr = str.Replace(";", ",").Split(',');
 
             for (int i = 0; i < nStr.Length; i++)
             {

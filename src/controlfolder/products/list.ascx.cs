@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 
 namespace EvmeTro.controlfolder.products
 {
-    public class list1 : System.Web.UI.UserControl
+    public class list : System.Web.UI.UserControl
     {
         #region 控件定义
         protected Repeater SubCategoryList;
@@ -47,7 +47,7 @@ namespace EvmeTro.controlfolder.products
             Requests();
             BindSubCategoryList();
             BindProList();
-            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of Googelerror()
+            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of googleerror()
             tagdiv = "<div class=\"tagdes\">Here you can find the latest products in different kinds of <strong>" + _cataname + "</strong>. Browse list to find Companies and Suppliers of <strong>" + _cataname + "</strong>.Select a vendor that products new and   used <strong>" + _cataname + "</strong>.</div>";
             topbardiv = @" <dl class=""prolistTopBar""><dt>Showing <em>" + _pagesize + "</em> of about " + NumberOfMatches + " recorders: <em>" + _cataname + "</em></dt><dd>" + GetTopCurrentPage() + "</dd></dl>";
             pagediv = " <div class=\"page\">" + GetCurrentPage() + "</div> ";
@@ -73,8 +73,7 @@ namespace EvmeTro.controlfolder.products
         /// </summary>
         private void BindSubCategoryList()
         {
-            DataSet ds = new DataSet();
-            ds = bd.browesByCate(_cataid);
+            DataSet ds = bd.browseByCate(_cataid);
             bool flag = false;
             if (ds.Tables.Count > 0)
             {
@@ -142,14 +141,14 @@ namespace EvmeTro.controlfolder.products
                     }
                     else
                     {
-                        Googelerror();
+                        googleerror();
                     }
                 }
 
             }
             catch
             {
-                Googelerror();
+                googleerror();
             }
         }
         #endregion
@@ -239,9 +238,7 @@ namespace EvmeTro.controlfolder.products
         public string getFormatProductsTags(string str)
         {
             StringBuilder s = new StringBuilder();
-            string ss = str.Replace(";", ",");
-            string[] str1 = ss.Split(',');
-            List<string> list = new List<string>();
+            string[] str1 = str.Replace(";", ",").Split(',');
             for (int i = 0; i < str1.Length; i++)
             {
                 if (str1[i].Trim() != "")
@@ -329,7 +326,7 @@ namespace EvmeTro.controlfolder.products
         #endregion
 
         #region google ad
-        public void Googelerror()
+        public void googleerror()
         {
             StringBuilder s = new StringBuilder();
             s.Append("<div id=\"ErrorBox\"><table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">");

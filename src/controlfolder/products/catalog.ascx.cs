@@ -13,7 +13,7 @@ namespace EvmeTro.controlfolder.products
     public class catalog : System.Web.UI.UserControl
     {
         protected Repeater NewsList;
-        protected Repeater CataLogoList;
+        protected Repeater CatalogList;
 
         public string _cataname;
         public string _rulcata;
@@ -41,8 +41,7 @@ namespace EvmeTro.controlfolder.products
         /// </summary>
         public void BindNewsList()
         {
-            DataSet ds = new DataSet();
-            ds = new B_SystemNews().CataTop5News();
+            DataSet ds = new B_SystemNews().CataTop5News();
             if (ds.Tables.Count > 0)
             {
                 NewsList.DataSource = ds.Tables[0];
@@ -52,12 +51,11 @@ namespace EvmeTro.controlfolder.products
         }
         public void BindCataList()
         {
-            DataSet ds = new DataSet();
-            ds = bd.ReturnCataList("Proc_ProCataList", _cataname, _cataid);
+            DataSet ds = bd.ReturnCataList("Proc_ProCataList", _cataname, _cataid);
             if (ds.Tables.Count > 0)
             {
-                CataLogoList.DataSource = ds.Tables[0];
-                CataLogoList.DataBind();
+                CatalogList.DataSource = ds.Tables[0];
+                CatalogList.DataBind();
             }
             ds.Dispose();
         }

@@ -14,7 +14,7 @@ using System.Text;
 
 namespace EvmeTro.controlfolder.selloffers
 {
-    public partial class list1 : System.Web.UI.UserControl
+    public partial class list : System.Web.UI.UserControl
     { 
         public string errorstr = string.Empty;
         public string tagdiv = string.Empty;
@@ -43,7 +43,7 @@ namespace EvmeTro.controlfolder.selloffers
             BindSubCategoryList();
 
             BindOfferList();
-            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of Googlerror()
+            if (!string.IsNullOrEmpty(errorstr)) return; // keep the "no results" view of googleerror()
 
             this.tagdiv = "<div class=\"tagdes\">Here you can find the latest products in different kinds of <strong>" + _cataname + "</strong>. Browse list to find Companies and Suppliers of <strong>" + _cataname + "</strong>.Select a vendor that products new and   used <strong>" + _cataname + "</strong>.</div>";
             this.topbardiv = "" +
@@ -64,8 +64,7 @@ namespace EvmeTro.controlfolder.selloffers
         /// </summary>
         void BindSubCategoryList()
         {
-            DataSet dsDir = new DataSet();
-            dsDir = bd.browesByCate(_cataid);
+            DataSet dsDir = bd.browseByCate(_cataid);
 
             bool b = false;
 
@@ -142,12 +141,12 @@ namespace EvmeTro.controlfolder.selloffers
                         }
                     }
                     else
-                        Googlerror();
+                        googleerror();
                 }
             }
             catch
             {
-                Googlerror();    
+                googleerror();    
             }
         }
 
@@ -219,9 +218,7 @@ namespace EvmeTro.controlfolder.selloffers
         public string getFormatProductsTags(string str)
         {
             StringBuilder builder = new StringBuilder();
-            string str1 = str.Replace(";", ",");
-            string[] st = str1.Split(new char[] { ',' });
-            List<string> ltag = new List<string>();
+            string[] st = str.Replace(";", ",").Split(new char[] { ',' });
 
             for (int i = 0; i < st.Length; i++)
             {
@@ -301,7 +298,7 @@ namespace EvmeTro.controlfolder.selloffers
             return pic == "" ? "123" : pic.Substring(pic.LastIndexOf('/') + 1).Replace(".jpg", "");
         }
 
-        public void Googlerror()
+        public void googleerror()
         {
             StringBuilder errorstr = new StringBuilder();
 
