@@ -15,7 +15,7 @@ namespace EvmeTro.showroomfolder
 {
     public class Default1 : IHttpHandler
     {
-        private Templetes temp = new Templetes();
+        private Templates templates = new Templates();
         PubFormatter Pfor = new PubFormatter();
         private string HttpWebSite = AppConfig.HttpWebSite;
        
@@ -77,9 +77,9 @@ namespace EvmeTro.showroomfolder
 
         /// <summary>
         /// These are the template file names for each page code accepted in RequestInfo. They are
-        /// also compared against pagecode in GetTempleteInfo to pick the replacer.
+        /// also compared against pagecode in GetTemplateInfo to pick the replacer.
         /// </summary>
-        public struct student
+        public struct TemplateFiles
         {
 
             public static string srdefault = "default.htm";
@@ -106,14 +106,14 @@ namespace EvmeTro.showroomfolder
             //读取模版页
             string html = HtmlHttpRequest(pagecode, PublicClass.httpHallTemplateUrl);
             //处理页面
-            GetTempleteInfo(html, context);
+            GetTemplateInfo(html, context);
         }
 
         //======================HtmlHttpRequest===============
         public string HtmlHttpRequest(string PageName, string Urls)
         {
             // The template is read from "<Urls>/skin/<TemplateName>/<PageName>". PageName has to
-            // be one of the student file names set in RequestInfo.
+            // be one of the TemplateFiles names set in RequestInfo.
             string tpUrl = Urls + "/skin/" + PublicClass.TemplateName + "/" + PageName;
 
             // The cache key is the template name plus the page file name without ".htm". For
@@ -133,11 +133,11 @@ namespace EvmeTro.showroomfolder
                 // Zero or a negative value is rejected. The default field value of 0 is also what
                 // the SafeRequestStringToInt result looks like for input that is not a number.
                 if (!(uid > 0))
-                    erro.Rewrite("user_id_error");
+                    ErrorRedirect.Rewrite("user_id_error");
             }
             else
             {
-                erro.Rewrite("user_id_error");
+                ErrorRedirect.Rewrite("user_id_error");
             }
 
                 string Newdomain = string.Empty;
@@ -165,29 +165,29 @@ namespace EvmeTro.showroomfolder
 
             string code = PubWebDP.getQueryValue("pagecode");
             if (string.IsNullOrWhiteSpace(code))
-                erro.Rewrite("parameter_error");
+                ErrorRedirect.Rewrite("parameter_error");
             else
             {
                 // A pagecode outside these eight cases is sent to the error page.
                 switch (code)
                 {
-                    case "srdefault": pagecode = student.srdefault;
+                    case "srdefault": pagecode = TemplateFiles.srdefault;
                         break;
-                    case "srallproducts": pagecode = student.srallproducts;
+                    case "srallproducts": pagecode = TemplateFiles.srallproducts;
                         break;
-                    case "aboutus": pagecode = student.aboutus;
+                    case "aboutus": pagecode = TemplateFiles.aboutus;
                         break;
-                    case "contact": pagecode = student.contact;
+                    case "contact": pagecode = TemplateFiles.contact;
                         break;
-                    case "shsitemap": pagecode = student.shsitemap;
+                    case "shsitemap": pagecode = TemplateFiles.shsitemap;
                         break;
-                    case "certificate": pagecode = student.certificate;
+                    case "certificate": pagecode = TemplateFiles.certificate;
                         break;
-                    case "productdetail": pagecode = student.productdetail;
+                    case "productdetail": pagecode = TemplateFiles.productdetail;
                         break;
-                    case "productview": pagecode = student.productview;
+                    case "productview": pagecode = TemplateFiles.productview;
                         break;
-                    default: erro.Rewrite("parameter_error");
+                    default: ErrorRedirect.Rewrite("parameter_error");
                         break;
                 }
             }
@@ -200,7 +200,7 @@ namespace EvmeTro.showroomfolder
             {
                 pid = Pfor.SafeRequestStringToInt(PubWebDP.getQueryValue("pid"));
                 if (!(pid > 0))
-                    erro.Rewrite("product_id_error");
+                    ErrorRedirect.Rewrite("product_id_error");
             }
 
             // The keyword is passed through FormatUrl before it reaches the product replacers.
@@ -210,7 +210,7 @@ namespace EvmeTro.showroomfolder
             {
                 categoryid = Pfor.SafeRequestStringToInt(PubWebDP.getQueryValue("categoryid"));
                 if (!(categoryid > 0))
-                    erro.Rewrite("category_id_error");
+                    ErrorRedirect.Rewrite("category_id_error");
             }
 
             companyname = PubWebDP.getQueryValue("cname");
@@ -229,46 +229,46 @@ namespace EvmeTro.showroomfolder
 
         }
 
-        //============================GetTempleteInfo=======================
-        public void GetTempleteInfo(string html, HttpContext context1)
+        //============================GetTemplateInfo=======================
+        public void GetTemplateInfo(string html, HttpContext context1)
         {
             string gethtml = string.Empty;
 
             // The checks are independent ifs rather than else-ifs. The file names are distinct, so
             // at most one of them matches.
-            if (pagecode == student.aboutus)//公司简介
+            if (pagecode == TemplateFiles.aboutus)//公司简介
             {
-                gethtml = temp.AboutusReplace(html, uid, pagecode);
+                gethtml = templates.AboutusReplace(html, uid, pagecode);
             }
-            if (pagecode == student.certificate)//公司资质
+            if (pagecode == TemplateFiles.certificate)//公司资质
             {
-                gethtml = temp.CertificatesReplace(html, uid, pagecode);
+                gethtml = templates.CertificatesReplace(html, uid, pagecode);
             }
-            if (pagecode == student.contact)//联系我们
+            if (pagecode == TemplateFiles.contact)//联系我们
             {
-                gethtml = temp.ContactsReplace(html, uid, pagecode);
+                gethtml = templates.ContactsReplace(html, uid, pagecode);
             }
-            if (pagecode == student.productdetail)//商品详细
+            if (pagecode == TemplateFiles.productdetail)//商品详细
             {
                 // Only the detail and product-list replacers receive the context or the request
                 // URL. The others work from the uid and pagecode alone.
-                gethtml = temp.Product_DetailReplace(html, uid, page, pagesize, pid, keyword, pagecode, context1);
+                gethtml = templates.Product_DetailReplace(html, uid, page, pagesize, pid, keyword, pagecode, context1);
             }
-            if (pagecode == student.productview)//商品图展
+            if (pagecode == TemplateFiles.productview)//商品图展
             {
-                gethtml = temp.Product_ViewReplace(html, uid, page, pagesize, pid, keyword, pagecode);
+                gethtml = templates.Product_ViewReplace(html, uid, page, pagesize, pid, keyword, pagecode);
             }
-            if (pagecode == student.shsitemap)//网站地图
+            if (pagecode == TemplateFiles.shsitemap)//网站地图
             {
-                gethtml = temp.SiteMapReplace(html, uid, pagecode);
+                gethtml = templates.SiteMapReplace(html, uid, pagecode);
             }
-            if (pagecode == student.srdefault)//首页
+            if (pagecode == TemplateFiles.srdefault)//首页
             {
-                gethtml = temp.HomeReplace(html, uid, pagecode);
+                gethtml = templates.HomeReplace(html, uid, pagecode);
             }
-            if (pagecode == student.srallproducts)//商品列表
+            if (pagecode == TemplateFiles.srallproducts)//商品列表
             {
-                gethtml = temp.ProductReplace(html, uid, categoryid, page, pagesize, keyword, context1.Request.Url.ToString(), pagecode);
+                gethtml = templates.ProductReplace(html, uid, categoryid, page, pagesize, keyword, context1.Request.Url.ToString(), pagecode);
             }
             context1.Response.Write(gethtml);
             // The response is ended once the filled page has been written, so no further output is
@@ -295,12 +295,12 @@ namespace EvmeTro.showroomfolder
     /// This redirects to the error page with the given message key. It is called for every invalid
     /// uid, pid, categoryid or pagecode.
     /// </summary>
-    public static class erro
+    public static class ErrorRedirect
     {
-        public static void Rewrite(string erroInfo)
+        public static void Rewrite(string message)
         {
             PubFormatter pf = new PubFormatter();
-            pf.go301Url("/error.aspx?msg=" + erroInfo);
+            pf.go301Url("/error.aspx?msg=" + message);
         }
 
     }

@@ -18,16 +18,16 @@ namespace EvmeTro.showroomfolder
       {
           if (!IsPostBack)
           {
-              string counts = PubCookieFunc.GetCookie("ticket");
+              string ticket = PubCookieFunc.GetCookie("ticket");
               string[] user = null;
               bool state = false;
 
               id = PubEncryptionFunc.PublicDecrypt(PubWebDP.getQueryValue("id"));
 
-              if (!string.IsNullOrEmpty(counts))
+              if (!string.IsNullOrEmpty(ticket))
               {
-                  counts = PubEncryptionFunc.PublicDecrypts(counts);//解密
-                  string tempctr = PubEncryptionFunc.PublicDecrypt(counts);//解密
+                  ticket = PubEncryptionFunc.PublicDecrypts(ticket);//解密
+                  string tempctr = PubEncryptionFunc.PublicDecrypt(ticket);//解密
                   user = tempctr.Split('|');
                   //验证前台用户是否有效.
                   if (user.Length == 8)

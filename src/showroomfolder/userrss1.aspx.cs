@@ -19,7 +19,7 @@ namespace EvmeTro.showroomfolder
                 {
                     iuid = Pfor.SafeRequestStringToInt(TT2011.WebBaseLib.PubWebDP.getQueryValue("uid"));
                     if (iuid <= 0)
-                        erro.Rewrite("user_id_error");
+                        ErrorRedirect.Rewrite("user_id_error");
                     else
                     {
                         string rerssStr = UserrssReplace(iuid);
@@ -29,13 +29,13 @@ namespace EvmeTro.showroomfolder
 
                 }
                 else
-                    erro.Rewrite("user_id_error");
+                    ErrorRedirect.Rewrite("user_id_error");
             }
         }
         public string UserrssReplace(int iuid)
         {
             Mvu = Bvu.GetModelCache(iuid.ToString());
-            erros(Mvu, "userid_error");
+            RewriteIfNull(Mvu, "userid_error");
 
 
             if (Mvu.iState != 1)
@@ -138,11 +138,11 @@ namespace EvmeTro.showroomfolder
         }
 
         #region 判断内容is Empty 方法
-        private void erros(object mvus, string err)
+        private void RewriteIfNull(object model, string message)
         {
-            if (object.Equals(mvus, null))
+            if (object.Equals(model, null))
             {
-                erro.Rewrite(err);
+                ErrorRedirect.Rewrite(message);
             }
         }
         #endregion

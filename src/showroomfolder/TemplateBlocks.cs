@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace EvmeTro.showroomfolder
 {
-    public static class Regxs
+    public static class TemplateBlocks
     {
         /// <summary>
         /// 模板取代

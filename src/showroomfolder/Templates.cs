@@ -15,7 +15,7 @@ using TT2011.WebBaseLib;
 
 namespace EvmeTro.showroomfolder
 {
-    public class Templetes
+    public class Templates
     {
         TT2011.BLL.PageSeo pseo = new TT2011.BLL.PageSeo();
         private string HttpWebSite = AppConfig.HttpWebSite;
@@ -77,16 +77,16 @@ namespace EvmeTro.showroomfolder
             string request_Cookie_UI = PubCookieFunc.GetCookie("ticket");
             string[] uInfo = null;
             //个人资料验证情况
-            bool uinfo = false;
+            bool signedIn = false;
             string cinfo = string.Empty;
             if (!string.IsNullOrEmpty(request_Cookie_UI))
             {
                 cinfo = PubEncryptionFunc.PublicDecrypts(request_Cookie_UI);
                 string dinfo = PubEncryptionFunc.PublicDecrypt(cinfo);
                 uInfo = dinfo.Split('|');
-                if (uInfo.Length == 8) uinfo = true;
+                if (uInfo.Length == 8) signedIn = true;
             }
-            if (uinfo)
+            if (signedIn)
             {
                 cinfo = "&nbsp;&nbsp;<b>" + uInfo[1] + " </b> | <a href=\"/\">Home</a> | <a href=\"" + PublicClass.EvmeTroLogin + "\"> MyAccount</a> | <a href=\"" + PublicClass.EvmeTroLogin + "logout.aspx\">Sign Out</a>";
                 htm = htm.Replace("{#user_login_state#}", cinfo);
@@ -105,12 +105,12 @@ namespace EvmeTro.showroomfolder
             string strCookiesString = string.Empty;
             string spSendString = string.Empty;
             int productCount = 0;
-            string cookieName;
-            cookieName = System.Web.HttpContext.Current.Server.UrlDecode(PubCookieFunc.GetCookie("Basket_ProductIds"));
+            string cookieValue;
+            cookieValue = System.Web.HttpContext.Current.Server.UrlDecode(PubCookieFunc.GetCookie("Basket_ProductIds"));
             // 取出缓存的cookiesvalue
-            if (!string.IsNullOrEmpty(cookieName))
+            if (!string.IsNullOrEmpty(cookieValue))
             {
-                strCookiesString = cookieName;
+                strCookiesString = cookieValue;
                 strCookiesString = strCookiesString.Remove(strCookiesString.Length - 1);
                 spSendString = "";
             }
@@ -199,13 +199,13 @@ namespace EvmeTro.showroomfolder
             if (!string.IsNullOrEmpty(mpl.cKeyWordss))
             {
                 string temp = mpl.cKeyWordss.Replace("\r\n", "").Replace(",", ";");
-                string[] stimeqq;
-                stimeqq = temp.Split(';');
-                if (stimeqq.Length > 1 && !string.IsNullOrEmpty(stimeqq[0]))
-                    for (int i = 0; i < stimeqq.Length; i++)
+                string[] keywords;
+                keywords = temp.Split(';');
+                if (keywords.Length > 1 && !string.IsNullOrEmpty(keywords[0]))
+                    for (int i = 0; i < keywords.Length; i++)
                     {
-                        if (stimeqq[i].Trim() != "")
-                            htm += "<li><a title=\"" + stimeqq[i].Trim() + "\" href=\"" + HttpWebSite + "/" + Pfor.FormatUrl(stimeqq[i].Trim()) + "-products/\">" + stimeqq[i].Trim() + "</a></li>\r\n";
+                        if (keywords[i].Trim() != "")
+                            htm += "<li><a title=\"" + keywords[i].Trim() + "\" href=\"" + HttpWebSite + "/" + Pfor.FormatUrl(keywords[i].Trim()) + "-products/\">" + keywords[i].Trim() + "</a></li>\r\n";
                     }
             }
             htm = html.Replace("{#slotlight_products#}", htm);
@@ -222,12 +222,12 @@ namespace EvmeTro.showroomfolder
             string htm = string.Empty;
             string tagsone = string.Empty;
             string tagstwo = string.Empty;
-            tagsone = Regxs.GetTempletelateBody("productclass_list", html);
+            tagsone = TemplateBlocks.GetTempletelateBody("productclass_list", html);
             tagstwo = tagsone.Replace("<dt id=\"productclass_main\">{#productclass_main#}</dt>", "");
             List<M_ProductCategorys> lclays = new List<M_ProductCategorys>();
             List<M_ProductCategorys> lmclays = new List<M_ProductCategorys>();
             lclays = new B_ProductCategorys().GetModelCache(uid.ToString());
-            if (lclays.Count <= 0 && pkid == 0) erro.Rewrite("product_Group_error");
+            if (lclays.Count <= 0 && pkid == 0) ErrorRedirect.Rewrite("product_Group_error");
             lmclays.AddRange(lclays);
             DataTable tab = new DataTable();
             string tags = string.Empty;
@@ -271,11 +271,11 @@ namespace EvmeTro.showroomfolder
             tab.Dispose();
             if (lclays.Count > 0)
             {
-                htm = Regxs.GetTempletelateTemp("productclass_list", tags2, html);
+                htm = TemplateBlocks.GetTempletelateTemp("productclass_list", tags2, html);
             }
             else
             {
-                htm = Regxs.GetTempletelateTemp("productclass_list", "", html);
+                htm = TemplateBlocks.GetTempletelateTemp("productclass_list", "", html);
             }
 
             lclays.Clear();
@@ -310,7 +310,7 @@ namespace EvmeTro.showroomfolder
             //联系卡片
             string htm = string.Empty;
             string card = string.Empty;
-            card = Regxs.GetTempletelateBody("replace_block_null", html);
+            card = TemplateBlocks.GetTempletelateBody("replace_block_null", html);
             card = card.Replace("{#country_abb#}", Mvu.cAbbreviations);
             card = card.Replace("{#style_address#}", EvmeTroStylePath);
             if (Mvu.cAbbreviations == "CN")
@@ -444,7 +444,7 @@ namespace EvmeTro.showroomfolder
 
 
             if (kws.Length > 0) kws = kws.Substring(0, kws.Length - 1);
-            htm = Regxs.GetTempletelateTemp("replace_block_null", card, html);
+            htm = TemplateBlocks.GetTempletelateTemp("replace_block_null", card, html);
             if (!(htm.IndexOf("{#cLinkMan#}") == -1)) htm = htm.Replace("{#cLinkMan#}", Mvu.cLinkMan);
             if (!(htm.IndexOf("{#mvucemail#}") == -1)) htm = htm.Replace("{#mvucemail#}", PubEncryptionFunc.PublicEncrypts(iuid + "|" + Mvu.cFullName));
             if (!(htm.IndexOf("{#Loadimgcode#}") == -1)) htm = htm.Replace("{#Loadimgcode#}", "/sendnew/code.jpg?r=" + Math.Round(1.0).ToString());
@@ -510,7 +510,7 @@ namespace EvmeTro.showroomfolder
             }
 
             htm = PubFileFunc.GetFileContent(PublicClass.Relevance + "/default.aspx?key=" + Pfor.FormatUrl(key).Replace("-", " ").Replace("~", " ") + "&count=16&xml=false", "gb2312");
-            relatedkeyworditems = Regxs.GetTempletelateBody("RelatedItems", html);
+            relatedkeyworditems = TemplateBlocks.GetTempletelateBody("RelatedItems", html);
             string[] arr_htm = htm.Split(',');
             for (i = 0; i < arr_htm.Length; i++)
             {
@@ -521,7 +521,7 @@ namespace EvmeTro.showroomfolder
 
 
             relatedkeyworditems = relatedkeyworditems.Replace("{#relatedkeyworditems#}", newitems);
-            relatedkeyworditems = Regxs.GetTempletelateTemp("RelatedItems", relatedkeyworditems, html);
+            relatedkeyworditems = TemplateBlocks.GetTempletelateTemp("RelatedItems", relatedkeyworditems, html);
 
 
             return relatedkeyworditems;
@@ -541,8 +541,8 @@ namespace EvmeTro.showroomfolder
             //相关产品
             string htm = string.Empty;
             string proddetail = string.Empty;
-            string procucts = string.Empty;
-            htm = Regxs.GetTempletelateBody("other_related_products", html);
+            string products = string.Empty;
+            htm = TemplateBlocks.GetTempletelateBody("other_related_products", html);
             DataTable dt = new DataTable();
             dt = Bp.GetDsListCache(10, "iUid=" + uid + " and iCID=" + categoryid, "", uid.ToString());
             if (istate == 1 && dt.Rows.Count > 0)
@@ -585,15 +585,15 @@ namespace EvmeTro.showroomfolder
                         }
                         proddetail = proddetail.Replace("{#username#}", UserName);
                         proddetail = proddetail.Replace("{#ProductName_Model#}", dt.Rows[i]["cProductPattern"].ToString());
-                        procucts += proddetail;
+                        products += proddetail;
 
                     }
                 }
-                htm = Regxs.GetTempletelateTemp("other_related_products", procucts, html);
+                htm = TemplateBlocks.GetTempletelateTemp("other_related_products", products, html);
             }
             else
             {
-                htm = Regxs.GetTempletelateTemp("other_related_products", "", html);
+                htm = TemplateBlocks.GetTempletelateTemp("other_related_products", "", html);
             }
             dt.Dispose();
             return htm;
@@ -609,7 +609,7 @@ namespace EvmeTro.showroomfolder
             string htm = string.Empty;
             string com_fou = string.Empty;
             htm = html;
-            com_fou = Regxs.GetTempletelateBody("company_profile", htm);
+            com_fou = TemplateBlocks.GetTempletelateBody("company_profile", htm);
             com_fou = com_fou.Replace("{#company_name#}", Mvu.cName);
             string[] tempStri = Mvu.cBusinessModel.Split(',');
             string stri = string.Empty;
@@ -694,7 +694,7 @@ namespace EvmeTro.showroomfolder
                 }
             }
             if (s1 != "") com_fou = com_fou.Replace("{#factory_oem#}", "<th>OEM:</th><td><b>" + s1 + "</b></td>"); else com_fou = com_fou.Replace("{#factory_oem#}", "");
-            htm = Regxs.GetTempletelateTemp("company_profile", com_fou, htm);
+            htm = TemplateBlocks.GetTempletelateTemp("company_profile", com_fou, htm);
             //工厂图片
             if (str_main.Length > 1 && str_main[1].ToString() != "")
             {
@@ -716,46 +716,46 @@ namespace EvmeTro.showroomfolder
         {
             //滚动产品列表
             string htm = string.Empty;
-            string procucts = string.Empty;
+            string products = string.Empty;
             string proddetail = string.Empty;
-            string fileName = string.Empty;
+            string product = string.Empty;
             string[] url = new string[] { "", "", "", "" };
             htm = html;
             DataTable dt = new DataTable();
             dt = Bp.GetDsListCache(10, "iIsrecommend=1", "", uid.ToString());
-            proddetail = Regxs.GetTempletelateBody("scroll_products", htm);
+            proddetail = TemplateBlocks.GetTempletelateBody("scroll_products", htm);
             if (istate == 1 && dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    fileName = proddetail;
-                    fileName = fileName.Replace("{#user_numbers#}", uid.ToString());
-                    fileName = fileName.Replace("{#ProductID#}", dt.Rows[i]["iPid"].ToString());
-                    fileName = fileName.Replace("{#ProductNameUrl#}", FormarUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())));
-                    fileName = fileName.Replace("{#ProductName#}", FormarUrls(dt.Rows[i]["cProductName"].ToString()));
-                    fileName = fileName.Replace("{#imagesite#}", ImageWebSite);
+                    product = proddetail;
+                    product = product.Replace("{#user_numbers#}", uid.ToString());
+                    product = product.Replace("{#ProductID#}", dt.Rows[i]["iPid"].ToString());
+                    product = product.Replace("{#ProductNameUrl#}", FormarUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())));
+                    product = product.Replace("{#ProductName#}", FormarUrls(dt.Rows[i]["cProductName"].ToString()));
+                    product = product.Replace("{#imagesite#}", ImageWebSite);
                     if (dt.Rows[i]["cPhotoUrls"].ToString().Length > 0)
                     {
                         url = dt.Rows[i]["cPhotoUrls"].ToString().Split('/');
                         if (url.Length == 4)
                         {
                             if (url[3].ToString().IndexOf(".") > 0)
-                                fileName = fileName.Replace("{#ProductPic#}", url[3].ToString().Substring(0, url[3].ToString().IndexOf(".")));
+                                product = product.Replace("{#ProductPic#}", url[3].ToString().Substring(0, url[3].ToString().IndexOf(".")));
                         }
                         else
-                            fileName = fileName.Replace("{#ProductPic#}", "1");
+                            product = product.Replace("{#ProductPic#}", "1");
                     }
                     else
                     {
-                        fileName = fileName.Replace("{#ProductPic#}", "1");
+                        product = product.Replace("{#ProductPic#}", "1");
                     }
                     if (url.Length == 4 && url[1] != "")
-                        fileName = fileName.Replace("{#username#}", url[1]);
+                        product = product.Replace("{#username#}", url[1]);
                     else
-                        fileName = fileName.Replace("{#username#}", "1");
+                        product = product.Replace("{#username#}", "1");
 
-                    fileName = fileName.Replace("{#ProductName_Model#}", dt.Rows[i]["cProductPattern"].ToString());
-                    procucts = procucts + fileName;
+                    product = product.Replace("{#ProductName_Model#}", dt.Rows[i]["cProductPattern"].ToString());
+                    products = products + product;
 
                 }
             }
@@ -765,7 +765,7 @@ namespace EvmeTro.showroomfolder
 
             }
             dt.Dispose();
-            htm = Regxs.GetTempletelateTemp("scroll_products", procucts, htm);
+            htm = TemplateBlocks.GetTempletelateTemp("scroll_products", products, htm);
             return htm;
         }
 
@@ -980,11 +980,11 @@ namespace EvmeTro.showroomfolder
         string UserName = "";
         int UserType = -1;
 
-        private void erros(object mvus, string err)
+        private void RewriteIfNull(object model, string message)
         {
-            if (object.Equals(mvus, null))
+            if (object.Equals(model, null))
             {
-                erro.Rewrite(err);
+                ErrorRedirect.Rewrite(message);
             }
         }
 
@@ -997,7 +997,7 @@ namespace EvmeTro.showroomfolder
         public string HomeReplace(string html, int uid, string pagecode)
         {
             Mvu = Bvu.GetModelCache(uid.ToString());
-            erros(Mvu, "user_id_error");
+            RewriteIfNull(Mvu, "user_id_error");
             string htm = string.Empty;
             string home_temp = string.Empty;
             htm = html;
@@ -1011,7 +1011,7 @@ namespace EvmeTro.showroomfolder
             htm = GoogleAD(htm);
             htm = htm.Replace("{#company_profile#}", Mvu.cDesc);
             //首页产品列表
-            home_temp = Regxs.GetTempletelateBody("productlist", htm);
+            home_temp = TemplateBlocks.GetTempletelateBody("productlist", htm);
             DataTable dt = new DataTable();
             dt = Bp.GetDsListCache(0, "iUid=" + uid + " and iIsrecommend=1", "", uid.ToString());
 
@@ -1064,7 +1064,7 @@ namespace EvmeTro.showroomfolder
                 }
                 dt.Dispose();
             }
-            htm = Regxs.GetTempletelateTemp("productlist", strlist, htm);
+            htm = TemplateBlocks.GetTempletelateTemp("productlist", strlist, htm);
             if (url[1] == "")
                 htm = htm.Replace("{#ProductPlant#}", ImageWebSite + "/images/Cplant/1/1.jpg");
             else
@@ -1091,7 +1091,7 @@ namespace EvmeTro.showroomfolder
         public string ProductReplace(string html, int uid, int categoryid, int PageSum, int PageSize, string key, string url, string pagecode)
         {
             Mvu = Bvu.GetModelCache(uid.ToString());
-            erros(Mvu, "userid_error");
+            RewriteIfNull(Mvu, "userid_error");
             string htm = string.Empty;
             string pagesp = string.Empty;
             string prodlists = "";
@@ -1151,7 +1151,7 @@ namespace EvmeTro.showroomfolder
                 if (boolis) dt = Bp.GetPagedTable(0, 1, PageSize, uid.ToString(), "iPid desc", out Count, out CountPage);
                 PageSum = 1; categoryid = 0;
             }
-            pagesp = Regxs.GetTempletelateBody("prodructalllist", htm);
+            pagesp = TemplateBlocks.GetTempletelateBody("prodructalllist", htm);
             string pagelist = string.Empty;
             string sr_key_pro = "";
             if (dt != null && dt.Rows.Count > 0)
@@ -1192,7 +1192,7 @@ namespace EvmeTro.showroomfolder
             }
             dt.Dispose();
             htm = htm.Replace("{#ProductCount#}", "" + Count + "");
-            htm = Regxs.GetTempletelateTemp("prodructalllist", prodlists, htm);
+            htm = TemplateBlocks.GetTempletelateTemp("prodructalllist", prodlists, htm);
             if (sr_key_pro.Length > 0) sr_key_pro = sr_key_pro.Substring(0, sr_key_pro.Length - 1);
             if (categoryid > 0)
             {
@@ -1265,7 +1265,7 @@ namespace EvmeTro.showroomfolder
         public string AboutusReplace(string html, int uid, string pagecode)
         {
             Mvu = Bvu.GetModelCache(uid.ToString());
-            erros(Mvu, "userid_error");
+            RewriteIfNull(Mvu, "userid_error");
             string htm = string.Empty;
             htm = html;
 
@@ -1295,7 +1295,7 @@ namespace EvmeTro.showroomfolder
         public string ContactsReplace(string html, int uid, string pagecode)
         {
             Mvu = Bvu.GetModelCache(uid.ToString());
-            erros(Mvu, "userid_error");
+            RewriteIfNull(Mvu, "userid_error");
             string htm = string.Empty;
             string h = string.Empty;
             htm = html;
@@ -1308,7 +1308,7 @@ namespace EvmeTro.showroomfolder
             htm = PublicTop(htm, uid);
             htm = GoogleAD(htm);
             //联系页
-            h = Regxs.GetTempletelateBody("company_contact", htm);
+            h = TemplateBlocks.GetTempletelateBody("company_contact", htm);
             h = h.Replace("{#company_name#}", Mvu.cName);
             if (Mvu.cLinkMan != "") h = h.Replace("{#contact_person#}", "<th>Contact Person:</th><td><b>" + Mvu.cLinkMan + "</b></td>"); else h = h.Replace("{#contact_person#}", "");
             if (Mvu.cAddress != "") h = h.Replace("{#street_address#}", "<th>Street Address:</th><td><b>" + Mvu.cAddress + "</b></td>"); else h = h.Replace("{#street_address#}", "");
@@ -1339,7 +1339,7 @@ namespace EvmeTro.showroomfolder
                 }
             }
             if (tmpStr != "") h = h.Replace("{#company_website#}", "<th>Website:</th><td><b>" + tmpStr + "</b></td>"); else h = h.Replace("{#company_website#}", "");
-            htm = Regxs.GetTempletelateTemp("company_contact", h, htm);
+            htm = TemplateBlocks.GetTempletelateTemp("company_contact", h, htm);
             string key = "";
             htm = product_Group(htm, uid, 1, ref key);
             htm = ContactUs(uid, htm, "", pagecode, "", "", 0);
@@ -1355,7 +1355,7 @@ namespace EvmeTro.showroomfolder
         public string SiteMapReplace(string html, int uid, string pagecode)
         {
             Mvu = Bvu.GetModelCache(uid.ToString());
-            erros(Mvu, "userid_error");
+            RewriteIfNull(Mvu, "userid_error");
             string htm = string.Empty;
             string maptemp = string.Empty;
             string tagstemp = string.Empty;
@@ -1375,7 +1375,7 @@ namespace EvmeTro.showroomfolder
             //产品列表和关键词
             DataSet ds = new DataSet();
             ds = Bp.GetDrList("iPid,cProductName,cProductPattern,cKeywords", "iUid=" + uid + " and iState=2", "iPid desc");
-            maptemp = Regxs.GetTempletelateBody("product_index", htm);
+            maptemp = TemplateBlocks.GetTempletelateBody("product_index", htm);
             if (ds.Tables.Count > 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
@@ -1390,9 +1390,9 @@ namespace EvmeTro.showroomfolder
                 }
             }
             ds.Dispose();
-            htm = Regxs.GetTempletelateTemp("product_index", items, htm);
+            htm = TemplateBlocks.GetTempletelateTemp("product_index", items, htm);
             items = "";
-            tagstemp = Regxs.GetTempletelateBody("product_tag", htm);
+            tagstemp = TemplateBlocks.GetTempletelateBody("product_tag", htm);
             for (int i = 0; i < arrlist1.Count; i++)
             {
                 string[] ss = arrlist1[i].ToString().Replace(",", ";").Split(';');
@@ -1414,9 +1414,9 @@ namespace EvmeTro.showroomfolder
             arrlist2.Clear();
             arrlist1.Clear();
 
-            htm = Regxs.GetTempletelateTemp("product_tag", items, htm);
+            htm = TemplateBlocks.GetTempletelateTemp("product_tag", items, htm);
             items = "";
-            tagstemp = Regxs.GetTempletelateBody("sell_offer_tag", htm);
+            tagstemp = TemplateBlocks.GetTempletelateBody("sell_offer_tag", htm);
             DataTableReader sdr_tag = new B_SupplyInformation().GetDrList("iUid=" + uid, "cSilabel");
             if (sdr_tag.HasRows)
             {
@@ -1445,7 +1445,7 @@ namespace EvmeTro.showroomfolder
                     }
                 }
             }
-            htm = Regxs.GetTempletelateTemp("sell_offer_tag", items, htm);
+            htm = TemplateBlocks.GetTempletelateTemp("sell_offer_tag", items, htm);
             string key = "";
             htm = product_Group(htm, uid, 1, ref key);
             htm = ContactUs(uid, htm, "", pagecode, "", "", 0);
@@ -1460,7 +1460,7 @@ namespace EvmeTro.showroomfolder
         public string CertificatesReplace(string html, int uid, string pagecode)
         {
             Mvu = Bvu.GetModelCache(uid.ToString());
-            erros(Mvu, "user_id_error");
+            RewriteIfNull(Mvu, "user_id_error");
             string htm = string.Empty;
             string prodhtml = string.Empty;
             string newshtml = string.Empty;
@@ -1473,7 +1473,7 @@ namespace EvmeTro.showroomfolder
             //获取公用标签
             htm = PublicTop(htm, uid);
             htm = GoogleAD(htm);
-            prodhtml = Regxs.GetTempletelateBody("certificates_list", htm);
+            prodhtml = TemplateBlocks.GetTempletelateBody("certificates_list", htm);
             DataTable dt = new B_HonorCer().GetAllList(uid.ToString());
             string strlist = string.Empty;
             string[] tempnames = new string[] { "", "", "", "" };
@@ -1507,7 +1507,7 @@ namespace EvmeTro.showroomfolder
                 }
             }
             dt.Dispose();
-            htm = Regxs.GetTempletelateTemp("certificates_list", strlist, htm);
+            htm = TemplateBlocks.GetTempletelateTemp("certificates_list", strlist, htm);
             string key = "";
             htm = product_Group(htm, uid, 1, ref key);
             htm = ContactUs(uid, htm, "", pagecode, key, "", 0);
@@ -1527,11 +1527,11 @@ namespace EvmeTro.showroomfolder
         public string Product_DetailReplace(string html, int uid, int PageSum, int PageSize, int Pid, string key, string pagecode, HttpContext context2)
         {
             Mvu = Bvu.GetModelCache(uid.ToString());
-            erros(Mvu, "userid_error");
-            if (!(Mvu.iState == 1)) erro.Rewrite("product_error");//已经检查过产品禁用的问题了，这儿应该不用再判断了,可有可无，
+            RewriteIfNull(Mvu, "userid_error");
+            if (!(Mvu.iState == 1)) ErrorRedirect.Rewrite("product_error");//已经检查过产品禁用的问题了，这儿应该不用再判断了,可有可无，
             string htm = string.Empty;
             string detailed = string.Empty;
-            string Region = string.Empty;
+            string industryId = string.Empty;
             string industry = string.Empty;
             string newpro = string.Empty;
             string relatedpro = string.Empty;
@@ -1556,11 +1556,11 @@ namespace EvmeTro.showroomfolder
             //滚动产品列表
             htm = RollingProductsList(htm, uid, Mvu.iState);
             mp = Bp.GetModel(Pid);
-            erros(mp, "");
+            RewriteIfNull(mp, "");
 
             htm = htm.Replace("{#style_address#}", EvmeTroStylePath);
-            detailed = Regxs.GetTempletelateBody("company_detail", htm);
-            Region = mp.iIndustry.ToString();
+            detailed = TemplateBlocks.GetTempletelateBody("company_detail", htm);
+            industryId = mp.iIndustry.ToString();
             string keywords = mp.cKeywords.ToString();
             cid = mp.iCID;
             detailed = detailed.Replace("{#ProductName#}", FormarUrls(mp.cProductName));
@@ -1569,7 +1569,7 @@ namespace EvmeTro.showroomfolder
             detailed = detailed.Replace("{#imagesite#}", ImageWebSite);
             htm = htm.Replace("{#ProductName#}", FormarUrls(FormarUrls(mp.cProductName)));
 
-            string allimgs = Regxs.GetTemplateremoveBody("product_imglist", detailed);
+            string allimgs = TemplateBlocks.GetTemplateremoveBody("product_imglist", detailed);
             string imglist = allimgs;
             if (mp.cPhotoUrls.Length > 0)
             {
@@ -1623,7 +1623,7 @@ namespace EvmeTro.showroomfolder
                 allimgs = allimgs.Replace("{#zoomThumbActive#}", "");
             }
             if (allimgs.Length > 0)
-                detailed = Regxs.GetTemplateremoveTemp("product_imglist", allimgs, detailed);
+                detailed = TemplateBlocks.GetTemplateremoveTemp("product_imglist", allimgs, detailed);
 
             detailed = detailed.Replace("{#username#}", Mvu.cUsername);
             detailed = detailed.Replace("{#user_numbers#}", uid.ToString());
@@ -1657,7 +1657,7 @@ namespace EvmeTro.showroomfolder
             //Date Joined
             if (mp.dCreateTime.ToString() != "") detailed = detailed.Replace("{#date_joined#}", "<th scope=\"row\">Date Joined:</th><td scope=\"row\">" + mp.dCreateTime.ToString() + "</td>"); else detailed = detailed.Replace("{#date_joined#}", "");
 
-            string br = Regxs.GetTemplateremoveBody("replace_block_null", detailed);
+            string br = TemplateBlocks.GetTemplateremoveBody("replace_block_null", detailed);
             //Price
             if (mp.cPrice.Trim().Length > 0)
             {
@@ -1737,7 +1737,7 @@ namespace EvmeTro.showroomfolder
             //Limitted SendTime
             if (mp.cLimittedSendTime != "") br = br.Replace("{#delivery_lead_time#}", "<th scope=\"row\">Delivery Lead Time:</th><td scope=\"row\">" + mp.cLimittedSendTime + "</td>"); else br = br.Replace("{#delivery_lead_time#}", "");
 
-            detailed = Regxs.GetTemplateremoveTemp("replace_block_null", br, detailed);
+            detailed = TemplateBlocks.GetTemplateremoveTemp("replace_block_null", br, detailed);
             detailed = detailed.Replace("{#detailed_product_description#}", context2.Server.HtmlDecode(mp.cDetails));
 
 
@@ -1788,8 +1788,8 @@ namespace EvmeTro.showroomfolder
             }
             if (a1.Length > 0) a1 = a1.Substring(0, a1.Length - 1);
             detailed = detailed.Replace("{#related_tags_Search#}", a1);
-            htm = Regxs.GetTempletelateTemp("company_detail", detailed, htm);
-            htm = Navigations(htm, uid, Convert.ToInt32(Region), cid);
+            htm = TemplateBlocks.GetTempletelateTemp("company_detail", detailed, htm);
+            htm = Navigations(htm, uid, Convert.ToInt32(industryId), cid);
             htm = htm.Replace("{#user_numbers#}", uid.ToString());
             htm = Other_Related_Products(htm, uid, cid, Pid, Mvu.iState);
             htm = RelatedItems(htm, PageSum, PageSize, key);
@@ -1814,11 +1814,11 @@ namespace EvmeTro.showroomfolder
         public string Product_ViewReplace(string html, int uid, int PageSum, int PageSize, int Pid, string key, string pagecode)
         {
             Mvu = Bvu.GetModelCache(uid.ToString());
-            erros(Mvu, "userid_error");
-            if (!(Mvu.iState == 1)) erro.Rewrite("product_error");//已经检查过产品禁用的问题了，这儿应该不用再判断了,可有可无，
+            RewriteIfNull(Mvu, "userid_error");
+            if (!(Mvu.iState == 1)) ErrorRedirect.Rewrite("product_error");//已经检查过产品禁用的问题了，这儿应该不用再判断了,可有可无，
             string htm = string.Empty;
             string detailed = string.Empty;
-            string Region = string.Empty;
+            string industryId = string.Empty;
             string industry = string.Empty;
             string newpro = string.Empty;
             string relatedpro = string.Empty;
@@ -1841,9 +1841,9 @@ namespace EvmeTro.showroomfolder
             //滚动产品列表
             htm = RollingProductsList(htm, uid, Mvu.iState);
             mp = Bp.GetModel(Pid);
-            erros(mp, "Product_id_error");
-            detailed = Regxs.GetTempletelateBody("company_detail", htm);
-            Region = mp.iIndustry.ToString();
+            RewriteIfNull(mp, "Product_id_error");
+            detailed = TemplateBlocks.GetTempletelateBody("company_detail", htm);
+            industryId = mp.iIndustry.ToString();
             string keywords = mp.cKeywords.ToString();
             cid = mp.iCID;
             detailed = detailed.Replace("{#ProductName#}", FormarUrls(mp.cProductName));
@@ -1918,8 +1918,8 @@ namespace EvmeTro.showroomfolder
             }
             if (a1.Length > 0) a1 = a1.Substring(0, a1.Length - 1);
             detailed = detailed.Replace("{#related_tags_Search#}", a1);
-            htm = Regxs.GetTempletelateTemp("company_detail", detailed, htm);
-            htm = Navigations(htm, uid, Convert.ToInt32(Region), cid);
+            htm = TemplateBlocks.GetTempletelateTemp("company_detail", detailed, htm);
+            htm = Navigations(htm, uid, Convert.ToInt32(industryId), cid);
             htm = htm.Replace("{#user_numbers#}", uid.ToString());
             htm = Other_Related_Products(htm, uid, cid, Pid, Mvu.iState);
             string key1 = key;
