@@ -25,7 +25,7 @@ namespace EvmeTro.companyfolder
         /// <summary>
         /// Queues the same two loaders on the thread pool, passing the same kind of unused label.
         /// </summary>
-        public void TheadPools()
+        public void QueueLoaders()
         {
             ThreadPool.QueueUserWorkItem(new WaitCallback(LoadCategory), "加载公司数据");
             ThreadPool.QueueUserWorkItem(new WaitCallback(LoadNews), "加载新闻"); 

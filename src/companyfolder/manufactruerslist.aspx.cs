@@ -30,7 +30,7 @@ namespace EvmeTro.companyfolder
            
             Requests();
 
-            BindManfactruers();
+            BindManufacturers();
             BindProductList();
 
             Seo();
@@ -68,7 +68,7 @@ namespace EvmeTro.companyfolder
         /// <summary>
         /// 绑定供应商信息
         /// </summary>
-        void BindManfactruers()
+        void BindManufacturers()
         {
             const string fd = "view_Manfactruers";
             const string cols = "*";

@@ -49,11 +49,11 @@ namespace EvmeTro.companyfolder
         {
             string _sellstr = "";
             // Empty pieces are not skipped, so a trailing ';' produces a link with empty text.
-            string[] Array = str.Split(';');
-            for (int i = 0; i < Array.Length; i++)
+            string[] products = str.Split(';');
+            for (int i = 0; i < products.Length; i++)
             {
                 // Each link ends with &nbsp;, so the result has a trailing space.
-                _sellstr += string.Format("<a href=\"{0}/{1}-products/\">{2}</a>&nbsp;", AppConfig.HttpWebSite, pf.FormatUrl((string)Array[i]), HttpUtility.HtmlEncode((string)Array[i]));
+                _sellstr += string.Format("<a href=\"{0}/{1}-products/\">{2}</a>&nbsp;", AppConfig.HttpWebSite, pf.FormatUrl((string)products[i]), HttpUtility.HtmlEncode((string)products[i]));
             }
             return _sellstr;
         }

@@ -64,11 +64,11 @@ namespace EvmeTro.companyfolder
         private void LoadCompany(object obj)
         {
             string viewtable = "v_Industry_iMainClass";
-            string screentype = "*";
+            string fields = "*";
             string key = "iCfid";
             string where = " where cName like '%" + PubWebDP.FilterData(q).Replace("'", "''") + "%'";
             string orderby = " order by iMainClass asc, iCfid desc";
-            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, viewtable, screentype, key, where, orderby, _page, _pagesize, out _count);
+            DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, viewtable, fields, key, where, orderby, _page, _pagesize, out _count);
             if (dt.Rows.Count > 0)
             {
                 CompanyList.DataSource = dt;//绑定数据           

@@ -54,13 +54,13 @@ namespace EvmeTro.indexfolder.companies
         public void BindData()
         {
             string viTableName = "view_company_ind";
-            string viPK = "iCfid,cName,dName,cWebSite,dCreateTime ";
-            string viSort = "iCfid";
+            string viFields = "iCfid,cName,dName,cWebSite,dCreateTime ";
+            string viKey = "iCfid";
             //搜索条件设置开始
             string viWhere = @" where cProvince = '" + key.Replace("'", "''") + "'";
             //搜索条件结束
             string viOrder = " order by cName";//设置排序条件!
-            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, viTableName, viPK, viSort, viWhere, viOrder, _page, _pagesize, out _count);// 进行分页查询!
+            DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, viTableName, viFields, viKey, viWhere, viOrder, _page, _pagesize, out _count);// 进行分页查询!
             this.re_com.DataSource = dt;
             this.re_com.DataBind();
             dt.Clear();

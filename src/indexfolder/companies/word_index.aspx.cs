@@ -63,8 +63,8 @@ namespace EvmeTro.indexfolder.companies
         public void BindData()
         {
             string tableName = "view_company_ind";
-            string filedOrder = "iCfid,cName,dName,cWebSite,dCreateTime,iUid ";
-            string strGetFileds = "iCfid";
+            string strFields = "iCfid,cName,dName,cWebSite,dCreateTime,iUid ";
+            string strKey = "iCfid";
             string strWhere = " where 1=1 ";
             if (key == "0")
                 strWhere += " and cName like '[0-9]%' ";
@@ -74,7 +74,7 @@ namespace EvmeTro.indexfolder.companies
 
             string strOrder = " order by cName";
 
-            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tableName, filedOrder, strGetFileds, strWhere, strOrder, this._page, this._pagesize, out this._count);
+            System.Data.DataTable dt = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tableName, strFields, strKey, strWhere, strOrder, this._page, this._pagesize, out this._count);
             this.re_com.DataSource = dt;
             this.re_com.DataBind();
             dt.Clear(); dt.Dispose();
