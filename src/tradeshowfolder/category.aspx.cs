@@ -120,18 +120,18 @@ namespace EvmeTro.tradeshowfolder
         {
             string ptable = "TradeShow";
             string pfield = "iTsid,cTstitle,cOrginze,cTsplace,cTstime,cTscountry,cTsfullname,cTsinformation,cImage ";
-            string porder = "iTsid";
+            string pkey = "iTsid";
             string pcondition = " where 1=1";
             pcondition += str == "" ? "" : " and concat(',',cTspHot,',') like '%," + inid.ToString().Replace("'", "''") + ",%' ";
             pcondition += _datetime.Month == _edateime.Month ? "" : " and dTsBegintime>='" + _datetime.ToString() + "' and dTsEndtime<'" + _edateime.ToString() + "' ";
             pcondition += _location != "" ? " and cTscountry='" + _location.ToString().Replace("'", "''") + "'" : "";
             pcondition += key != "" ? " and cTstitle like '%" + key.ToString().Replace("'", "''") + "%'" : "";
             string psort = " order by dTsBegintime";
-            DataTable product = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, ptable, pfield, porder, pcondition, psort, _page, _pagesize, out _count);
-            if (product != null && product.Rows.Count > 0)
+            DataTable shows = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, ptable, pfield, pkey, pcondition, psort, _page, _pagesize, out _count);
+            if (shows != null && shows.Rows.Count > 0)
             {
                 div_trade.Style.Clear();
-                re_trade.DataSource = product;
+                re_trade.DataSource = shows;
                 re_trade.DataBind();
             }
             count = _count.ToString();
@@ -140,7 +140,7 @@ namespace EvmeTro.tradeshowfolder
                 div_other.Style.Clear();
                 BindOtDataList();
             }
-            product.Clear(); product.Dispose();
+            shows.Clear(); shows.Dispose();
         }
         public void BindOtDataList()
         {

@@ -42,7 +42,7 @@ namespace EvmeTro.tradeshowfolder
             pf = new PubFormatter();
         }
 
-        public void Tread()
+        public void BindInThreads()
         {
             try
             {
