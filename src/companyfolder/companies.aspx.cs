@@ -44,9 +44,8 @@ namespace EvmeTro.companyfolder
         }
         private void LoadNews(object obj)
         {
-            DataSet ds = new DataSet();
             // The ten latest active news items in class 2, newest first.
-            ds = new B_SystemNews().GetDrList(10, "iSncid=2 and iSstate=1", "dSupdate desc");
+            DataSet ds = new B_SystemNews().GetDrList(10, "iSncid=2 and iSstate=1", "dSupdate desc");
             if (ds.Tables.Count > 0)
             {
                 SystemNewsList.DataSource = ds;

@@ -30,8 +30,7 @@ namespace EvmeTro.companyfolder
         /// </summary>
         private void BindManufacturers()
         {
-            DataSet ds = new DataSet();
-            ds = new B_ComFounda().GetManufacturers();
+            DataSet ds = new B_ComFounda().GetManufacturers();
             if (ds.Tables.Count > 0)
             {
                 Manufacturers.DataSource = ds.Tables[0];

@@ -25,8 +25,7 @@ namespace EvmeTro.companyfolder
 
         private void BindManufacturers()
         {
-            DataSet dt = new DataSet();
-            dt = new B_ComFounda().GetManufacturers();
+            DataSet dt = new B_ComFounda().GetManufacturers();
             if (dt.Tables.Count > 0)
             {
                 NewManufacturers.DataSource = dt.Tables[0];

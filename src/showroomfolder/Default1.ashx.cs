@@ -141,10 +141,9 @@ namespace EvmeTro.showroomfolder
             }
 
                 string Newdomain = string.Empty;
-                DataSet dsDomain = new DataSet();
                 // The lookup runs for every request, including one whose uid check failed. In that
                 // case uid is still 0 and the filter reads "iUid=0".
-                dsDomain = new B_WBSDomain().GetDrList("iUid=" + uid);
+                DataSet dsDomain = new B_WBSDomain().GetDrList("iUid=" + uid);
                 if (dsDomain.Tables.Count > 0)
                 {
                     if (dsDomain.Tables[0].Rows.Count > 0)

@@ -31,8 +31,7 @@ namespace EvmeTro.showroomfolder
         private static string PublicSeo(string html, string[] str, int uid, int page, string pagecode)
         {
             //获取 SEO信息
-            DataTable tab = new DataTable();
-            tab = getSeoInfo(pagecode.Substring(0, pagecode.IndexOf('.')), uid, 3);
+            DataTable tab = getSeoInfo(pagecode.Substring(0, pagecode.IndexOf('.')), uid, 3);
             if (tab != null && tab.Rows.Count > 0)
             {
                 //TDK
@@ -194,8 +193,7 @@ namespace EvmeTro.showroomfolder
         {
             string htm = string.Empty;
             B_PublicLabel pl = new B_PublicLabel();
-            M_PublicLabel mpl = new M_PublicLabel();
-            mpl = pl.GetModelCache("showroomhotkeywords");
+            M_PublicLabel mpl = pl.GetModelCache("showroomhotkeywords");
             if (!string.IsNullOrEmpty(mpl.cKeyWordss))
             {
                 string temp = mpl.cKeyWordss.Replace("\r\n", "").Replace(",", ";");
@@ -224,9 +222,8 @@ namespace EvmeTro.showroomfolder
             string tagstwo = string.Empty;
             tagsone = TemplateBlocks.GetTempletelateBody("productclass_list", html);
             tagstwo = tagsone.Replace("<dt id=\"productclass_main\">{#productclass_main#}</dt>", "");
-            List<M_ProductCategorys> lclays = new List<M_ProductCategorys>();
             List<M_ProductCategorys> lmclays = new List<M_ProductCategorys>();
-            lclays = new B_ProductCategorys().GetModelCache(uid.ToString());
+            List<M_ProductCategorys> lclays = new B_ProductCategorys().GetModelCache(uid.ToString());
             if (lclays.Count <= 0 && pkid == 0) ErrorRedirect.Rewrite("product_Group_error");
             lmclays.AddRange(lclays);
             DataTable tab = new DataTable();
@@ -281,8 +278,7 @@ namespace EvmeTro.showroomfolder
             lclays.Clear();
             lmclays.Clear();
 
-            List<M_HonorCer> lch = new List<M_HonorCer>();
-            lch = new B_HonorCer().GetModelCache(uid.ToString());
+            List<M_HonorCer> lch = new B_HonorCer().GetModelCache(uid.ToString());
             if (lch != null && lch.Count > 0)
             {
                 if (!string.IsNullOrWhiteSpace(lch[0].cCerPictures))
@@ -543,8 +539,7 @@ namespace EvmeTro.showroomfolder
             string proddetail = string.Empty;
             string products = string.Empty;
             htm = TemplateBlocks.GetTempletelateBody("other_related_products", html);
-            DataTable dt = new DataTable();
-            dt = Bp.GetDsListCache(10, "iUid=" + uid + " and iCID=" + categoryid, "", uid.ToString());
+            DataTable dt = Bp.GetDsListCache(10, "iUid=" + uid + " and iCID=" + categoryid, "", uid.ToString());
             if (istate == 1 && dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
@@ -721,8 +716,7 @@ namespace EvmeTro.showroomfolder
             string product = string.Empty;
             string[] url = new string[] { "", "", "", "" };
             htm = html;
-            DataTable dt = new DataTable();
-            dt = Bp.GetDsListCache(10, "iIsrecommend=1", "", uid.ToString());
+            DataTable dt = Bp.GetDsListCache(10, "iIsrecommend=1", "", uid.ToString());
             proddetail = TemplateBlocks.GetTempletelateBody("scroll_products", htm);
             if (istate == 1 && dt.Rows.Count > 0)
             {
@@ -783,9 +777,8 @@ namespace EvmeTro.showroomfolder
             string superior = string.Empty;
             string strCatalog = string.Empty;
             htm = html;
-            M_DirectoryIndustry mdi = new M_DirectoryIndustry();
             B_DirectoryIndustry bdi = new B_DirectoryIndustry();
-            mdi = bdi.GetModelCache(Convert.ToInt32(iIndustry));
+            M_DirectoryIndustry mdi = bdi.GetModelCache(iIndustry);
             superior = mdi.cSuperior;
             DataTable dttemp = new DataTable();
             DataTable dt = new DataTable();
@@ -1012,8 +1005,7 @@ namespace EvmeTro.showroomfolder
             htm = htm.Replace("{#company_profile#}", Mvu.cDesc);
             //首页产品列表
             home_temp = TemplateBlocks.GetTempletelateBody("productlist", htm);
-            DataTable dt = new DataTable();
-            dt = Bp.GetDsListCache(0, "iUid=" + uid + " and iIsrecommend=1", "", uid.ToString());
+            DataTable dt = Bp.GetDsListCache(0, "iUid=" + uid + " and iIsrecommend=1", "", uid.ToString());
 
             string strlist = string.Empty;
             string imgpath = string.Empty;
@@ -1197,8 +1189,7 @@ namespace EvmeTro.showroomfolder
             if (categoryid > 0)
             {
                 string str = string.Empty;
-                DataTable dt1 = new DataTable();
-                dt1 = new B_ProductCategorys().GetDsListCache(0, "", "", uid.ToString());
+                DataTable dt1 = new B_ProductCategorys().GetDsListCache(0, "", "", uid.ToString());
                 if (dt1.Rows.Count > 0)
                 {
                     string str1 = "";
@@ -1373,8 +1364,7 @@ namespace EvmeTro.showroomfolder
             htm = GoogleAD(htm);
 
             //产品列表和关键词
-            DataSet ds = new DataSet();
-            ds = Bp.GetDrList("iPid,cProductName,cProductPattern,cKeywords", "iUid=" + uid + " and iState=2", "iPid desc");
+            DataSet ds = Bp.GetDrList("iPid,cProductName,cProductPattern,cKeywords", "iUid=" + uid + " and iState=2", "iPid desc");
             maptemp = TemplateBlocks.GetTempletelateBody("product_index", htm);
             if (ds.Tables.Count > 0)
             {

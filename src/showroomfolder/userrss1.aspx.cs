@@ -22,8 +22,7 @@ namespace EvmeTro.showroomfolder
                         ErrorRedirect.Rewrite("user_id_error");
                     else
                     {
-                        string rerssStr = UserrssReplace(iuid);
-                        Response.Write(rerssStr);
+                        Response.Write(UserrssReplace(iuid));
 
                     }
 
@@ -95,8 +94,6 @@ namespace EvmeTro.showroomfolder
                     returnStr += "</url>\r\n";
                 }
                 //获取供应信息的html
-
-                dt = new System.Data.DataTable();
 
                 TT2011.BLL.B_SupplyInformation bSp = new TT2011.BLL.B_SupplyInformation();
                 dt = bSp.GetAllListCache(iuid.ToString());

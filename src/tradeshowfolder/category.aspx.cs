@@ -149,8 +149,7 @@ namespace EvmeTro.tradeshowfolder
             pcondition += _datetime.Month == _edateime.Month ? "" : " and (dTsBegintime<'" + _datetime.ToString() + "' or dTsEndtime>='" + _edateime.ToString() + "' )";
             pcondition += _location != "" ? " and cTscountry !='" + _location.ToString().Replace("'", "''") + "'" : "";
 
-            System.Data.DataSet ds1 = new DataSet();
-            ds1 = new B_TradeShow().GetDrList1(4, pcondition, "dTsBegintime");
+            System.Data.DataSet ds1 = new B_TradeShow().GetDrList1(4, pcondition, "dTsBegintime");
             if (ds1.Tables.Count > 0)
             {
                 re_tradeot.DataSource = ds1.Tables[0];

@@ -86,8 +86,7 @@ namespace EvmeTro.tradeshowfolder
         public void BindUpcoming()
         {
             TT2011.BLL.B_TradeShow th = new TT2011.BLL.B_TradeShow();
-            System.Data.DataSet ds = new System.Data.DataSet();
-            ds = th.GetDrList1(4, "dTsBegintime >'" + DateTime.Now.ToShortDateString() + "'", "dTsBegintime");
+            System.Data.DataSet ds = th.GetDrList1(4, "dTsBegintime >'" + DateTime.Now.ToShortDateString() + "'", "dTsBegintime");
             if (ds.Tables.Count > 0)
             {
                 re_trade1.DataSource = ds.Tables[0];

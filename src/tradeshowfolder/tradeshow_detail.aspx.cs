@@ -79,8 +79,7 @@ namespace EvmeTro.tradeshowfolder
         /// </summary>
         public void BindData()
         {
-            DataSet ds = new DataSet();
-            ds = new TT2011.BLL.B_TradeShow().GetDrList("iTsid=" + id);
+            DataSet ds = new TT2011.BLL.B_TradeShow().GetDrList("iTsid=" + id);
             if (ds.Tables.Count > 0)
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
