@@ -52,7 +52,7 @@ namespace EvmeTro.companyfolder
             for (int i = 0; i < products.Length; i++)
             {
                 // Each link ends with &nbsp;, so the result has a trailing space.
-                _sellstr += string.Format("<a href=\"{0}/{1}-products/\">{2}</a>&nbsp;", AppConfig.HttpWebSite, pf.FormatUrl((string)products[i]), HttpUtility.HtmlEncode((string)products[i]));
+                _sellstr += string.Format("<a href=\"{0}/{1}-products/\">{2}</a>&nbsp;", AppConfig.HttpWebSite, pf.FormatUrl(products[i]), HttpUtility.HtmlEncode(products[i]));
             }
             return _sellstr;
         }

@@ -423,7 +423,7 @@ namespace EvmeTro.showroomfolder
                             if (i < 3) kws += str[i] + ",";
                             if (!isTag)
                             {
-                                strMainSeo += "<a title =\"" + str[i].ToString().Trim() + "\" href=\"" + HttpWebSite + "/" + Pfor.FormatUrl(str[i].ToString().Trim()) + "-products/\">" + str[i].ToString().Trim() + "</a>, ";
+                                strMainSeo += "<a title =\"" + str[i].Trim() + "\" href=\"" + HttpWebSite + "/" + Pfor.FormatUrl(str[i].Trim()) + "-products/\">" + str[i].Trim() + "</a>, ";
                             }
                         }
                     }
@@ -511,7 +511,7 @@ namespace EvmeTro.showroomfolder
             for (i = 0; i < arr_htm.Length; i++)
             {
 
-                newitems += "<li><a href=\"" + HttpWebSite + "/" + Pfor.FormatUrl(arr_htm[i].ToString()) + "-products/\" title=\"" + arr_htm[i].ToString() + "\">" + arr_htm[i].ToString() + "</a></li>\r\n";
+                newitems += "<li><a href=\"" + HttpWebSite + "/" + Pfor.FormatUrl(arr_htm[i]) + "-products/\" title=\"" + arr_htm[i] + "\">" + arr_htm[i] + "</a></li>\r\n";
 
             }
 
@@ -568,8 +568,8 @@ namespace EvmeTro.showroomfolder
                             string[] imgName = url.Split('/');
                             if (imgName.Length == 4)
                             {
-                                if (imgName[3].ToString().IndexOf(".") > 0)
-                                    proddetail = proddetail.Replace("{#ProductPic#}", imgName[3].ToString().Substring(0, imgName[3].IndexOf(".")));
+                                if (imgName[3].IndexOf(".") > 0)
+                                    proddetail = proddetail.Replace("{#ProductPic#}", imgName[3].Substring(0, imgName[3].IndexOf(".")));
                             }
                             else
                                 proddetail = proddetail.Replace("{#ProductPic#}", "1");
@@ -628,7 +628,7 @@ namespace EvmeTro.showroomfolder
             {
                 if (!string.IsNullOrEmpty(str_main[i].Trim()))
                 {
-                    s1 += " <a title =\"" + str_main[i].ToString().Trim() + "\" href=\"" + HttpWebSite + "/" + Pfor.FormatUrl(str_main[i].ToString().Trim()) + "-products/\">" + str_main[i].ToString().Trim() + "</a>, ";
+                    s1 += " <a title =\"" + str_main[i].Trim() + "\" href=\"" + HttpWebSite + "/" + Pfor.FormatUrl(str_main[i].Trim()) + "-products/\">" + str_main[i].Trim() + "</a>, ";
                     if (i < 3) str_main_products = str_main_products + str_main[i] + ",";
                 }
             }
@@ -691,7 +691,7 @@ namespace EvmeTro.showroomfolder
             if (s1 != "") com_fou = com_fou.Replace("{#factory_oem#}", "<th>OEM:</th><td><b>" + s1 + "</b></td>"); else com_fou = com_fou.Replace("{#factory_oem#}", "");
             htm = TemplateBlocks.GetTempletelateTemp("company_profile", com_fou, htm);
             //工厂图片
-            if (str_main.Length > 1 && str_main[1].ToString() != "")
+            if (str_main.Length > 1 && str_main[1] != "")
             {
                 htm = htm.Replace("{#ProductPlant#}", ImageWebSite + "/images/Cplant/" + str_main[1] + "/1.jpg");
             }
@@ -733,8 +733,8 @@ namespace EvmeTro.showroomfolder
                         url = dt.Rows[i]["cPhotoUrls"].ToString().Split('/');
                         if (url.Length == 4)
                         {
-                            if (url[3].ToString().IndexOf(".") > 0)
-                                product = product.Replace("{#ProductPic#}", url[3].ToString().Substring(0, url[3].ToString().IndexOf(".")));
+                            if (url[3].IndexOf(".") > 0)
+                                product = product.Replace("{#ProductPic#}", url[3].Substring(0, url[3].IndexOf(".")));
                         }
                         else
                             product = product.Replace("{#ProductPic#}", "1");
@@ -1038,8 +1038,8 @@ namespace EvmeTro.showroomfolder
                             url = imgpath.Split('/');
                             if (url.Length == 4)
                             {
-                                if (url[3].ToString().IndexOf(".") > 0)
-                                    homeprod = homeprod.Replace("{#ProductPic#}", ImageWebSite + "/images/products/EA" + url[3].ToString().Substring(0, url[3].IndexOf(".")) + "u" + url[1] + "/" + Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString()) + ".jpg");
+                                if (url[3].IndexOf(".") > 0)
+                                    homeprod = homeprod.Replace("{#ProductPic#}", ImageWebSite + "/images/products/EA" + url[3].Substring(0, url[3].IndexOf(".")) + "u" + url[1] + "/" + Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString()) + ".jpg");
                             }
                             else
                                 homeprod = homeprod.Replace("{#ProductPic#}", ImageWebSite + "/images/products/EA1u1/1.jpg");
@@ -1160,9 +1160,9 @@ namespace EvmeTro.showroomfolder
                     if (dt.Rows[i]["cPhotoUrls"].ToString().Length > 0)
                     {
                         Imgname = dt.Rows[i]["cPhotoUrls"].ToString().Split('/');
-                        if (Imgname.Length > 3 && Imgname[3].ToString().IndexOf(".") > 0)
+                        if (Imgname.Length > 3 && Imgname[3].IndexOf(".") > 0)
                         {
-                            pagelist = pagelist.Replace("{#ProductPic#}", Imgname[3].ToString().Substring(0, Imgname[3].ToString().IndexOf(".")));
+                            pagelist = pagelist.Replace("{#ProductPic#}", Imgname[3].Substring(0, Imgname[3].IndexOf(".")));
                         }
                         else
                         {
@@ -1323,7 +1323,7 @@ namespace EvmeTro.showroomfolder
             string curName = string.Empty;
             for (int j = 0; j < tmpName.Length; j++)
             {
-                if (!string.IsNullOrWhiteSpace(tmpName[j].ToString()))
+                if (!string.IsNullOrWhiteSpace(tmpName[j]))
                 {
                     curName = "http://" + tmpName[j].Replace("http://", "");
                     tmpStr += string.Format("<a href=\"javascript:;\" onclick=\"goUrl('{1}/membersite/{2}.html');\">{0}</a>     ", curName, HttpWebSite, PubEncryptionFunc.PublicEncrypt(curName + "|" + Mvu.iCfid));
@@ -1390,12 +1390,12 @@ namespace EvmeTro.showroomfolder
                 {
                     if (ss[j].Length > 0)
                     {
-                        if (!arrlist2.Contains(ss[j].ToString()))
+                        if (!arrlist2.Contains(ss[j]))
                         {
-                            arrlist2.Add(ss[j].ToString());
+                            arrlist2.Add(ss[j]);
                             htm2 = tagstemp;
-                            htm2 = htm2.Replace("{#producttagurl#}", Pfor.FormatUrl(ss[j].ToString()));
-                            htm2 = htm2.Replace("{#producttag#}", ss[j].ToString());
+                            htm2 = htm2.Replace("{#producttagurl#}", Pfor.FormatUrl(ss[j]));
+                            htm2 = htm2.Replace("{#producttag#}", ss[j]);
                             items += htm2;
                         }
                     }
@@ -1424,12 +1424,12 @@ namespace EvmeTro.showroomfolder
                 {
                     if (ss[j].Length > 0)
                     {
-                        if (!arrlist2.Contains(ss[j].ToString()))
+                        if (!arrlist2.Contains(ss[j]))
                         {
                             htm2 = tagstemp;
-                            arrlist2.Add(ss[j].ToString());
-                            htm2 = htm2.Replace("{#selloffertagurl#}", Pfor.FormatUrl(ss[j].ToString()));
-                            htm2 = htm2.Replace("{#selloffertag#}", ss[j].ToString());
+                            arrlist2.Add(ss[j]);
+                            htm2 = htm2.Replace("{#selloffertagurl#}", Pfor.FormatUrl(ss[j]));
+                            htm2 = htm2.Replace("{#selloffertag#}", ss[j]);
                             items += htm2;
                         }
                     }
@@ -1475,9 +1475,9 @@ namespace EvmeTro.showroomfolder
                     if (dt.Rows[i]["cCerPictures"].ToString().Length > 0)
                     {
                         tempnames = dt.Rows[i]["cCerPictures"].ToString().Split('/');
-                        if (tempnames[3].ToString().IndexOf(".") > 0)
+                        if (tempnames[3].IndexOf(".") > 0)
                         {
-                            newshtml = newshtml.Replace("{#ProductPic#}", tempnames[3].ToString().Substring(0, tempnames[3].ToString().IndexOf(".")));
+                            newshtml = newshtml.Replace("{#ProductPic#}", tempnames[3].Substring(0, tempnames[3].IndexOf(".")));
                         }
                         else
                         {
@@ -1685,9 +1685,9 @@ namespace EvmeTro.showroomfolder
                 maxorder = string.Empty;
                 if (temp.Length > 0)
                 {
-                    if (!string.IsNullOrWhiteSpace(temp[0].ToString()))
+                    if (!string.IsNullOrWhiteSpace(temp[0]))
                     {
-                        maxorder += temp[0].ToString() + "|";
+                        maxorder += temp[0] + "|";
                     }
                 }
                 if (temp.Length > 1 && Validator.IsInt(temp[1]))
@@ -1714,7 +1714,7 @@ namespace EvmeTro.showroomfolder
                 string[] temp = mp.cSupplierAbility.Split('|');
                 supply = string.Empty;
                 if (temp.Length > 0 && temp[0].Trim().Length > 0) supply += temp[0] + "|";
-                if (temp.Length > 1 && temp[1] != "" && Convert.ToInt32(temp[1]) > 0) supply += SupplyAbility[Convert.ToInt32(temp[1])].ToString() + "|";
+                if (temp.Length > 1 && temp[1] != "" && Convert.ToInt32(temp[1]) > 0) supply += SupplyAbility[Convert.ToInt32(temp[1])] + "|";
                 if (temp.Length > 2 && temp[2] != "0") supply += temp[2] + "|";
                 if (temp.Length > 3 && temp[3].Trim().Length > 0) supply += temp[3] + "|";
                 if (supply.Trim().Length > 0) supply = supply.Substring(0, supply.Length - 1);
@@ -1773,7 +1773,7 @@ namespace EvmeTro.showroomfolder
             {
                 if (strh[j].Trim() != "")
                 {
-                    a1 += "<a href=\"" + HttpWebSite + "/" + Pfor.FormatUrl(strh[j].Trim().ToString()) + "-products/\" title=\"" + strh[j].Trim().ToString() + "\">" + strh[j].Trim().ToString() + "</a>,";
+                    a1 += "<a href=\"" + HttpWebSite + "/" + Pfor.FormatUrl(strh[j].Trim()) + "-products/\" title=\"" + strh[j].Trim() + "\">" + strh[j].Trim() + "</a>,";
                 }
             }
             if (a1.Length > 0) a1 = a1.Substring(0, a1.Length - 1);

@@ -81,7 +81,7 @@ namespace EvmeTro.tradeshowfolder
         }
         public void GetInd()
         {
-            DataTable dt = new B_DirectoryIndustry().GetDsListCache(1, "cFormat ='" + str.ToString().Replace("'", "''") + "'", "");
+            DataTable dt = new B_DirectoryIndustry().GetDsListCache(1, "cFormat ='" + str.Replace("'", "''") + "'", "");
             if (dt != null && dt.Rows.Count > 0) inid = Convert.ToInt32(dt.Rows[0]["iDioid"]);
             dt.Clear();
             dt.Dispose();
@@ -124,8 +124,8 @@ namespace EvmeTro.tradeshowfolder
             string pcondition = " where 1=1";
             pcondition += str == "" ? "" : " and concat(',',cTspHot,',') like '%," + inid.ToString().Replace("'", "''") + ",%' ";
             pcondition += _datetime.Month == _edateime.Month ? "" : " and dTsBegintime>='" + _datetime.ToString() + "' and dTsEndtime<'" + _edateime.ToString() + "' ";
-            pcondition += _location != "" ? " and cTscountry='" + _location.ToString().Replace("'", "''") + "'" : "";
-            pcondition += key != "" ? " and cTstitle like '%" + key.ToString().Replace("'", "''") + "%'" : "";
+            pcondition += _location != "" ? " and cTscountry='" + _location.Replace("'", "''") + "'" : "";
+            pcondition += key != "" ? " and cTstitle like '%" + key.Replace("'", "''") + "%'" : "";
             string psort = " order by dTsBegintime";
             DataTable shows = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, ptable, pfield, pkey, pcondition, psort, _page, _pagesize, out _count);
             if (shows != null && shows.Rows.Count > 0)
@@ -147,7 +147,7 @@ namespace EvmeTro.tradeshowfolder
             string pcondition = "dTsBegintime >'" + System.DateTime.Now.ToShortDateString() + "'";
             pcondition += str == "" ? "" : " and concat(',',cTspHot,',') not like'%," + inid.ToString() + ",%'";
             pcondition += _datetime.Month == _edateime.Month ? "" : " and (dTsBegintime<'" + _datetime.ToString() + "' or dTsEndtime>='" + _edateime.ToString() + "' )";
-            pcondition += _location != "" ? " and cTscountry !='" + _location.ToString().Replace("'", "''") + "'" : "";
+            pcondition += _location != "" ? " and cTscountry !='" + _location.Replace("'", "''") + "'" : "";
 
             System.Data.DataSet ds1 = new B_TradeShow().GetDrList1(4, pcondition, "dTsBegintime");
             if (ds1.Tables.Count > 0)
@@ -161,7 +161,7 @@ namespace EvmeTro.tradeshowfolder
         public string GetCurrentPage()
         {
             if (_count % _pagesize == 0) _pagecount = _count / _pagesize;
-            else _pagecount = (int)_count / _pagesize + 1;
+            else _pagecount = _count / _pagesize + 1;
             if (_class == 1)
                 return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/tradeshow/category/" + str + "/page_no_$page$.html", AppConfig.HttpWebSite + "/tradeshow/category/" + str + "/page_no_1.html");
             else if (_class == 2)
