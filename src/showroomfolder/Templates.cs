@@ -1844,15 +1844,15 @@ namespace EvmeTro.showroomfolder
 
             if (mp.cPhotoUrls.Length > 0)
             {
-                string[] tempuls = tempnames;
+                string[] tempurls = tempnames;
                 string[] Imgname = mp.cPhotoUrls.Split(';');
                 if (Imgname[0].Length > 0)
                 {
-                    tempuls = Imgname[0].Split('/');
+                    tempurls = Imgname[0].Split('/');
                 }
-                if (tempuls.Length > 3 && tempuls[3].IndexOf(".") > 0)
+                if (tempurls.Length > 3 && tempurls[3].IndexOf(".") > 0)
                 {
-                    detailed = detailed.Replace("{#ProductPic#}", tempuls[3].Substring(0, tempuls[3].IndexOf(".")));
+                    detailed = detailed.Replace("{#ProductPic#}", tempurls[3].Substring(0, tempurls[3].IndexOf(".")));
                 }
                 else
                 {

@@ -111,7 +111,7 @@ namespace EvmeTro.indexfolder.companies
 
         public string keys(string str)
         {
-            string strReuslt = string.Empty;
+            string strResult = string.Empty;
             if (!string.IsNullOrEmpty(str))
             {
                 string[] temp = str.Split(',');
@@ -122,39 +122,39 @@ namespace EvmeTro.indexfolder.companies
                         switch (temp[i])
                         {
                             case "1":
-                                strReuslt += "Manufacturer,";
+                                strResult += "Manufacturer,";
                                 break;
                             case "2":
-                                strReuslt += "Trading Company,";
+                                strResult += "Trading Company,";
                                 break;
                             case "3":
-                                strReuslt += "Buying Office,";
+                                strResult += "Buying Office,";
                                 break;
                             case "4":
-                                strReuslt += "Agent,";
+                                strResult += "Agent,";
                                 break;
                             case "5":
-                                strReuslt += "Distributor/Wholesaler,";
+                                strResult += "Distributor/Wholesaler,";
                                 break;
                             case "6":
-                                strReuslt += "Government ministry/Bureau/Commission,";
+                                strResult += "Government ministry/Bureau/Commission,";
                                 break;
                             case "7":
-                                strReuslt += "Association,";
+                                strResult += "Association,";
                                 break;
                             case "8":
-                                strReuslt += "Business Service (Transportation, finance, travel, Ads, etc),";
+                                strResult += "Business Service (Transportation, finance, travel, Ads, etc),";
                                 break;
                             case "9":
-                                strReuslt += "Other,";
+                                strResult += "Other,";
                                 break;
                         }
                     }
                 }
             }
-            if (strReuslt.Length > 1)
-                strReuslt = strReuslt.Substring(0, strReuslt.Length - 1);
-            return strReuslt;
+            if (strResult.Length > 1)
+                strResult = strResult.Substring(0, strResult.Length - 1);
+            return strResult;
         }
     }
 }
