@@ -25,7 +25,7 @@ namespace EvmeTro.companyfolder
         /// <summary>
         /// Queues the same two loaders on the thread pool, passing the same kind of unused label.
         /// </summary>
-        public void TheadPools()
+        public void QueueLoaders()
         {
             ThreadPool.QueueUserWorkItem(new WaitCallback(LoadCategory), "加载公司数据");
             ThreadPool.QueueUserWorkItem(new WaitCallback(LoadNews), "加载新闻"); 
@@ -44,9 +44,8 @@ namespace EvmeTro.companyfolder
         }
         private void LoadNews(object obj)
         {
-            DataSet ds = new DataSet();
             // The ten latest active news items in class 2, newest first.
-            ds = new B_SystemNews().GetDrList(10, "iSncid=2 and iSstate=1", "dSupdate desc");
+            DataSet ds = new B_SystemNews().GetDrList(10, "iSncid=2 and iSstate=1", "dSupdate desc");
             if (ds.Tables.Count > 0)
             {
                 SystemNewsList.DataSource = ds;

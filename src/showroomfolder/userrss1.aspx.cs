@@ -19,23 +19,22 @@ namespace EvmeTro.showroomfolder
                 {
                     iuid = Pfor.SafeRequestStringToInt(TT2011.WebBaseLib.PubWebDP.getQueryValue("uid"));
                     if (iuid <= 0)
-                        erro.Rewrite("user_id_error");
+                        ErrorRedirect.Rewrite("user_id_error");
                     else
                     {
-                        string rerssStr = UserrssReplace(iuid);
-                        Response.Write(rerssStr);
+                        Response.Write(UserrssReplace(iuid));
 
                     }
 
                 }
                 else
-                    erro.Rewrite("user_id_error");
+                    ErrorRedirect.Rewrite("user_id_error");
             }
         }
         public string UserrssReplace(int iuid)
         {
             Mvu = Bvu.GetModelCache(iuid.ToString());
-            erros(Mvu, "userid_error");
+            RewriteIfNull(Mvu, "userid_error");
 
 
             if (Mvu.iState != 1)
@@ -96,8 +95,6 @@ namespace EvmeTro.showroomfolder
                 }
                 //获取供应信息的html
 
-                dt = new System.Data.DataTable();
-
                 TT2011.BLL.B_SupplyInformation bSp = new TT2011.BLL.B_SupplyInformation();
                 dt = bSp.GetAllListCache(iuid.ToString());
                 if (dt.Rows.Count > 0)
@@ -138,11 +135,11 @@ namespace EvmeTro.showroomfolder
         }
 
         #region 判断内容is Empty 方法
-        private void erros(object mvus, string err)
+        private void RewriteIfNull(object model, string message)
         {
-            if (object.Equals(mvus, null))
+            if (object.Equals(model, null))
             {
-                erro.Rewrite(err);
+                ErrorRedirect.Rewrite(message);
             }
         }
         #endregion

@@ -81,7 +81,7 @@ namespace EvmeTro.tradeshowfolder
         }
         public void GetInd()
         {
-            DataTable dt = new B_DirectoryIndustry().GetDsListCache(1, "cFormat ='" + str.ToString().Replace("'", "''") + "'", "");
+            DataTable dt = new B_DirectoryIndustry().GetDsListCache(1, "cFormat ='" + str.Replace("'", "''") + "'", "");
             if (dt != null && dt.Rows.Count > 0) inid = Convert.ToInt32(dt.Rows[0]["iDioid"]);
             dt.Clear();
             dt.Dispose();
@@ -120,18 +120,18 @@ namespace EvmeTro.tradeshowfolder
         {
             string ptable = "TradeShow";
             string pfield = "iTsid,cTstitle,cOrginze,cTsplace,cTstime,cTscountry,cTsfullname,cTsinformation,cImage ";
-            string porder = "iTsid";
+            string pkey = "iTsid";
             string pcondition = " where 1=1";
             pcondition += str == "" ? "" : " and concat(',',cTspHot,',') like '%," + inid.ToString().Replace("'", "''") + ",%' ";
             pcondition += _datetime.Month == _edateime.Month ? "" : " and dTsBegintime>='" + _datetime.ToString() + "' and dTsEndtime<'" + _edateime.ToString() + "' ";
-            pcondition += _location != "" ? " and cTscountry='" + _location.ToString().Replace("'", "''") + "'" : "";
-            pcondition += key != "" ? " and cTstitle like '%" + key.ToString().Replace("'", "''") + "%'" : "";
+            pcondition += _location != "" ? " and cTscountry='" + _location.Replace("'", "''") + "'" : "";
+            pcondition += key != "" ? " and cTstitle like '%" + key.Replace("'", "''") + "%'" : "";
             string psort = " order by dTsBegintime";
-            DataTable product = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, ptable, pfield, porder, pcondition, psort, _page, _pagesize, out _count);
-            if (product != null && product.Rows.Count > 0)
+            DataTable shows = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, ptable, pfield, pkey, pcondition, psort, _page, _pagesize, out _count);
+            if (shows != null && shows.Rows.Count > 0)
             {
                 div_trade.Style.Clear();
-                re_trade.DataSource = product;
+                re_trade.DataSource = shows;
                 re_trade.DataBind();
             }
             count = _count.ToString();
@@ -140,17 +140,16 @@ namespace EvmeTro.tradeshowfolder
                 div_other.Style.Clear();
                 BindOtDataList();
             }
-            product.Clear(); product.Dispose();
+            shows.Clear(); shows.Dispose();
         }
         public void BindOtDataList()
         {
             string pcondition = "dTsBegintime >'" + System.DateTime.Now.ToShortDateString() + "'";
             pcondition += str == "" ? "" : " and concat(',',cTspHot,',') not like'%," + inid.ToString() + ",%'";
             pcondition += _datetime.Month == _edateime.Month ? "" : " and (dTsBegintime<'" + _datetime.ToString() + "' or dTsEndtime>='" + _edateime.ToString() + "' )";
-            pcondition += _location != "" ? " and cTscountry !='" + _location.ToString().Replace("'", "''") + "'" : "";
+            pcondition += _location != "" ? " and cTscountry !='" + _location.Replace("'", "''") + "'" : "";
 
-            System.Data.DataSet ds1 = new DataSet();
-            ds1 = new B_TradeShow().GetDrList1(4, pcondition, "dTsBegintime");
+            System.Data.DataSet ds1 = new B_TradeShow().GetDrList1(4, pcondition, "dTsBegintime");
             if (ds1.Tables.Count > 0)
             {
                 re_tradeot.DataSource = ds1.Tables[0];
@@ -162,7 +161,7 @@ namespace EvmeTro.tradeshowfolder
         public string GetCurrentPage()
         {
             if (_count % _pagesize == 0) _pagecount = _count / _pagesize;
-            else _pagecount = (int)_count / _pagesize + 1;
+            else _pagecount = _count / _pagesize + 1;
             if (_class == 1)
                 return pf.TagsCurrentPage(_pagecount, _pagesize, _page, AppConfig.HttpWebSite + "/tradeshow/category/" + str + "/page_no_$page$.html", AppConfig.HttpWebSite + "/tradeshow/category/" + str + "/page_no_1.html");
             else if (_class == 2)
