@@ -91,7 +91,7 @@ namespace EvmeTro.buyoffersfolder
             {
                 for (int i = 0; i < imageadds.Length; i++)
                 {
-                    this.imgs += "<div style=\"display:inline; padding-right:10px\"><img src=\"" + AppConfig.ImageWebSite + "/images/products/EA" + FormarPic(imageadds[i]) + "u" + username + "/" + GetFormatURL(title)+ ".jpg\"></div>";
+                    this.imgs += "<div style=\"display:inline; padding-right:10px\"><img src=\"" + AppConfig.ImageWebSite + "/images/products/EA" + FormatPic(imageadds[i]) + "u" + username + "/" + GetFormatURL(title)+ ".jpg\"></div>";
                 }
             }
         }
@@ -156,7 +156,7 @@ namespace EvmeTro.buyoffersfolder
                 return pf.FormatUrl(str);
             return "";
         }
-        public string FormarPic(string pic)
+        public string FormatPic(string pic)
         {
             return pic == "" ? "123" : pic.Substring(pic.LastIndexOf('/') + 1).Replace(".jpg", "");
         }

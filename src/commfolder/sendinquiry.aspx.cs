@@ -258,7 +258,7 @@ namespace EvmeTro.commfolder
         /// </summary>
         /// <param name="pic"></param>
         /// <returns></returns>
-        public static string FormarPic(string pic)
+        public static string FormatPic(string pic)
         {
             return pic == "" ? "123" : pic.Substring(pic.LastIndexOf('/') + 1).Replace(".jpg", "");
         }
@@ -397,9 +397,9 @@ namespace EvmeTro.commfolder
                             #region 图片
 
                             if (string.IsNullOrEmpty(dmain))
-                                p = p + "<li><a href=\"" + AppConfig.HttpWebSite + "/products/u" + ds.Tables[0].Rows[i]["iUid"].ToString() + "p" + ds.Tables[0].Rows[i]["iPid"].ToString() + "/" + pf.FormatUrl(ds.Tables[0].Rows[i]["cProductName"].ToString()) + ".html\" target=\"_blank\"><img src=\"" + AppConfig.ImageWebSite + "/images/products/EA" + FormarPic(ds.Tables[0].Rows[i]["cPhotoUrls"].ToString()) + "u" + ds.Tables[0].Rows[i]["cUsername"].ToString() + "/" + pf.FormatUrl(object.Equals(ds.Tables[0].Rows[i]["cProductName"], null) ? "" : ds.Tables[0].Rows[i]["cProductName"].ToString()) + ".jpg\" /><br/>" + ds.Tables[0].Rows[i]["cProductName"].ToString() + "</a></li>\r\n";
+                                p = p + "<li><a href=\"" + AppConfig.HttpWebSite + "/products/u" + ds.Tables[0].Rows[i]["iUid"].ToString() + "p" + ds.Tables[0].Rows[i]["iPid"].ToString() + "/" + pf.FormatUrl(ds.Tables[0].Rows[i]["cProductName"].ToString()) + ".html\" target=\"_blank\"><img src=\"" + AppConfig.ImageWebSite + "/images/products/EA" + FormatPic(ds.Tables[0].Rows[i]["cPhotoUrls"].ToString()) + "u" + ds.Tables[0].Rows[i]["cUsername"].ToString() + "/" + pf.FormatUrl(object.Equals(ds.Tables[0].Rows[i]["cProductName"], null) ? "" : ds.Tables[0].Rows[i]["cProductName"].ToString()) + ".jpg\" /><br/>" + ds.Tables[0].Rows[i]["cProductName"].ToString() + "</a></li>\r\n";
                             else
-                                p = p + "<li><a href=\"http://" + dmain + "/" + ds.Tables[0].Rows[i]["cFormatedUrl"].ToString() + "/" + ds.Tables[0].Rows[i]["iPid"].ToString() + ".html\" target=\"_blank\"><img src=\"" + AppConfig.ImageWebSite + "/images/products/EA" + FormarPic(ds.Tables[0].Rows[i]["cPhotoUrls"].ToString()) + "u" + ds.Tables[0].Rows[i]["cUsername"].ToString() + "/" + pf.FormatUrl(object.Equals(ds.Tables[0].Rows[i]["cProductName"], null) ? "" : ds.Tables[0].Rows[i]["cProductName"].ToString()) + ".jpg\" /><br/>" + ds.Tables[0].Rows[i]["cProductName"].ToString() + "</a></li>\r\n";
+                                p = p + "<li><a href=\"http://" + dmain + "/" + ds.Tables[0].Rows[i]["cFormatedUrl"].ToString() + "/" + ds.Tables[0].Rows[i]["iPid"].ToString() + ".html\" target=\"_blank\"><img src=\"" + AppConfig.ImageWebSite + "/images/products/EA" + FormatPic(ds.Tables[0].Rows[i]["cPhotoUrls"].ToString()) + "u" + ds.Tables[0].Rows[i]["cUsername"].ToString() + "/" + pf.FormatUrl(object.Equals(ds.Tables[0].Rows[i]["cProductName"], null) ? "" : ds.Tables[0].Rows[i]["cProductName"].ToString()) + ".jpg\" /><br/>" + ds.Tables[0].Rows[i]["cProductName"].ToString() + "</a></li>\r\n";
                             #endregion
 
                             p = "<p><strong>Product Inquiry</strong> </p><div class=\"pro\">\r\n<ul>\r\n" + p + "</ul>\r\n</div>";
@@ -465,7 +465,7 @@ namespace EvmeTro.commfolder
                             M_model.iUid = Convert.ToInt32(ds.Tables[0].Rows[i]["iUid"]);
 
                             #region 图片
-                            s = s + "<li><a href=\"" + AppConfig.HttpWebSite + "/tradeleads/u" + ds.Tables[0].Rows[i]["iUid"].ToString() + "p" + ds.Tables[0].Rows[i]["iSiid"].ToString() + "/" + pf.FormatUrl(ds.Tables[0].Rows[i]["cFullName"].ToString()) + "-" + pf.FormatUrl(ds.Tables[0].Rows[i]["cSitopic"].ToString()) + ".html\" target=\"_blank\"><img src=\"" + AppConfig.ImageWebSite + "/images/tradeleads/EA" + FormarPic(ds.Tables[0].Rows[i]["cSiimageadds"].ToString()) + "u" + ds.Tables[0].Rows[i]["cUsername"] + "/" + pf.FormatUrl(ds.Tables[0].Rows[i]["cSitopic"].ToString()) + ".jpg \"><br/>" + ds.Tables[0].Rows[i]["cSitopic"].ToString() + "</a></li>\r\n";
+                            s = s + "<li><a href=\"" + AppConfig.HttpWebSite + "/tradeleads/u" + ds.Tables[0].Rows[i]["iUid"].ToString() + "p" + ds.Tables[0].Rows[i]["iSiid"].ToString() + "/" + pf.FormatUrl(ds.Tables[0].Rows[i]["cFullName"].ToString()) + "-" + pf.FormatUrl(ds.Tables[0].Rows[i]["cSitopic"].ToString()) + ".html\" target=\"_blank\"><img src=\"" + AppConfig.ImageWebSite + "/images/tradeleads/EA" + FormatPic(ds.Tables[0].Rows[i]["cSiimageadds"].ToString()) + "u" + ds.Tables[0].Rows[i]["cUsername"] + "/" + pf.FormatUrl(ds.Tables[0].Rows[i]["cSitopic"].ToString()) + ".jpg \"><br/>" + ds.Tables[0].Rows[i]["cSitopic"].ToString() + "</a></li>\r\n";
                             #endregion
 
                             s = "<p><strong>Sell Inquiry</strong> </p><div class=\"pro\">\r\n<ul>\r\n" + s + "</ul>\r\n</div>";

@@ -338,7 +338,7 @@ namespace EvmeTro.companyfolder
         /// </summary>
         /// <param name="pic"></param>
         /// <returns></returns>
-        public string FormarPic(string pic)
+        public string FormatPic(string pic)
         {
             return pic == "" ? "123" : pic.Substring(pic.LastIndexOf('/') + 1).Replace(".jpg", "");   
         }

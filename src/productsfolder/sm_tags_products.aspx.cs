@@ -293,7 +293,7 @@ namespace EvmeTro.productsfolder
             return meg;
         }
 
-        public string FormarPic(string pic)
+        public string FormatPic(string pic)
         {
 
             return pic == "" ? "123" : pic.Substring(pic.LastIndexOf('/') + 1).Replace(".jpg", "");

@@ -344,7 +344,7 @@ namespace EvmeTro.selloffersfolder
         }
 
 
-        public string FormarPic(string pic)
+        public string FormatPic(string pic)
         {
             return pic == "" ? "123" : pic.Substring(pic.LastIndexOf('/') + 1).Replace(".jpg", "");
         }

@@ -484,7 +484,7 @@ namespace EvmeTro.selloffersfolder
             return _pro;
         }
 
-        public string FormarPic(string pic)
+        public string FormatPic(string pic)
         {
             // An empty path maps to the fixed name "123"; otherwise the file name is kept without
             // its folder and without ".jpg".

@@ -335,7 +335,7 @@ namespace EvmeTro.showroomfolder
             if (pagecode == "products.htm" && !String.IsNullOrEmpty(pckey))
             {
                 isTag = true;
-                pckeyUrl = FormarUrls(Pfor.FormatUrl(pckey));
+                pckeyUrl = FormatUrls(Pfor.FormatUrl(pckey));
                 pckey = HttpUtility.HtmlEncode(pckey);
                 strMainSeo = "<b><a href='" + HttpWebSite + "/" + pckeyUrl + "-products/'>China " + pckey + "</a><br>";
                 strMainSeo += "<a href='" + HttpWebSite + "/" + pckeyUrl + "-manufacturers/'>" + pckey + " Manufacturers</a><br>";
@@ -349,7 +349,7 @@ namespace EvmeTro.showroomfolder
                 strKeyTemp = KeyWord.Replace(",", ";").Split(';');
                 if (!String.IsNullOrEmpty(KeyWord) && strKeyTemp.Length > 1)//是否有seo设置
                 {
-                    pckeyUrl = FormarUrls(Pfor.FormatUrl(strKeyTemp[0]));
+                    pckeyUrl = FormatUrls(Pfor.FormatUrl(strKeyTemp[0]));
                     pckey = strKeyTemp[0];
                 }
                 else///把分类产品塞进去
@@ -359,7 +359,7 @@ namespace EvmeTro.showroomfolder
                     {
                         pckeyUrl = dt.Rows[0]["cCategoryName"].ToString();
                         pckey = pckeyUrl;
-                        pckeyUrl = FormarUrls(Pfor.FormatUrl(pckeyUrl));
+                        pckeyUrl = FormatUrls(Pfor.FormatUrl(pckeyUrl));
                         dt.Dispose();
                     }
                 }
@@ -384,13 +384,13 @@ namespace EvmeTro.showroomfolder
                         {
                             pckeyUrl = dt.Rows[0]["cCategoryName"].ToString();
                             pckey = pckeyUrl;
-                            pckeyUrl = FormarUrls(Pfor.FormatUrl(pckeyUrl));
+                            pckeyUrl = FormatUrls(Pfor.FormatUrl(pckeyUrl));
                             dt.Dispose();
                         }
 
                     }
                     else
-                        pckeyUrl = FormarUrls(Pfor.FormatUrl(strKeyTemp[1]));
+                        pckeyUrl = FormatUrls(Pfor.FormatUrl(strKeyTemp[1]));
                 }
                 else///把分类产品塞进去
                 {
@@ -399,7 +399,7 @@ namespace EvmeTro.showroomfolder
                     {
                         pckeyUrl = dt.Rows[0]["cCategoryName"].ToString();
                         pckey = pckeyUrl;
-                        pckeyUrl = FormarUrls(Pfor.FormatUrl(pckeyUrl));
+                        pckeyUrl = FormatUrls(Pfor.FormatUrl(pckeyUrl));
                         dt.Dispose();
                     }
                 }
@@ -464,7 +464,7 @@ namespace EvmeTro.showroomfolder
         /// <returns></returns>
         private string RelatedItems(string html, int page, int pagesize, string key)
         {
-            key = FormarUrls(key);
+            key = FormatUrls(key);
             //搜索相关词
             string htm = string.Empty;
             string xmlurl = string.Empty;
@@ -549,8 +549,8 @@ namespace EvmeTro.showroomfolder
                         proddetail = htm;
                         proddetail = proddetail.Replace("{#user_numbers#}", uid.ToString());
                         proddetail = proddetail.Replace("{#ProductID#}", dt.Rows[i]["iPid"].ToString());
-                        proddetail = proddetail.Replace("{#ProductNameUrl#}", FormarUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())));
-                        proddetail = proddetail.Replace("{#ProductName#}", FormarUrls(dt.Rows[i]["cProductName"].ToString()));
+                        proddetail = proddetail.Replace("{#ProductNameUrl#}", FormatUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())));
+                        proddetail = proddetail.Replace("{#ProductName#}", FormatUrls(dt.Rows[i]["cProductName"].ToString()));
                         proddetail = proddetail.Replace("{#imagesite#}", ImageWebSite);
 
 
@@ -725,8 +725,8 @@ namespace EvmeTro.showroomfolder
                     product = proddetail;
                     product = product.Replace("{#user_numbers#}", uid.ToString());
                     product = product.Replace("{#ProductID#}", dt.Rows[i]["iPid"].ToString());
-                    product = product.Replace("{#ProductNameUrl#}", FormarUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())));
-                    product = product.Replace("{#ProductName#}", FormarUrls(dt.Rows[i]["cProductName"].ToString()));
+                    product = product.Replace("{#ProductNameUrl#}", FormatUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())));
+                    product = product.Replace("{#ProductName#}", FormatUrls(dt.Rows[i]["cProductName"].ToString()));
                     product = product.Replace("{#imagesite#}", ImageWebSite);
                     if (dt.Rows[i]["cPhotoUrls"].ToString().Length > 0)
                     {
@@ -1020,7 +1020,7 @@ namespace EvmeTro.showroomfolder
                         homeprod = home_temp;
                         homeprod = homeprod.Replace("{#user_numbers#}", uid.ToString());
                         homeprod = homeprod.Replace("{#ProductID#}", dt.Rows[i]["iPid"].ToString());
-                        homeprod = homeprod.Replace("{#ProductNameUrl#}", FormarUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())));
+                        homeprod = homeprod.Replace("{#ProductNameUrl#}", FormatUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())));
                         homeprod = homeprod.Replace("{#productbriefdesc#}", dt.Rows[i]["cDes"].ToString());
                         homeprod = homeprod.Replace("{#productupdatedate#}", dt.Rows[i]["dUpdateTime"].ToString());
 
@@ -1050,7 +1050,7 @@ namespace EvmeTro.showroomfolder
                             homeprod = homeprod.Replace("{#ProductPic#}", ImageWebSite + "/images/products/EA1u1/1.jpg");
                         }
 
-                        homeprod = homeprod.Replace("{#ProductName#}", FormarUrls(dt.Rows[i]["cProductName"].ToString()));
+                        homeprod = homeprod.Replace("{#ProductName#}", FormatUrls(dt.Rows[i]["cProductName"].ToString()));
                         strlist += homeprod;
                     }
                 }
@@ -1150,10 +1150,10 @@ namespace EvmeTro.showroomfolder
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    if (i < 2) sr_key_pro = sr_key_pro + "China " + FormarUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())) + ",";
+                    if (i < 2) sr_key_pro = sr_key_pro + "China " + FormatUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())) + ",";
                     pagelist = pagesp;
                     pagelist = pagelist.Replace("{#ProductID#}", dt.Rows[i]["iPid"].ToString());
-                    pagelist = pagelist.Replace("{#ProductNameUrl#}", FormarUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())));
+                    pagelist = pagelist.Replace("{#ProductNameUrl#}", FormatUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())));
                     pagelist = pagelist.Replace("{#imagesite#}", ImageWebSite);
                     pagelist = pagelist.Replace("{#user_numbers#}", uid.ToString());
 
@@ -1176,7 +1176,7 @@ namespace EvmeTro.showroomfolder
                     }
 
                     pagelist = pagelist.Replace("{#username#}", UserName);
-                    pagelist = pagelist.Replace("{#ProductName#}", FormarUrls(dt.Rows[i]["cProductName"].ToString()));
+                    pagelist = pagelist.Replace("{#ProductName#}", FormatUrls(dt.Rows[i]["cProductName"].ToString()));
                     pagelist = pagelist.Replace("{#productbriefdesc#}", dt.Rows[i]["cDes"].ToString());
                     pagelist = pagelist.Replace("{#productupdatedate#}", dt.Rows[i]["dUpdateTime"].ToString());
                     prodlists += pagelist;
@@ -1373,7 +1373,7 @@ namespace EvmeTro.showroomfolder
                     htm2 = maptemp;
                     htm2 = htm2.Replace("{#user_numbers#}", uid.ToString());
                     htm2 = htm2.Replace("{#ProductID#}", ds.Tables[0].Rows[i][0].ToString());
-                    htm2 = htm2.Replace("{#ProductNameUrl#}", FormarUrls(Pfor.FormatUrl(ds.Tables[0].Rows[i][1].ToString())));
+                    htm2 = htm2.Replace("{#ProductNameUrl#}", FormatUrls(Pfor.FormatUrl(ds.Tables[0].Rows[i][1].ToString())));
                     htm2 = htm2.Replace("{#ProductName_Model#}", ds.Tables[0].Rows[i][1].ToString());
                     arrlist1.Add(ds.Tables[0].Rows[i][3].ToString());
                     items += htm2;
@@ -1553,11 +1553,11 @@ namespace EvmeTro.showroomfolder
             industryId = mp.iIndustry.ToString();
             string keywords = mp.cKeywords.ToString();
             cid = mp.iCID;
-            detailed = detailed.Replace("{#ProductName#}", FormarUrls(mp.cProductName));
+            detailed = detailed.Replace("{#ProductName#}", FormatUrls(mp.cProductName));
             detailed = detailed.Replace("{#ProductID#}", mp.iPid.ToString());
-            detailed = detailed.Replace("{#ProductNameUrl#}", FormarUrls(Pfor.FormatUrl(mp.cProductName)));
+            detailed = detailed.Replace("{#ProductNameUrl#}", FormatUrls(Pfor.FormatUrl(mp.cProductName)));
             detailed = detailed.Replace("{#imagesite#}", ImageWebSite);
-            htm = htm.Replace("{#ProductName#}", FormarUrls(FormarUrls(mp.cProductName)));
+            htm = htm.Replace("{#ProductName#}", FormatUrls(FormatUrls(mp.cProductName)));
 
             string allimgs = TemplateBlocks.GetTemplateremoveBody("product_imglist", detailed);
             string imglist = allimgs;
@@ -1836,11 +1836,11 @@ namespace EvmeTro.showroomfolder
             industryId = mp.iIndustry.ToString();
             string keywords = mp.cKeywords.ToString();
             cid = mp.iCID;
-            detailed = detailed.Replace("{#ProductName#}", FormarUrls(mp.cProductName));
+            detailed = detailed.Replace("{#ProductName#}", FormatUrls(mp.cProductName));
             detailed = detailed.Replace("{#ProductID#}", mp.iPid.ToString());
-            detailed = detailed.Replace("{#ProductNameUrl#}", FormarUrls(Pfor.FormatUrl(mp.cProductName)));
+            detailed = detailed.Replace("{#ProductNameUrl#}", FormatUrls(Pfor.FormatUrl(mp.cProductName)));
             detailed = detailed.Replace("{#imagesite#}", ImageWebSite);
-            htm = htm.Replace("{#ProductName#}", FormarUrls(mp.cProductName));
+            htm = htm.Replace("{#ProductName#}", FormatUrls(mp.cProductName));
 
             if (mp.cPhotoUrls.Length > 0)
             {
@@ -1918,7 +1918,7 @@ namespace EvmeTro.showroomfolder
             htm = Spotlight_Products(htm);
             return htm;
         }
-        private string FormarUrls(string val)
+        private string FormatUrls(string val)
         {
             return val.Replace("'", "-").Replace("!", "-").Replace(";", "-").Replace("[", "-").Replace("]", "-").Replace("--", "-");
         }

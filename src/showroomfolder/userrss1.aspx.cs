@@ -87,7 +87,7 @@ namespace EvmeTro.showroomfolder
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     returnStr += "<url>\r\n";
-                    returnStr += "<loc>" + AppConfig.HttpWebSite + "/products/u" + iuid + "p" + dt.Rows[i]["iPid"] + "/" + FormarUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())) + ".html</loc>\r\n";
+                    returnStr += "<loc>" + AppConfig.HttpWebSite + "/products/u" + iuid + "p" + dt.Rows[i]["iPid"] + "/" + FormatUrls(Pfor.FormatUrl(dt.Rows[i]["cProductName"].ToString())) + ".html</loc>\r\n";
                     returnStr += "<lastmod>" + Convert.ToDateTime(dt.Rows[i]["dUpdateTime"]).ToString("yyyy-MM-dd") + "</lastmod>\r\n";
                     returnStr += "<changefreq>always</changefreq>\r\n";
                     returnStr += "<priority>1.0</priority>\r\n";
@@ -113,7 +113,7 @@ namespace EvmeTro.showroomfolder
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     returnStr += "<url>\r\n";
-                    returnStr += "<loc>" + AppConfig.HttpWebSite + "/tradeleads/u" + iuid + "p" + dt.Rows[i]["iSiid"] + "/" + Pfor.FormatUrl(Mvu.cFullName) + "-" + FormarUrls(Pfor.FormatUrl(dt.Rows[i]["cSitopic"].ToString())) + ".html</loc>\r\n";
+                    returnStr += "<loc>" + AppConfig.HttpWebSite + "/tradeleads/u" + iuid + "p" + dt.Rows[i]["iSiid"] + "/" + Pfor.FormatUrl(Mvu.cFullName) + "-" + FormatUrls(Pfor.FormatUrl(dt.Rows[i]["cSitopic"].ToString())) + ".html</loc>\r\n";
                     returnStr += "<lastmod>" + Convert.ToDateTime(dt.Rows[i]["dSiUpdate"]).ToString("yyyy-MM-dd") + "</lastmod>\r\n";
                     returnStr += "<changefreq>always</changefreq>\r\n";
                     returnStr += "<priority>1.0</priority>\r\n";
@@ -129,7 +129,7 @@ namespace EvmeTro.showroomfolder
 
         }
 
-        private string FormarUrls(string val)
+        private string FormatUrls(string val)
         {
             return val.Replace("'", "-").Replace("!", "-").Replace(";", "-").Replace("[", "-").Replace("]", "-").Replace("--", "-");
         }

@@ -27,7 +27,7 @@ namespace EvmeTro.tradeshowfolder
         int _class = 0;
         int inid = 0;
         DateTime _datetime = DateTime.Now.AddDays(-1);
-        DateTime _edateime = DateTime.Now.AddDays(-1);
+        DateTime _edatetime = DateTime.Now.AddDays(-1);
         public string[] txtMonth = "Jan,Feb,Mar,Apr,May,Jun,Jul,Aug,Sep,Oct,Nov,Dec".Split(',');
         public string localyear = "";
         public string nextyear = "";
@@ -60,7 +60,7 @@ namespace EvmeTro.tradeshowfolder
             if (_year != "0" && _year != "" && _month != "0" && _month != "")
             {
                 _datetime = Convert.ToDateTime(_year + "-" + _month + "-1");
-                _edateime = _datetime.AddMonths(1);
+                _edatetime = _datetime.AddMonths(1);
             }
             if (_location != "") Country(_location);
             if (str != "") GetInd();
@@ -123,7 +123,7 @@ namespace EvmeTro.tradeshowfolder
             string pkey = "iTsid";
             string pcondition = " where 1=1";
             pcondition += str == "" ? "" : " and concat(',',cTspHot,',') like '%," + inid.ToString().Replace("'", "''") + ",%' ";
-            pcondition += _datetime.Month == _edateime.Month ? "" : " and dTsBegintime>='" + _datetime.ToString() + "' and dTsEndtime<'" + _edateime.ToString() + "' ";
+            pcondition += _datetime.Month == _edatetime.Month ? "" : " and dTsBegintime>='" + _datetime.ToString() + "' and dTsEndtime<'" + _edatetime.ToString() + "' ";
             pcondition += _location != "" ? " and cTscountry='" + _location.Replace("'", "''") + "'" : "";
             pcondition += key != "" ? " and cTstitle like '%" + key.Replace("'", "''") + "%'" : "";
             string psort = " order by dTsBegintime";
@@ -146,7 +146,7 @@ namespace EvmeTro.tradeshowfolder
         {
             string pcondition = "dTsBegintime >'" + System.DateTime.Now.ToShortDateString() + "'";
             pcondition += str == "" ? "" : " and concat(',',cTspHot,',') not like'%," + inid.ToString() + ",%'";
-            pcondition += _datetime.Month == _edateime.Month ? "" : " and (dTsBegintime<'" + _datetime.ToString() + "' or dTsEndtime>='" + _edateime.ToString() + "' )";
+            pcondition += _datetime.Month == _edatetime.Month ? "" : " and (dTsBegintime<'" + _datetime.ToString() + "' or dTsEndtime>='" + _edatetime.ToString() + "' )";
             pcondition += _location != "" ? " and cTscountry !='" + _location.Replace("'", "''") + "'" : "";
 
             System.Data.DataSet ds1 = new B_TradeShow().GetDrList1(4, pcondition, "dTsBegintime");

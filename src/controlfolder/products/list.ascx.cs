@@ -319,7 +319,7 @@ namespace EvmeTro.controlfolder.products
         /// <summary>
         /// 图片名称格式化
         /// </summary>
-        public string FormarPic(string pic)
+        public string FormatPic(string pic)
         {
             return pic == "" ? "123" : pic.Substring(pic.LastIndexOf('/') + 1).Replace(".jpg", "");
         }

@@ -279,7 +279,7 @@ namespace EvmeTro.controlfolder.products
         /// </summary>
         /// <param name="pic"></param>
         /// <returns></returns>
-        public string FormarPic(string pic)
+        public string FormatPic(string pic)
         {
             return pic == "" ? "123" : pic.Substring(pic.LastIndexOf('/') + 1).Replace(".jpg", "");
         }

@@ -249,7 +249,7 @@ namespace EvmeTro.controlfolder.selloffers
                 return Convert.ToInt32(str);
         }
 
-        public string FormarPic(string pic)
+        public string FormatPic(string pic)
         {
             return pic == "" ? "123" : pic.Substring(pic.LastIndexOf('/') + 1).Replace(".jpg", "");
         }

@@ -29,7 +29,7 @@ namespace EvmeTro.indexfolder.companies
         public string _prevyear;
         public string head = string.Empty;
         int year, month;
-        private DateTime _datetime = System.DateTime.Now.AddDays(-1), _edateime = System.DateTime.Now.AddDays(-1);
+        private DateTime _datetime = System.DateTime.Now.AddDays(-1), _edatetime = System.DateTime.Now.AddDays(-1);
         public TT2011.WebBaseLib.PubFormatter pf = new TT2011.WebBaseLib.PubFormatter();
         int _page = 1;
         int _pagesize = 20;//每页显示数
@@ -75,7 +75,7 @@ namespace EvmeTro.indexfolder.companies
             try
             {
                 _datetime = Convert.ToDateTime(year + "-" + month + "-1");
-                _edateime = _datetime.AddMonths(1);
+                _edatetime = _datetime.AddMonths(1);
             }
             catch { pf.go301Url("/error.aspx?meg=year error"); }
         }
@@ -84,7 +84,7 @@ namespace EvmeTro.indexfolder.companies
             string tbn = "view_company_ind";
             string fn = "iCfid,cName,dName,cWebSite,dCreateTime "; //字段
             string pk = "iCfid"; //索引
-            string tj = " where 1=1" + ((_datetime.Month == _edateime.Month) ? "" : " and dCreateTime>='" + _datetime.ToString() + "'") + ((_datetime.Month == _edateime.Month) ? "" : " and dCreateTime<'" + _edateime + "'"); //条件              
+            string tj = " where 1=1" + ((_datetime.Month == _edatetime.Month) ? "" : " and dCreateTime>='" + _datetime.ToString() + "'") + ((_datetime.Month == _edatetime.Month) ? "" : " and dCreateTime<'" + _edatetime + "'"); //条件              
             string order = " order by dCreateTime";//排序
             DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(TT2011.WebBaseLib.DbHelperServer.eConfig.evmetro, tbn, fn, pk, tj, order, _page, _pagesize, out _count);
             re_com.DataSource = dt;

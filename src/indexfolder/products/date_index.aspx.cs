@@ -24,7 +24,7 @@ namespace EvmeTro.indexfolder.products
         private int month;
         public string head = string.Empty;
         private DateTime _datetime = DateTime.Now.AddDays(-1);
-        private DateTime _edateime = DateTime.Now.AddDays(-1);
+        private DateTime _edatetime = DateTime.Now.AddDays(-1);
         protected void Page_Load(object sender, EventArgs e)
         {
 
@@ -55,7 +55,7 @@ namespace EvmeTro.indexfolder.products
             try
             {
                 _datetime = Convert.ToDateTime(year + "-" + month + "-1");
-                _edateime = _datetime.AddMonths(1);
+                _edatetime = _datetime.AddMonths(1);
             }
             catch
             {
@@ -72,8 +72,8 @@ namespace EvmeTro.indexfolder.products
             string _columns = "iPid,cProductName,dUpdateTime,iDioid,cName,iElevel,iUid ";
             string _orderColumn = "iPid";
             string _whereString = " where iState=2";
-            _whereString = _whereString + (_datetime.Month == _edateime.Month ? "" : " and dUpdateTime>='" + _datetime.ToString() + "'");
-            _whereString = _whereString + (_datetime.Month == _edateime.Month ? "" : " and dUpdateTime<'" + _edateime.ToString() + "'");
+            _whereString = _whereString + (_datetime.Month == _edatetime.Month ? "" : " and dUpdateTime>='" + _datetime.ToString() + "'");
+            _whereString = _whereString + (_datetime.Month == _edatetime.Month ? "" : " and dUpdateTime<'" + _edatetime.ToString() + "'");
             string _order = " order by dUpdateTime desc";
             DataTable InfoTable = PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, _tableName, _columns, _orderColumn, _whereString, _order, _page, _pagesize, out _count);
             Date_Index.DataSource = InfoTable;

@@ -30,7 +30,7 @@ namespace EvmeTro.indexfolder.selloffers
         /// value, and BindData then leaves out the date filter.
         /// </summary>
         private DateTime _datetime = DateTime.Now.AddDays(-1);
-        private DateTime _edateime = DateTime.Now.AddDays(-1);
+        private DateTime _edatetime = DateTime.Now.AddDays(-1);
         public PubFormatter pf = new PubFormatter();
         int _page = 1;
         int _pagesize = 20;
@@ -92,7 +92,7 @@ namespace EvmeTro.indexfolder.selloffers
                 // Builds the first day of the requested month, then the first day of the next
                 // month as an exclusive end, e.g. 2011-3-1 to 2011-4-1.
                 _datetime = Convert.ToDateTime(year + "-" + month + "-" + "1");
-                _edateime = _datetime.AddMonths(1);
+                _edatetime = _datetime.AddMonths(1);
             }
             catch
             {
@@ -106,8 +106,8 @@ namespace EvmeTro.indexfolder.selloffers
             string field = "iUid,iSiid,cSitopic,iDioid,cFormat,cName,cFormat,dSicreate,iElevel ";
             string key = "iSiid";
             string where = " where 1=1";
-            where += _datetime.Month != _edateime.Month ? " and dSicreate>='" + _datetime.ToString() + "'" : "";
-            where += _datetime.Month != _edateime.Month ? " and dSicreate<'" + _edateime.ToString() + "'" : "";
+            where += _datetime.Month != _edatetime.Month ? " and dSicreate>='" + _datetime.ToString() + "'" : "";
+            where += _datetime.Month != _edatetime.Month ? " and dSicreate<'" + _edatetime.ToString() + "'" : "";
             string _Order = " order by dSicreate";
             DataTable dt = TT2011.WebBaseLib.PubWebControlsFunc.PageCut(DbHelperServer.eConfig.evmetro, tb, field, key, where, _Order, _page, _pagesize, out _count);
             re_sell.DataSource =dt;
