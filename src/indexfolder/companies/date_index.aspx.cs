@@ -124,48 +124,48 @@ namespace EvmeTro.indexfolder.companies
         }
         public string keys(string str)
         {
-            string rsflx = string.Empty;
+            string result = string.Empty;
             if (!string.IsNullOrEmpty(str))
             {
-                string[] rslx = str.Split(',');
-                for (int i = 0; i < rslx.Length; i++)
+                string[] strlist = str.Split(',');
+                for (int i = 0; i < strlist.Length; i++)
                 {
-                    if (!string.IsNullOrEmpty(rslx[i]))
-                        switch (rslx[i])
+                    if (!string.IsNullOrEmpty(strlist[i]))
+                        switch (strlist[i])
                         {
                             case "1":
-                                rsflx += "Manufacturer,";
+                                result += "Manufacturer,";
                                 break;
                             case "2":
-                                rsflx += "Trading Company,";
+                                result += "Trading Company,";
                                 break;
                             case "3":
-                                rsflx += "Buying Office,";
+                                result += "Buying Office,";
                                 break;
                             case "4":
-                                rsflx += "Agent,";
+                                result += "Agent,";
                                 break;
                             case "5":
-                                rsflx += "Distributor/Wholesaler,";
+                                result += "Distributor/Wholesaler,";
                                 break;
                             case "6":
-                                rsflx += "Government ministry/Bureau/Commission,";
+                                result += "Government ministry/Bureau/Commission,";
                                 break;
                             case "7":
-                                rsflx += "Association,";
+                                result += "Association,";
                                 break;
                             case "8":
-                                rsflx += "Business Service (Transportation, finance, travel, Ads, etc),";
+                                result += "Business Service (Transportation, finance, travel, Ads, etc),";
                                 break;
                             case "9":
-                                rsflx += "Other,";
+                                result += "Other,";
                                 break;
                         }
                 }
             }
-            if (rsflx.Length > 1)
-                rsflx = rsflx.Substring(0, rsflx.Length - 1);
-            return rsflx;
+            if (result.Length > 1)
+                result = result.Substring(0, result.Length - 1);
+            return result;
         }
     }
 }
