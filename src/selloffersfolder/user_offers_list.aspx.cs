@@ -122,8 +122,6 @@ namespace EvmeTro.selloffersfolder
             }
             else
                 groupname = "Offers";
-            // On a zero uid this still runs, because go301Url above is not shown to end the
-            // request.
             ds.Dispose();
         }
 
